@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class Enemy12SmallMalaria : EnemyX2SmallMalaria
+{
+
+    // 耐久値
+    protected const int ENEMY_LIFE = 15;
+
+    // 弾発射間隔
+    protected const int BULLET_INTERVAL = 120;
+
+    // 発射インターバルの剰余
+    protected int bulletIntervalMod;
+    
+    protected void Start()
+    {
+        base.Start();
+        enemyRemainLife = ENEMY_LIFE;
+
+        // A random phase in 0..119 keeps several of these enemies from firing on the same frame.
+        bulletIntervalMod = rnd.Next(0, BULLET_INTERVAL);
+    }
+
+    override protected void ShootBullet()
+    {
+        // Fires once every 120 frames, at this instance's own phase.
+        if ((stgFrameCount % BULLET_INTERVAL) == bulletIntervalMod)
+        {
+            GameObject gameObject01 = SaitamaUtil.GetEnemyBullet();
+            gameObject01.transform.position = transform.position;
+            gameObject01.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+            gameObject01.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+            gameObject01.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(transform.position);
+            gameObject01.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
+            gameObject01.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+        }
+    }
+
+    override protected void DestroyMySelf()
+    {
+        // コインを出す
+        GameObject gameObject = Instantiate(fadeawayEnemyDust);
+        gameObject.transform.position = transform.position + Vector3.up * 0.3f;
+        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        GameManagerSe.soundPoyo();
+
+        // 自身を破壊
+        Destroy(this.gameObject);
+    }
+}

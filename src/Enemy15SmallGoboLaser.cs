@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Enemy15SmallGoboLaser : EnemyX5SmallGoboLaser
+{
+}

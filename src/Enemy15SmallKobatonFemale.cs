@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Reuses the stage 14 behaviour unchanged.
+/// </summary>
+public class Enemy15SmallKobatonFemale : Enemy14SmallKobatonFemale {
+	
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class Enemy15SmallMoukoneeyo : EnemyX5SmallMoukoneeyo {
+
+	protected const int ENEMY_LIFE = 50;
+	protected Vector3 POS_SHOOT = new Vector3 (-0.3f, -1.44f, 0f);
+
+	// Use this for initialization
+	protected void Start () {
+		base.Start ();
+		enemyRemainLife = ENEMY_LIFE;
+	}
+		
+	/// <summary>
+	/// One bullet in a random whole-degree direction (0 to 359) from the muzzle offset on every
+	/// ShootBullet call.
+	/// </summary>
+	protected override void ShootBullet () {
+		GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
+		gameObject.transform.position = transform.position + POS_SHOOT;
+		gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+		gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+		gameObject.GetComponent<EnemyBullet> ().bulletAngle = rnd.Next (0, 360);
+		gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.03f;
+		gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.NEEDLE_RED);
+	}
+
+	protected override void DestroyMySelf () {
+		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemySky);
+		gameObject.transform.position = transform.position;
+		// Parented to the background so the drop scrolls with the scenery.
+		gameObject.transform.parent = BackGroundManager.instance.transform;
+		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
+		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+		GameManagerSe.soundPoyo ();
+		// Clearing the enemy bullets on screen gives a pause after this gold-dropping enemy is
+		// killed.
+		deleteAllEnemyBullet ();
+		Destroy (this.gameObject);
+	}
+
+}

@@ -1,0 +1,142 @@
+using UnityEngine;
+
+/// <summary>
+/// Arm that swings while firing one of four patterns; all of them share bulletCounter as their
+/// phase clock.
+/// </summary>
+public class Enemy15SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
+
+	protected const int ENEMY_LIFE = 50;
+
+	protected int bulletCounter;
+	protected Vector3 posShoot;
+	protected float angleAim;
+
+	// Use this for initialization
+	protected void Start () {
+		base.Start ();
+		enemyRemainLife = ENEMY_LIFE;
+	}
+
+	protected override void ShootBulletPalletOrange () {
+		if (bulletCounter == 0) {
+			// The muzzle is 0.8 units out along the arm's local x axis, found from its z rotation.
+			posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
+			GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
+			gameObject.transform.position = posShoot;
+			gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.HUGE;
+			gameObject.GetComponent<EnemyBullet> ().hitDepth = 1.2f;
+			gameObject.GetComponent<EnemyBullet> ().bulletAngle = SaitamaUtil.getAngle (posShoot);
+			gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
+			gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+			gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = 60;
+			gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.HUGE_SAITAME);
+		}
+
+		bulletCounter++;
+		// One huge aimed bullet per 120-frame cycle.
+		if (bulletCounter >= 120) {
+			bulletCounter = 0;
+		}
+	}
+
+	protected override void ShootBulletPalletRed () {
+		// Rings of 12 bullets, 30 degrees apart, at counter 0, 10, 20 and 30 of each 110-frame
+		// cycle.
+		if (bulletCounter % 10 == 0 && bulletCounter < 40) {
+			posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
+
+			for (int i = 0; i < 360; i += 30) {
+				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
+				gameObject.transform.position = posShoot;
+				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				gameObject.GetComponent<EnemyBullet> ().bulletAngle = i;
+				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
+				gameObject.GetComponent<EnemyBullet> ().verocityScalarNew = 0.05f;
+				gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 20;
+				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+			}
+
+
+
+		}
+
+		bulletCounter++;
+		if (bulletCounter >= 110) {
+			bulletCounter = 0;
+		}
+	}
+
+	protected override void ShootBulletDrillBlue () {
+		// Five triple shots (counter 0, 2, 4, 6, 8) spaced 120 degrees apart, following the arm's
+		// current rotation.
+		if (bulletCounter <= 8 && bulletCounter % 2 == 0) {
+			posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
+
+			float angle = transform.eulerAngles.z;
+			for (int i = 0; i < 360; i += 120) {
+				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
+				gameObject.transform.position = posShoot;
+				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
+				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
+				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.NEEDLE_BLUE);
+			}
+
+		}
+
+		bulletCounter++;
+		if (bulletCounter >= 60) {
+			bulletCounter = 0;
+		}
+	}
+
+	protected override void ShootBulletDrillRed () {
+		// Aim and muzzle are fixed at the start of the cycle, so every fan in the burst uses the
+		// same origin and angle.
+		if (bulletCounter == 0) {
+			posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
+			angleAim = SaitamaUtil.getAngle (posShoot);
+		}
+
+		// Five fans at counter 1, 5, 9, 13 and 17, each with five lasers from -70 to 70 degrees.
+		if (bulletCounter % 4 == 1 && bulletCounter <= 17) {
+			for (int i = -70; i <= 70; i += 35) {
+				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
+				gameObject.transform.position = posShoot;
+				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angleAim + i;
+				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
+				gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
+				gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+
+
+			}
+		}
+
+		bulletCounter++;
+		if (bulletCounter >= 60) {
+			bulletCounter = 0;
+		}
+	}
+
+	protected override void DestroyMySelf () {
+		// The drop appears at the arm tip rather than at its pivot.
+		posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
+
+		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemySky);
+		gameObject.transform.position = posShoot;
+		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
+		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+		GameManagerSe.soundPoyo ();
+
+		Destroy (this.gameObject);
+	}
+
+}

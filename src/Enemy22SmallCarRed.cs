@@ -1,0 +1,77 @@
+using UnityEngine;
+
+public class Enemy22SmallCarRed : EnemyX2SmallCarRed
+{
+    // 耐久値
+    protected const int ENEMY_LIFE = 50;
+
+    /// <summary>
+    /// This constant hides any SUPPRESS_RANGE in the base. Inside this class the cutoff is 1.0.
+    /// </summary>
+    protected const float SUPPRESS_RANGE = 1.0f;
+
+    protected void Start()
+    {
+        base.Start();
+        enemyRemainLife = ENEMY_LIFE;
+    }
+
+    override protected void ShootBullet()
+    {
+        // In each 110-frame cycle, up to six rings fire at frames 0, 10 … 50, then the car pauses
+        // 60 frames.
+        if (((bulletCounter % 10) == 0) && ((bulletCounter < 60)))
+        {
+            float distance = SaitamaUtil.getDistaneFromPlayer(transform.position);
+            if (SUPPRESS_RANGE > distance)
+            {
+                return;
+            }
+            if (transform.position.y < -2)
+            {
+                return;
+            }
+
+            // Each ring is 12 bullets, 30 degrees apart.
+            for (int factor = 0; factor < 360; factor += 30)
+            {
+                GameObject gameObject = SaitamaUtil.GetEnemyBullet();
+                gameObject.transform.position = transform.position;
+                gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+                gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                gameObject.GetComponent<EnemyBullet>().bulletAngle = factor;
+                gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
+                gameObject.GetComponent<EnemyBullet>().verocityScalarNew = 0.05f;
+                gameObject.GetComponent<EnemyBullet>().frameBulletStop = 20;
+                gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+
+            }
+        }
+
+        bulletCounter++;
+
+        if (bulletCounter >= 110)
+        {
+            bulletCounter = 0;
+        }
+    }
+
+    override protected void DestroyMySelf()
+    {
+        // 水中へ潜る
+        GameObject gameObject = Instantiate(fadeawayEnemyGround);
+        gameObject.transform.position = transform.position;
+        gameObject.transform.parent = BackGroundManager.instance.transform;
+        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 3;
+        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+        GameManagerSe.soundPoyo();
+        // サイボクを出す
+        GameObject gameObject2 = Instantiate(enemySaitama);
+        gameObject2.transform.position = transform.position;
+        // 自身を破壊
+        Destroy(this.gameObject);
+    }
+}

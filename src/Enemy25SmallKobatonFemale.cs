@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Enemy25SmallKobatonFemale : Enemy24SmallKobatonFemale {
+
+	public Enemy25SmallKobatonFemale() {
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the base behaviour unchanged for this stage.
+/// </summary>
+public class Enemy26SmallGoboLaser : EnemyX6SmallGoboLaser { }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the base behaviour unchanged for this stage.
+/// </summary>
+public class Enemy26SmallUkitaBit : EnemyX6SmallUkitaBit
+{ }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Tutorial variant that keeps all behaviour of its base enemy.
+/// </summary>
+public class EnemyTutorialSmallJumangoku : Enemy12SmallJumangoku {	
+
+}

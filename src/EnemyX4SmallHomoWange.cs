@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Enemy type with no behaviour beyond EnemySmall.
+/// </summary>
+public abstract class EnemyX4SmallHomoWange : EnemySmall {
+}

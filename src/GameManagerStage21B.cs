@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Boss area of stage 21.
+/// </summary>
+public class GameManagerStage21B : GameManagerStageX1B
+{
+    protected void Start()
+    {
+        base.Start();
+        // Reapplies the red tint to an existing "BackGroundColor" object. This needs that object
+        // in the scene, or Find returns null and the call throws.
+        GameObject.Find("BackGroundColor").GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 0.05f);
+        if (BackGroundManager.instance == null)
+        {
+            GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
+            BackGroundManager.backGroundColor = new Color(1f, 0f, 0f, 0.05f);
+            gameObject.name = "BackGroundManagerStage1";
+        }
+        BackGroundManagerStage1.moveMode = BackGroundManagerStage1.MOVE_MODE.AREA_C;
+        enemyKing = (GameObject)Object.Instantiate(Resources.Load("Prefabs/Enemy1/Enemy21King"));
+        // The current stage is recorded for save data.
+        SaveDataManager.saveData.currentStage = 211;
+    }
+}
