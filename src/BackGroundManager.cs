@@ -9,7 +9,7 @@ public abstract class BackGroundManager : MonoBehaviourEx
 
     protected void Start()
     {
-        ObteraUtil.RegisterGameObject(gameObject);
+        SaitamaUtil.RegisterGameObject(gameObject);
 
         instance = GetComponent<BackGroundManager>();
 

@@ -13,7 +13,7 @@ public class CanvasAllClear : MonoBehaviourEx
 
     private void Start()
     {
-        ObteraUtil.RegisterGameObject(this.gameObject);
+        SaitamaUtil.RegisterGameObject(this.gameObject);
 
         if (SaveDataManager.saveData.currentStage <= 153)
         {
@@ -43,8 +43,8 @@ public class CanvasAllClear : MonoBehaviourEx
             // Jumps to stage 210 so the next battle starts loop two, carrying this total forward
             // in scorePrev.
             SaveDataManager.saveData.currentStage = 210;
-            ObteraUtilSaveDataManage.ResetLifeBombMisc();
-            ObteraUtilSaveDataManage.ResetAllTemporaryData();
+            SaitamaUtilSaveDataManage.ResetLifeBombMisc();
+            SaitamaUtilSaveDataManage.ResetAllTemporaryData();
             SaveDataManager.saveData.maxScoreLoop01 = totalScore;
             SaveDataManager.saveData.scorePrev = totalScore;
             SaveDataManager.saveData.typeBattleMode = SaveData.TYPE_BATTLE_MODE.ARCADE;
@@ -66,9 +66,9 @@ public class CanvasAllClear : MonoBehaviourEx
         // Leaves after 900 fixed frames or on any mouse press, checked each frame.
         if (stgFrameCount == 900 || Input.GetMouseButton(0))
         {
-            // Stage 210 set at the end of loop one falls at or below 260, so loop two continues
-            // into battle.
-            if (SaveDataManager.saveData.currentStage <= 260)
+            // Stage 210 set at the end of loop one falls below 260, so loop two continues into
+            // battle; loop two's all-clear (260 or 261) returns to Title.
+            if (SaveDataManager.saveData.currentStage < 260)
             {
                 GameManagerLoadAds.ShowAdLoadScene("StageBattle");
             }

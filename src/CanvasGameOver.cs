@@ -115,7 +115,7 @@ public class CanvasGameOver : MonoBehaviour
                     }
 
                     //イベントを再判定する
-                    ObteraUtilSaveDataManage.UpdateSaveDataStageContinue();
+                    SaitamaUtilSaveDataManage.UpdateSaveDataStageContinue();
 
                     //ゲームシーン再開
                     GameManager.RestartPlayer();

@@ -163,7 +163,7 @@ public class CanvasGameStop : MonoBehaviour
                     {
                         case SaveData.TYPE_BATTLE_MODE.STAGE:
                             // The save data is updated before the scene load that follows.
-                            ObteraUtilSaveDataManage.UpdateSaveDataStageRetry();       // セーブデータ 再挑戦へ更新
+                            SaitamaUtilSaveDataManage.UpdateSaveDataStageRetry();       // セーブデータ 再挑戦へ更新
                             GameManagerLoadAds.ShowAdLoadScene("StageBattle");          // ラウンドへ戻る
                             break;
                         case SaveData.TYPE_BATTLE_MODE.ARCADE:
@@ -188,11 +188,11 @@ public class CanvasGameStop : MonoBehaviour
                     switch (SaveDataManager.saveData.typeBattleMode)
                     {
                         case SaveData.TYPE_BATTLE_MODE.STAGE:
-                            ObteraUtilSaveDataManage.UpdateSaveDataStageTitle();       // セーブデータ タイトルへ戻るに更新
+                            SaitamaUtilSaveDataManage.UpdateSaveDataStageTitle();       // セーブデータ タイトルへ戻るに更新
                             GameManagerLoadAds.ShowAdLoadScene("Title");              // タイトルへ戻る
                             break;
                         case SaveData.TYPE_BATTLE_MODE.ARCADE:
-                            ObteraUtilSaveDataManage.UpdateSaveDataArcadeTitle();      // セーブデータ アーケードタイトルを行きに更新
+                            SaitamaUtilSaveDataManage.UpdateSaveDataArcadeTitle();      // セーブデータ アーケードタイトルを行きに更新
                             GameManagerLoadAds.ShowAdLoadScene("Title");                // タイトルへ戻る
                             break;
                     }

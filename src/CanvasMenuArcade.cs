@@ -96,8 +96,8 @@ public class CanvasMenuArcade : MonoBehaviour {
 		// startStage is copied from currentStage, so currentStage must be set before this is
 		// called.
 		SaveDataManager.saveData.startStage = SaveDataManager.saveData.currentStage;
-		ObteraUtilSaveDataManage.ResetLifeBombMisc ();
-		ObteraUtilSaveDataManage.ResetAllTemporaryData ();
+		SaitamaUtilSaveDataManage.ResetLifeBombMisc ();
+		SaitamaUtilSaveDataManage.ResetAllTemporaryData ();
 		SaveDataManager.saveData.typeBattleMode = SaveData.TYPE_BATTLE_MODE.ARCADE;
 		SaveDataManager.saveData.typePartner = SaveData.TYPE_PARTNER.SCORE;
 		SaveDataManager.saveData.scenePrev = "StageSelect";

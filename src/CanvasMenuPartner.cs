@@ -145,8 +145,8 @@ public class CanvasMenuPartner : MonoBehaviour {
 	private void GoNextScene() {
 		// Relies on CanvasMenuStage having already set currentStage.
 		SaveDataManager.saveData.startStage = SaveDataManager.saveData.currentStage;
-		ObteraUtilSaveDataManage.ResetLifeBombMisc ();
-		ObteraUtilSaveDataManage.ResetAllTemporaryData ();
+		SaitamaUtilSaveDataManage.ResetLifeBombMisc ();
+		SaitamaUtilSaveDataManage.ResetAllTemporaryData ();
 		SaveDataManager.saveData.typeBattleMode = SaveData.TYPE_BATTLE_MODE.STAGE;
 
 		// The first ten plays (countPlay 0 to 9) go to the tutorial scene and increment the count.

@@ -27,68 +27,68 @@ public class CanvasMenuStage : MonoBehaviour {
 		if (saveData.maxScore11 != 0) {
 			// Rank borders are set for each stage id before the rank is looked up; the lookup
 			// depends on this order.
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (110);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore11);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (110);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore11);
 			InformationScore11.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore11.ToString("0,0,0,0").PadLeft(15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore12 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (120);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore12);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (120);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore12);
 			InformationScore12.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore12.ToString("0,0,0,0").PadLeft(15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore13 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (130);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore13);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (130);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore13);
 			InformationScore13.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore13.ToString("0,0,0,0").PadLeft(15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore14 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (140);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore14);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (140);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore14);
 			InformationScore14.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore14.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore15 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (150);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore15);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (150);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore15);
 			InformationScore15.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore15.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore21 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (210);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore21);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (210);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore21);
 			InformationScore21.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore21.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore22 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (220);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore22);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (220);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore22);
 			InformationScore22.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore22.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore23 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (230);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore23);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (230);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore23);
 			InformationScore23.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore23.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore24 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (240);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore24);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (240);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore24);
 			InformationScore24.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore24.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore25 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (250);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore25);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (250);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore25);
 			InformationScore25.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore25.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
 		if (saveData.maxScore26 != 0) {
-			ObteraUtilStageResult.SetStageSpecificParamRankBourder (260);
-			string tempRank = ObteraUtilStageResult.GetStageSelectRankText (saveData.maxScore26);
+			SaitamaUtilStageResult.SetStageSpecificParamRankBourder (260);
+			string tempRank = SaitamaUtilStageResult.GetStageSelectRankText (saveData.maxScore26);
 			InformationScore26.GetComponent<TMPro.TextMeshProUGUI> ().text = 
 				"HiScore:" + saveData.maxScore26.ToString ("0,0,0,0").PadLeft (15, ' ') + " (Rank:" + tempRank + ")";
 		}
@@ -192,8 +192,8 @@ public class CanvasMenuStage : MonoBehaviour {
 		else {//ボスがいるステージは、パートナー選択画面を経由しないで、スコアパートナーで固定して進む。
 			SaveDataManager.saveData.startStage = SaveDataManager.saveData.currentStage;
 			SaveDataManager.saveData.typePartner = SaveData.TYPE_PARTNER.SCORE;
-			ObteraUtilSaveDataManage.ResetLifeBombMisc ();
-			ObteraUtilSaveDataManage.ResetAllTemporaryData ();
+			SaitamaUtilSaveDataManage.ResetLifeBombMisc ();
+			SaitamaUtilSaveDataManage.ResetAllTemporaryData ();
 			SaveDataManager.saveData.typeBattleMode = SaveData.TYPE_BATTLE_MODE.STAGE;
 			int countPlay = SaveDataManager.saveData.countPlay;
 

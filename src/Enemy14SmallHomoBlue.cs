@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallHomoBlue : EnemyX4SmallHomoBlue {
 	protected const int ENEMY_LIFE = 2;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallHomoBullet : EnemyX4SmallHomoBullet {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallHomoFly : EnemyX4SmallHomoFly {
 	protected const int ENEMY_LIFE = 50;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallHomoRed : EnemyX4SmallHomoRed {
 	protected const int ENEMY_LIFE = 2;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallHomoWalk : EnemyX4SmallHomoWalk {
 	protected const int ENEMY_LIFE = 20;

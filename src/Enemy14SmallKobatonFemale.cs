@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallKobatonFemale : EnemyX4SmallKobatonFemale {
 	protected const int ENEMY_LIFE = 30;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallKobatonMale : EnemyX4SmallKobatonMale {
 	protected const int ENEMY_LIFE = 30;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallMoukoneeyo : EnemyX4SmallMoukoneeyo {
 	protected const int ENEMY_LIFE = 50;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallSupporter : EnemyX1SmallSupporter {
 	protected const int ENEMY_LIFE = 10;

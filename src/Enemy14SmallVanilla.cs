@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaBase;
 
 public class Enemy14SmallVanilla : EnemyX1SmallVanilla {
 	protected const int ENEMY_LIFE = 400;

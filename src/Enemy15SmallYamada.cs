@@ -20,7 +20,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 	// Use this for initialization
 	protected void Start () {
 		enemyRemainLife = ENEMY_LIFE;
-		ao = ENEMY_LIFE_LAST;
+		lifeThresholdWave02 = ENEMY_LIFE_LAST;
 		//--ここから前回↓
 		base.Start();
 	//--ここまで前回↑
@@ -36,8 +36,8 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		if (bulletCounter01 == 0) {
 			// Aim angles are captured only at the start of each 120-step cycle, so every volley in
 			// the cycle fans out from where the player was at that moment.
-			angleAimRight = ObteraUtil.getAngle(enemyArmRight.transform.position);
-			angleAimLeft = ObteraUtil.getAngle(enemyArmLeft.transform.position);
+			angleAimRight = SaitamaUtil.getAngle(enemyArmRight.transform.position);
+			angleAimLeft = SaitamaUtil.getAngle(enemyArmLeft.transform.position);
 		}
 		
 		//弾の乱れ打ち緩め（青色）
@@ -84,7 +84,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 	protected void ShootBulletWave1BlueBullet(Vector3 pos, float angle)
 	{
 		GameObject enemyBullet;
-		enemyBullet = ObteraUtil.GetEnemyBullet();
+		enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = pos;
 		enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
 		enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;
@@ -98,7 +98,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 	protected void ShootBulletWave1RedBullet(Vector3 pos, float angle)
 	{
 		GameObject enemyBullet;
-		enemyBullet = ObteraUtil.GetEnemyBullet();
+		enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = pos;
 		enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 		enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;
@@ -121,7 +121,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		if (bulletCounter02 == 0) {
 			// The body aim is taken at step 0 and again at step 180, so the second half of the
 			// 360-step cycle aims at the player's newer position.
-			angleAimCenter = ObteraUtil.getAngle(this.transform.position);
+			angleAimCenter = SaitamaUtil.getAngle(this.transform.position);
 		}
 		
 		// Each burst runs 31 steps and fires on every fifth one, seven shots in all, as three
@@ -143,7 +143,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 			}
 		}
 		if (bulletCounter02 == 180) {
-			angleAimCenter = ObteraUtil.getAngle(this.transform.position);
+			angleAimCenter = SaitamaUtil.getAngle(this.transform.position);
 		}
 		
 		// From step 181 the sweep runs the other way, and the -30, 0, +30 offsets come back in
@@ -174,7 +174,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 	protected void ShootBulletWave2BlueBullet(Vector3 pos, float angle, float verocity)
 	{
 		GameObject enemyBullet;
-		enemyBullet = ObteraUtil.GetEnemyBullet();
+		enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = pos;
 		enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 		enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;
@@ -186,7 +186,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 	protected void ShootBulletWave2BlueRed(float angle)
 	{
 		GameObject enemyBullet;
-		enemyBullet = ObteraUtil.GetEnemyBullet();
+		enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = this.transform.position;
 		enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 		enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;

@@ -34,7 +34,7 @@ public class Enemy23SmallCarBlue : EnemyX2SmallCarBlue {
 			/// プレイヤーから近い距離だと抑制する
 			float distanceFromPlayer = SaitamaUtil.getDistaneFromPlayer(this.transform.position);
 			// Skips the volley when the player is within SUPPRESS_RANGE.
-			if( this.SUPPRESS_RANGE > distanceFromPlayer ){
+			if( SUPPRESS_RANGE > distanceFromPlayer ){
 				return;
 			}
 			

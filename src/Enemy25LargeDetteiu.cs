@@ -112,7 +112,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 			
 				// The bomb item drops over the half on the opposite side from the player: the left
 				// half when the player's x is 0 or more.
-				if(ObteraUtil.GetPlayerPosX() >= 0){
+				if(SaitamaUtil.GetPlayerPosX() >= 0){
 					itemBombObject.transform.position = DetteiuLeft.transform.position + Vector3.up * 3.2f;
 				}else{
 					itemBombObject.transform.position = DetteiuRight.transform.position + Vector3.up * 3.2f;

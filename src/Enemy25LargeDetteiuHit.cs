@@ -58,10 +58,10 @@ public class Enemy25LargeDetteiuHit : EnemyX5LargeDetteiuHit {
 		if (this.counterFlyDown == 5) {
 			// The aim is taken from the shot origin, not the transform. The spread holds 19 lasers
 			// at 10-degree steps from -90 to +90 degrees.
-			float angle = ObteraUtil.getAngle(this.transform.position + POS_SHOOT);
+			float angle = SaitamaUtil.getAngle(this.transform.position + POS_SHOOT);
 			for (int i = -90; i <= 90; i = i + 10) {
 				GameObject enemyBullet;
-				enemyBullet = ObteraUtil.GetEnemyBullet();
+				enemyBullet = SaitamaUtil.GetEnemyBullet();
 				enemyBullet.transform.position = this.transform.position + POS_SHOOT;
 				enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;
@@ -72,11 +72,11 @@ public class Enemy25LargeDetteiuHit : EnemyX5LargeDetteiuHit {
 		}
 		//針攻撃(広範囲)
 		if (this.counterFlyDown == 8) {
-			float angle = ObteraUtil.getAngle(this.transform.position + POS_SHOOT);
+			float angle = SaitamaUtil.getAngle(this.transform.position + POS_SHOOT);
 			// Seventeen needles fan out at 2-degree steps across ±16 degrees.
 			for (int i = -16; i <= 16; i += 2) {
 				GameObject enemyBullet;
-				enemyBullet = ObteraUtil.GetEnemyBullet();
+				enemyBullet = SaitamaUtil.GetEnemyBullet();
 				enemyBullet.transform.position = this.transform.position + POS_SHOOT;
 				enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;
@@ -92,7 +92,7 @@ public class Enemy25LargeDetteiuHit : EnemyX5LargeDetteiuHit {
 		if (this.counterFlyUp >= 10 && this.counterFlyUp <= 12) {
 			for (int i = 0; i < 4; i++) {
 				GameObject enemyBullet;
-				enemyBullet = ObteraUtil.GetEnemyBullet();
+				enemyBullet = SaitamaUtil.GetEnemyBullet();
 				enemyBullet.transform.position = this.transform.position + POS_SHOOT;
 				enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
 				enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;
@@ -147,7 +147,7 @@ public class Enemy25LargeDetteiuHit : EnemyX5LargeDetteiuHit {
 	protected void ShootWave2RainbowUnit(float distance, float speedParabolaX, EnemyBullet.BULLET_PICTURE picture)
 	{
 		GameObject enemyBullet;
-		enemyBullet = ObteraUtil.GetEnemyBullet();
+		enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = transform.position + POS_SHOOT + Vector3.right * distance;
 		enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
 		enemyBullet.GetComponent<EnemyBullet>().hitDepth = (float)0.1;

@@ -32,7 +32,7 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         this.enemyRemainLife = ENEMY_LIFE;
 
         // Super
-        ao = ENEMY_LIFE_LAST;
+        lifeThresholdWave02 = ENEMY_LIFE_LAST;
         // enemyRemainLife and ao are assigned first, so base.Start sees both values.
         base.Start();
 

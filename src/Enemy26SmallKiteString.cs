@@ -53,4 +53,11 @@ public class Enemy26SmallKiteString : EnemyX6SmallKiteString
             enemyBulet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_BLUE);
         }
     }
+
+    /// <summary>
+    /// The base never calls this; the string leaves by its timeout.
+    /// </summary>
+    protected override void DestroyMySelf()
+    {
+    }
 }

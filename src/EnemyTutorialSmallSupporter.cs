@@ -1,5 +1,4 @@
 using UnityEngine;
-using SaitamaCS;
 
 /// <summary>
 /// Tutorial supporter with 5 life that drifts down, is pushed back toward the middle of the screen,

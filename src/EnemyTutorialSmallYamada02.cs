@@ -25,7 +25,7 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		// The base Start runs after both life values are assigned, so it sees this enemy's values
 		// and not the defaults.
 		enemyRemainLife = ENEMY_LIFE;
-		ao = ENEMY_LIFE_LAST;
+		lifeThresholdWave02 = ENEMY_LIFE_LAST;
 		base.Start();
 	}
 

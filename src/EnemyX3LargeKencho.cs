@@ -1,4 +1,5 @@
 using UnityEngine;
+using static ConstantInGame;
 
 /// <summary>
 /// Boss base: enters over 60 frames, shows target markers, starts attacking at 3 seconds, and

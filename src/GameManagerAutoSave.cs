@@ -40,7 +40,7 @@ public class GameManagerAutoSave : MonoBehaviourEx
             SaveDataManager.saveData.playTimeBattle += stgFrameCount;
             stgFrameCount = 0;
 
-            if (SaveDataManager.saveData.typeBattleMode == TypeBattleMode.STAGE_MODE)
+            if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
             {
                 SaitamaUtilSaveDataManage.UpdateSaveDataStageAutoSave();
             }

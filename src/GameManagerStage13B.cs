@@ -26,7 +26,7 @@ public class GameManagerStage13B : GameManagerStageX3B
         // The stage number is set before the checkpoint save so that 131 is the value recorded.
         SaveDataManager.saveData.currentStage = 131;
         // Checkpoints are recorded only in levelling mode.
-        if (SaveDataManager.saveData.typeBattleMode == TYPE_BATTLE_MODE.LEVELING_MODE)
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
         {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }

@@ -12,7 +12,7 @@ public class GameManagerStage13C : GameManagerStageX3C
 
         // This is recorded as checkpoint 132 in levelling mode.
         SaveDataManager.saveData.currentStage = 132;
-        if (SaveDataManager.saveData.typeBattleMode == TYPE_BATTLE_MODE.LEVELING_MODE)
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
         {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }

@@ -19,7 +19,7 @@ public class GameManagerStage14B : GameManagerStageX4B
 		// The stage number is set before the checkpoint save so the checkpoint records this area.
 		// Checkpoints are saved only in normal battle mode.
 		SaveDataManager.saveData.currentStage = 141;
-		if (SaveDataManager.saveData.typeBattleMode == SaveDataManager.SaveData.TYPE_BATTLE_MODE.NORMAL)
+		if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
 		{
 			SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
 		}

@@ -28,7 +28,7 @@ public class GameManagerStage15B : GameManagerStageX5B
 
 		// セーブポイントの更新
 		SaveDataManager.saveData.currentStage = 151;
-        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.SAITAMA) {
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE) {
             // Only this battle mode writes the checkpoint to the save file.
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }

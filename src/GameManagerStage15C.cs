@@ -26,7 +26,7 @@ public class GameManagerStage15C : GameManagerStageX5C
 
 		// セーブポイントの更新
 		SaveDataManager.saveData.currentStage = 152;
-        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.SAITAMA) {
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE) {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }
 

@@ -22,7 +22,7 @@ public class GameManagerStage15D : GameManagerStageX5D
 
 		// セーブポイントの更新
 		SaveDataManager.saveData.currentStage = 153;
-        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.SAITAMA) {
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE) {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }
         

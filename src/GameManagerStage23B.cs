@@ -21,7 +21,7 @@ public class GameManagerStage23B : GameManagerStageX3B
 
         // The stage number is set before the checkpoint save so that 231 is the value recorded.
         SaveDataManager.saveData.currentStage = 231;
-        if (SaveDataManager.saveData.typeBattleMode == TYPE_BATTLE_MODE.LEVELING_MODE)
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
         {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }

@@ -11,7 +11,7 @@ public class GameManagerStage23C : GameManagerStageX3C
         base.Start();
 
         SaveDataManager.saveData.currentStage = 232;
-        if (SaveDataManager.saveData.typeBattleMode == TYPE_BATTLE_MODE.LEVELING_MODE)
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
         {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }

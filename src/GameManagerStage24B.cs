@@ -18,7 +18,7 @@ public class GameManagerStage24B : GameManagerStageX4B
 		// The stage number is set before the checkpoint save. The save happens only in normal
 		// battle mode.
 		SaveDataManager.saveData.currentStage = 241;
-		if (SaveDataManager.saveData.typeBattleMode == SaveDataManager.SaveData.TYPE_BATTLE_MODE.NORMAL)
+		if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE)
 		{
 			SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
 		}

@@ -29,7 +29,7 @@ public class GameManagerStage25B : GameManagerStageX5B
 
 		// セーブポイントの更新
 		SaveDataManager.saveData.currentStage = 251;
-        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.SAITAMA) {
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE) {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }
 

@@ -21,7 +21,7 @@ public class GameManagerStage25C : GameManagerStageX5C
 
 		// セーブポイントの更新
 		SaveDataManager.saveData.currentStage = 252;
-        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.SAITAMA) {
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE) {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }
 

@@ -17,7 +17,7 @@ public class GameManagerStage25D : GameManagerStageX5D
 
 		// セーブポイントの更新
 		SaveDataManager.saveData.currentStage = 253;
-        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.SAITAMA) {
+        if (SaveDataManager.saveData.typeBattleMode == SaveData.TYPE_BATTLE_MODE.STAGE) {
             SaitamaUtilSaveDataManage.UpdateSaveDataCheckPoint();
         }
         

@@ -11,7 +11,7 @@ public class ItemLife : MonoBehaviourEx
 	
 	private void Start()
 	{
-		ObteraUtil.RegisterGameObject(base.gameObject);
+		SaitamaUtil.RegisterGameObject(base.gameObject);
 	}
 
 	/// <summary>
@@ -29,7 +29,7 @@ public class ItemLife : MonoBehaviourEx
 			return;
 		}
 
-		float distaneFromPlayer = ObteraUtil.getDistaneFromPlayer(base.transform.position);
+		float distaneFromPlayer = SaitamaUtil.getDistaneFromPlayer(base.transform.position);
 
         // Inside 0.1 the item is collected: 300 score, one life, then the object is destroyed.
         if (distaneFromPlayer < 0.1f)
@@ -66,8 +66,8 @@ public class ItemLife : MonoBehaviourEx
 	/// </summary>
 	private void StgFixedUpdateMagnet()
 	{
-		float PlayerPosX = ObteraUtil.GetPlayerPosX();
-		float PlayerPosY = ObteraUtil.GetPlayerPosY();
+		float PlayerPosX = SaitamaUtil.GetPlayerPosX();
+		float PlayerPosY = SaitamaUtil.GetPlayerPosY();
 
 		float posX = base.transform.position.x;
 		float posY = base.transform.position.y;

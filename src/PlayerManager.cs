@@ -78,7 +78,7 @@ public class PlayerManager : MonoBehaviourEx
         }
 		playerCurrentPos = (Vector2)base.transform.position;
 		playerFadeaway = (GameObject)Resources.Load("Prefabs/Player/PlayerFadeaway");
-		ObteraUtil.RegisterGameObject(base.gameObject);
+		SaitamaUtil.RegisterGameObject(base.gameObject);
 	}
 
 	public override void StgFixedUpdate()
@@ -150,7 +150,7 @@ public class PlayerManager : MonoBehaviourEx
 			bulletShootCount = 0;
 			for (int i = 0; i < 4; i++)
 			{
-				GameObject playerBullet = ObteraUtil.GetPlayerBullet(base.transform.position);
+				GameObject playerBullet = SaitamaUtil.GetPlayerBullet(base.transform.position);
 				if (null == playerBullet)
 				{
 					break;
@@ -181,7 +181,7 @@ public class PlayerManager : MonoBehaviourEx
 			bulletShootCount = 0;
 			for (int i = 0; i < 4; i++)
 			{
-				var playerBullet = ObteraUtil.GetPlayerBullet(base.transform.position);
+				var playerBullet = SaitamaUtil.GetPlayerBullet(base.transform.position);
 				if (null == playerBullet)
 				{
 					break;

@@ -4,7 +4,7 @@ public class PlayerManagerBarrier : MonoBehaviourEx
 
 	private void Start()
 	{
-		ObteraUtil.RegisterGameObject(base.gameObject);
+		SaitamaUtil.RegisterGameObject(base.gameObject);
 		instance = base.GetComponent<PlayerManagerBarrier>();
 		// Needs PlayerManager.instance to be set already.
 		base.transform.parent = PlayerManager.instance.transform;

@@ -21,7 +21,7 @@ public class PlayerManagerBomb : MonoBehaviourEx
         conntSuppressBomb = 0;
         conntRemoveBullet = COUNT_REMOVE_BULLET;
         canBomb = false;
-	    ObteraUtil.RegisterGameObject(base.gameObject);
+	    SaitamaUtil.RegisterGameObject(base.gameObject);
     }
 
 	public override void StgFixedUpdate()
@@ -31,7 +31,7 @@ public class PlayerManagerBomb : MonoBehaviourEx
         // For 120 frames after a bomb, enemy bullets are deleted every frame.
         if (conntRemoveBullet <= COUNT_REMOVE_BULLET)
         {
-			ObteraUtil.DeleteAllEnemyBullet();
+			SaitamaUtil.DeleteAllEnemyBullet();
         }
         // The == check sets canBomb once, on the 60th frame after a reset.
         if (conntSuppressBomb == COUNT_SUPPRESS_BOMB)
@@ -71,7 +71,7 @@ public class PlayerManagerBomb : MonoBehaviourEx
 			CanvasScore.DecreaseScore(CanvasScore.TYPE_DECREASE.BOMB);
 			GameManager.DecrementBombCount();
 		}
-		ObteraUtil.DeleteAllEnemyBullet();
-		ObteraUtil.DamageAllEnemy();
+		SaitamaUtil.DeleteAllEnemyBullet();
+		SaitamaUtil.DamageAllEnemy();
     }
 }

@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine (no engine here): Debug, messages printed to standard output as they come.
+using System;
+
+namespace UnityEngine
+{
+    public class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
+        public static void LogWarning(object message) => Console.WriteLine(message?.ToString() ?? "Null");
+        public static void LogError(object message) => Console.WriteLine(message?.ToString() ?? "Null");
+    }
+}

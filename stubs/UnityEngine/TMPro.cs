@@ -1,0 +1,86 @@
+// Stand-in for TextMesh Pro (no engine here): texts with their <link> tags parsed; there is no layout.
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TMPro
+{
+    public abstract class TMP_Text : MaskableGraphic
+    {
+        string content = "";
+        TMP_TextInfo info;       // parsed from content on demand
+        string infoOf;
+
+        public virtual string text
+        {
+            get => content;
+            set => content = value;
+        }
+
+        public float fontSize { get; set; } = 36f;
+
+        public TMP_TextInfo textInfo
+        {
+            get
+            {
+                if (info == null || !ReferenceEquals(infoOf, content))
+                {
+                    info = TMP_TextInfo.Parse(content);
+                    infoOf = content;
+                }
+                return info;
+            }
+        }
+    }
+
+    public class TextMeshProUGUI : TMP_Text
+    {
+    }
+
+    public class TextMeshPro : TMP_Text
+    {
+    }
+
+    public class TMP_TextInfo
+    {
+        static readonly Regex Link = new Regex("<link=(?:\"([^\"]*)\"|'([^']*)'|([^>]*))>(.*?)</link>",
+            RegexOptions.Singleline | RegexOptions.Compiled);
+        static readonly Regex Tag = new Regex("<[^>]*>", RegexOptions.Compiled);
+
+        public TMP_LinkInfo[] linkInfo = new TMP_LinkInfo[0];
+        public int linkCount;
+
+        internal static TMP_TextInfo Parse(string text)
+        {
+            var links = new List<TMP_LinkInfo>();
+            if (!string.IsNullOrEmpty(text))
+                foreach (Match m in Link.Matches(text))
+                {
+                    string id = m.Groups[1].Success ? m.Groups[1].Value
+                              : m.Groups[2].Success ? m.Groups[2].Value
+                              : m.Groups[3].Value;
+                    links.Add(new TMP_LinkInfo(id, Tag.Replace(m.Groups[4].Value, "")));
+                }
+            return new TMP_TextInfo { linkInfo = links.ToArray(), linkCount = links.Count };
+        }
+    }
+
+    public struct TMP_LinkInfo
+    {
+        readonly string id;
+        readonly string linkText;
+
+        internal TMP_LinkInfo(string id, string linkText) { this.id = id; this.linkText = linkText; }
+
+        public string GetLinkID() => id ?? "";
+        public string GetLinkText() => linkText ?? "";
+    }
+
+    public static class TMP_TextUtilities
+    {
+        // No layout: any position hits the first link.
+        public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera) =>
+            text != null && text.textInfo.linkCount > 0 ? 0 : -1;
+    }
+}

@@ -1,0 +1,47 @@
+// Stand-in for the Unity engine (no engine here): UnityEngine.UI, the Graphic chain (Image) and ScrollRect; values kept, nothing drawn.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : UIBehaviour
+    {
+        public virtual Color color { get; set; } = Color.white;
+
+        public RectTransform rectTransform => transform as RectTransform;
+
+        // The Canvas on this object or its nearest ancestor; looked up without adding one.
+        public Canvas canvas
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent)
+                    foreach (Component c in Engine.ComponentsOf(t.gameObject))
+                        if (c is Canvas found) return found;
+                return null;
+            }
+        }
+    }
+
+    public abstract class MaskableGraphic : Graphic
+    {
+    }
+
+    public class Image : MaskableGraphic
+    {
+        float fill = 1f;
+
+        public Sprite sprite { get; set; }
+
+        public float fillAmount
+        {
+            get => fill;
+            set => fill = Mathf.Clamp01(value);
+        }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public float verticalNormalizedPosition { get; set; }
+        public float horizontalNormalizedPosition { get; set; }
+    }
+}
