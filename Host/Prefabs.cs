@@ -9,7 +9,7 @@
 //   C(name, children…)                        a plain child (engine parts such as SpriteRenderer
 //                                             are made on demand by GetComponent)
 //   C(name, class, tag, box, children…)       a child carrying a game class, tag and/or collider
-//   .At(x, y)                                 the child's local position
+//   .At(x, y)                                 the child's local position (.Pos on a P: the root's)
 //   Parts("Part", n)                          n plain children Part0 … Part{n-1}
 // Children are listed in GetChild order. Boxes are trigger BoxCollider2Ds: Hit is 1×1;
 // PlayerBox is the ship's small hit box. Small is the "EnemySmall" tag, which every EnemySmall
@@ -73,6 +73,7 @@ public static class Prefabs
     private static GameObject Build(Spec spec)
     {
         var go = new GameObject(spec.Name);
+        go.transform.localPosition = spec.Pos;
         if (spec.Class != null) go.AddComponent(spec.Class);
         if (spec.Tag != null) go.tag = spec.Tag;
         if (spec.Box != null)
@@ -102,10 +103,12 @@ public static class Prefabs
         return list.ToArray();
     }
 
-    private static void P(string path, Type cls, string tag, Vector2? box, params object[] kids)
+    private static Spec P(string path, Type cls, string tag, Vector2? box, params object[] kids)
     {
         var name = path.Substring(path.LastIndexOf('/') + 1);
-        table.Add("Prefabs/" + path, new Spec { Name = name, Class = cls, Tag = tag, Box = box, Kids = Flatten(kids) });
+        var spec = new Spec { Name = name, Class = cls, Tag = tag, Box = box, Kids = Flatten(kids) };
+        table.Add("Prefabs/" + path, spec);
+        return spec;
     }
 
     private static Spec C(string name, params object[] kids) =>
@@ -123,7 +126,9 @@ public static class Prefabs
 
     private static void Fill()
     {
-        P("BackGround/BackGroundManagerStage1", typeof(BackGroundManagerStage1), null, null, BgColor);
+        // Stage 1's area A scrolls 0.01169 a frame for 3460 frames down to y = -18 (area C's start):
+        // it starts at y = 22.4.
+        P("BackGround/BackGroundManagerStage1", typeof(BackGroundManagerStage1), null, null, BgColor).Pos = new Vector3(0f, 22.4f, 0f);
         // Only in GameManagerStageX3A.GenerateNewBackGround, which nothing calls; no class fits: blank.
         P("BackGround/BackGroundManagerStage1_3_B", null, null, null);
         P("BackGround/BackGroundManagerStage1_3_C", null, null, null);
