@@ -133,6 +133,7 @@ public static class Commands
             Vector3 p = player.transform.position;
             output.WriteLine("player: (" + p.x.ToString("F1", Inv) + ", " + p.y.ToString("F1", Inv) + ")");
         }
+        if (Camera.main != null) output.WriteLine("camera: (" + Camera.main.transform.position.x.ToString("F1", Inv) + ", " + Camera.main.transform.position.y.ToString("F1", Inv) + ")");
 
         var tags = active.Where(go => !string.IsNullOrEmpty(go.tag) && go.tag != "Untagged")
             .GroupBy(go => go.tag).OrderBy(g => g.Key, StringComparer.Ordinal)

@@ -45,6 +45,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
+            if (destroyed) throw new NullReferenceException("The " + GetType().Name + " has been destroyed but you are still trying to access it.");
             return Coroutines.Start(this, routine);
         }
     }

@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Issue 3: the title's modes, its Tutorial/Collection/Thanks/Privacy sub-screens and links.</summary>
+public class TitleMenuTests : GameTest
+{
+    /// <summary>Runs the commands and returns what the game itself printed (OpenURL, ads).</summary>
+    static string Printed(params string[] lines)
+    {
+        var previous = Console.Out;
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        try { Run(lines); } finally { Console.SetOut(previous); }
+        return printed.ToString();
+    }
+
+    [Fact]
+    public void TwoTapsOnStageOpenStageSelectWithTheStageModeSaved()
+    {
+        var save = new SaveData { typeBattleMode = SaveData.TYPE_BATTLE_MODE.ARCADE };
+        File.WriteAllText(PrefsFile, "{\"KEY_SAVE_DATA01\": " + System.Text.Json.JsonSerializer.Serialize(JsonUtility.ToJson(save)) + "}");
+        Program.Boot();
+        Engine.Seed(1);
+
+        string screen = Run("frames 10", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2", "screen");
+
+        Assert.Equal("StageSelect", Scene);
+        Assert.Contains("music: Sounds/Bgm/Cyber44", screen);
+        Assert.Equal(SaveData.TYPE_BATTLE_MODE.STAGE, SavedOnDisk().typeBattleMode);
+        Assert.Equal("StageSelect", SavedOnDisk().sceneCur);
+    }
+
+    [Fact]
+    public void TwoTapsOnArcadeOpenStageSelectWithTheArcadeModeSaved()
+    {
+        Run("frames 10", "tap CanvasTitle.TapModeSelect Arcade", "tap CanvasTitle.TapModeSelect Arcade", "frames 1");
+
+        Assert.Equal("StageSelect", Scene);
+        Assert.Equal(SaveData.TYPE_BATTLE_MODE.ARCADE, SavedOnDisk().typeBattleMode);
+        Assert.Equal("Title", SavedOnDisk().scenePrev);
+    }
+
+    [Theory]
+    [InlineData("Tutorial", "CanvasTutorialTitle")]
+    [InlineData("Collection", "CanvasTitleCollection")]
+    [InlineData("Thanks", "CanvasTitleThanks")]
+    [InlineData("Privacy", "CanvasTitlePrivacy")]
+    public void SubScreenModeSlidesTheCameraUpAndBackToTitleSlidesItBack(string mode, string canvas)
+    {
+        string one = Run("frames 10", "tap CanvasTitle.TapModeSelect " + mode, "frames 60", "screen");
+        Assert.Contains("camera: (0.0, 0.0)", one);
+        Assert.Null(GameObject.Find(canvas));
+
+        string there = Run("tap CanvasTitle.TapModeSelect " + mode, "frames 30", "screen", "frames 30", "screen");
+        Assert.Contains("camera: (0.0, 6.0)", there);
+        Assert.Contains("camera: (0.0, 12.0)", there);
+        Assert.NotNull(GameObject.Find(canvas));
+
+        string back = Run("tap CanvasTitleManager.BackToTitle", "frames 60", "screen");
+        Assert.Contains("camera: (0.0, 0.0)", back);
+
+        // Going there cleared the chosen mode, so one tap now only describes it again.
+        Assert.Contains("camera: (0.0, 0.0)", Run("tap CanvasTitle.TapModeSelect " + mode, "frames 60", "screen"));
+        Assert.Equal("Title", Scene);
+    }
+
+    [Fact]
+    public void CollectionKeyShowsItsDescriptionAndHidesTheOthers()
+    {
+        Run("frames 10", "tap CanvasTitle.TapModeSelect Collection", "tap CanvasTitle.TapModeSelect Collection", "frames 60");
+        Assert.Contains("description11CarBlue: Enemy 11CarBlue", Run("screen"));
+
+        string screen = Run("tap CanvasTitleCollection.TapMenu 14HomoBig", "screen");
+        Assert.Contains("description14HomoBig: Enemy 14HomoBig", screen);
+        Assert.DoesNotContain("description11CarBlue", screen);
+
+        screen = Run("tap CanvasTitleCollection.TapMenu 12Musashino", "screen");
+        Assert.Contains("description12Musashino: Enemy 12Musashino", screen);
+        Assert.DoesNotContain("description14HomoBig", screen);
+    }
+
+    [Fact]
+    public void ThanksPageShowsItsTextAndTapMusicPlaysTheTrack()
+    {
+        Run("frames 160", "tap CanvasTitle.TapModeSelect Thanks", "tap CanvasTitle.TapModeSelect Thanks", "frames 60");
+
+        string screen = Run("tap CanvasTitleThanks.TapMenu menuMusic", "screen");
+        Assert.Contains("descriptionMusic: Music:", screen);
+        Assert.DoesNotContain("descriptionShootingCave", screen);
+        Assert.Contains("music: Sounds/Bgm/OnigiriWashoi", screen);
+
+        screen = Run("tap CanvasTitleThanks.TapMusic stage6B", "frames 1", "screen");
+        Assert.Contains("music: Sounds/Bgm/ouka_haku", screen);
+    }
+
+    [Fact]
+    public void LinkClickOpensTheAddressOfTheShownText()
+    {
+        Run("frames 10", "tap CanvasTitle.TapModeSelect Thanks", "tap CanvasTitle.TapModeSelect Thanks", "frames 60");
+        Assert.Equal("OpenURL https://example.com/inspiration-1\n", Printed("tap OpenHyperlinks.OnPointerClick").Replace("\r\n", "\n"));
+        Assert.Contains("OpenURL https://example.com/images", Printed("tap CanvasTitleThanks.TapMenu menuImage", "tap OpenHyperlinks.OnPointerClick"));
+
+        Run("tap CanvasTitleManager.BackToTitle", "frames 60", "tap CanvasTitle.TapModeSelect Privacy", "tap CanvasTitle.TapModeSelect Privacy", "frames 60");
+        Assert.Contains("OpenURL https://example.com/privacy", Printed("tap OpenHyperlinks.OnPointerClick"));
+    }
+
+    [Fact]
+    public void UnknownModeChangesNothingButThePrompt()
+    {
+        string screen = Run("frames 10", "tap CanvasTitle.TapModeSelect Ranking", "frames 60", "screen");
+        Assert.Contains("TextReTap: もう1度タップで確定！", screen);
+        Assert.DoesNotContain("TextDescription", screen);
+        Assert.Contains("camera: (0.0, 0.0)", screen);
+
+        // The mode chosen before stays chosen: Stage, an unknown name, Stage confirms.
+        screen = Run("tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Ranking", "screen");
+        Assert.Contains("TextDescription: ステージ別モード", screen);
+        Run("tap CanvasTitle.TapModeSelect Stage", "frames 1");
+        Assert.Equal("StageSelect", Scene);
+    }
+}
