@@ -117,7 +117,7 @@ public static class Commands
         return System.Convert.ChangeType(arg, type, Inv);
     }
 
-    /// <summary>Scene, music, player position, tag counts and every shown text.</summary>
+    /// <summary>Scene, music, player position, tag counts, every shown image's sprite and every shown text.</summary>
     static void Screen(TextWriter output)
     {
         var active = Engine.SceneObjects().Where(go => go != null && go.activeInHierarchy).ToList();
@@ -139,6 +139,10 @@ public static class Commands
             .Select(g => g.Key + "=" + g.Count()).ToList();
         output.WriteLine("tags: " + (tags.Count > 0 ? string.Join(" ", tags) : "none"));
 
+        foreach (var go in active)
+            foreach (var image in Engine.ComponentsOf(go).OfType<UnityEngine.UI.Image>())
+                if (image != null && image.sprite != null)
+                    output.WriteLine(go.name + ": [" + image.sprite.name + "]");
         foreach (var go in active)
             foreach (var text in Engine.ComponentsOf(go).OfType<TMP_Text>())
                 if (text != null && !string.IsNullOrEmpty(text.text))

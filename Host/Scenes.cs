@@ -161,8 +161,10 @@ public static class Scenes
         }
         Fill(stop);
         foreach (var g in new[] { stop.canvasStopCircleWhite, stop.canvasStopCircleBlack, stop.canvasStopCircleCountDown }) g.SetActive(false);
+        Makimono(stop.canvasStopRestert, stop.canvasStopRetry, stop.canvasStopTitle, stop.canvasConfigExitImage);
 
-        Root("CanvasGameOver", typeof(Canvas), typeof(CanvasGameOver));
+        var over = Fill(Root("CanvasGameOver", typeof(Canvas), typeof(CanvasGameOver)).GetComponent<CanvasGameOver>());
+        Makimono(over.canvasGameOverYes, over.canvasGameOverNo);
         Result();
         Quick();
         Root("PlayerManagerBomb", typeof(PlayerManagerBomb));
@@ -242,6 +244,13 @@ public static class Scenes
         Group(r, "canvasResultComment", "canvasResultCommentStamp", "canvasResultCommentText");
         Group(r, "canvasResultButton", "canvasResultButtonNext", "canvasResultButtonRetry", "canvasResultButtonTitle");
         Group(r, "canvasResultBonus", "canvasResultBonusText");
+        Makimono(r.canvasResultButtonNext, r.canvasResultButtonRetry, r.canvasResultButtonTitle);
+    }
+
+    /// <summary>Scroll buttons show the green scroll until tapped, as the code's resets leave them.</summary>
+    static void Makimono(params GameObject[] buttons)
+    {
+        foreach (var b in buttons) b.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/Makimono/MakimonoGreen800x100");
     }
 
     /// <summary>The "Quick Destroy" banner: child 1 is the text its OnEnable writes.</summary>
