@@ -95,8 +95,7 @@ public class GameManagerAudio : MonoBehaviour
             // The overshoot past loopPoint is kept, so a late frame does not drift the loop.
             float time = audioSource01.time - loopBackTime;
             audioSource01.Stop();
-            // The other source must have the same clip. Stages that only set audioSource01's clip
-            // will switch to whatever clip audioSource02 still holds.
+            // The other source holds the same clip: every Play method sets both.
             audioSource02.Play();
             // The seek is set after Play, so playback restarts at the carried-over position.
             audioSource02.time = time;
@@ -123,6 +122,7 @@ public class GameManagerAudio : MonoBehaviour
         // Leaves loopPoint and loopBackTime as they were, so looping follows the values from the
         // last stage that set them.
         audioSource01.clip = Resources.Load(PATH_TITLE, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_TITLE, typeof(AudioClip)) as AudioClip;
         audioSource01.volume = 1.0f;
         audioSource01.Play();
 
@@ -131,6 +131,7 @@ public class GameManagerAudio : MonoBehaviour
     public void PlayTutorial()
     {
         audioSource01.clip = Resources.Load(PATH_TUTORIAL, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_TUTORIAL, typeof(AudioClip)) as AudioClip;
         audioSource01.volume = 0.5f;
         audioSource01.Play();
 
@@ -172,6 +173,7 @@ public class GameManagerAudio : MonoBehaviour
     public static void PlayStage3A()
     {
         audioSource01.clip = Resources.Load(PATH_STAGE3A, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_STAGE3A, typeof(AudioClip)) as AudioClip;
         audioSource01.Play();
         loopPoint = 260;
         loopBackTime = 260;
@@ -180,6 +182,7 @@ public class GameManagerAudio : MonoBehaviour
     public static void PlayStage4A()
     {
         audioSource01.clip = Resources.Load(PATH_STAGE4A, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_STAGE4A, typeof(AudioClip)) as AudioClip;
         audioSource01.Play();
         loopPoint = 200;
         loopBackTime = 200;
@@ -188,6 +191,7 @@ public class GameManagerAudio : MonoBehaviour
     public static void PlayStage4B()
     {
         audioSource01.clip = Resources.Load(PATH_STAGE4B, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_STAGE4B, typeof(AudioClip)) as AudioClip;
         audioSource01.Play();
         loopPoint = 156;
         loopBackTime = 156;
@@ -206,6 +210,7 @@ public class GameManagerAudio : MonoBehaviour
     public static void PlayStage5A()
     {
         audioSource01.clip = Resources.Load(PATH_STAGE5A, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_STAGE5A, typeof(AudioClip)) as AudioClip;
         audioSource01.Play();
         loopPoint = 204;
         loopBackTime = 204;
@@ -214,6 +219,7 @@ public class GameManagerAudio : MonoBehaviour
     public static void PlayStage5B()
     {
         audioSource01.clip = Resources.Load(PATH_STAGE5B, typeof(AudioClip)) as AudioClip;
+        audioSource02.clip = Resources.Load(PATH_STAGE5B, typeof(AudioClip)) as AudioClip;
         audioSource01.Play();
         loopPoint = (310);
         loopBackTime = (310);
