@@ -29,7 +29,7 @@ public class CanvasAllClear : MonoBehaviourEx
         textBombMax.GetComponent<TextMeshProUGUI>().text = "Bomb Max     " + SaveDataManager.saveData.playerBombBonus.ToString() + " x  3,000";
 
         // Example: 3 lives, 5 max, 2 bombs, 4 max gives 60,000 + 50,000 + 12,000 + 12,000 added to
-        // both stored scores.
+        // the total.
         int totalScore = SaveDataManager.saveData.scoreCurrent + SaveDataManager.saveData.scorePrev
             + SaveDataManager.saveData.playerLife * 20000 + SaveDataManager.saveData.playerLifeBonus * 10000
             + SaveDataManager.saveData.playerBomb * 6000 + SaveDataManager.saveData.playerBombBonus * 3000;
@@ -45,7 +45,7 @@ public class CanvasAllClear : MonoBehaviourEx
             SaveDataManager.saveData.currentStage = 210;
             SaitamaUtilSaveDataManage.ResetLifeBombMisc();
             SaitamaUtilSaveDataManage.ResetAllTemporaryData();
-            SaveDataManager.saveData.maxScoreLoop01 = totalScore;
+            SaveDataManager.saveData.maxScoreLoop01 = System.Math.Max(SaveDataManager.saveData.maxScoreLoop01, totalScore);
             SaveDataManager.saveData.scorePrev = totalScore;
             SaveDataManager.saveData.typeBattleMode = SaveData.TYPE_BATTLE_MODE.ARCADE;
             SaveDataManager.saveData.sceneCur = "StageBattle";
@@ -54,7 +54,7 @@ public class CanvasAllClear : MonoBehaviourEx
         else
         {
             // Second loop only records its best score; the run state is left as it was.
-            SaveDataManager.saveData.maxScoreLoop02 = totalScore;
+            SaveDataManager.saveData.maxScoreLoop02 = System.Math.Max(SaveDataManager.saveData.maxScoreLoop02, totalScore);
             SaveDataManager.WriteSaveData();
         }
     }
