@@ -126,16 +126,19 @@ public static class Prefabs
 
     private static void Fill()
     {
-        // Stage 1's area A scrolls 0.01169 a frame for 3460 frames down to y = -18 (area C's start):
-        // it starts at y = 22.4.
-        P("BackGround/BackGroundManagerStage1", typeof(BackGroundManagerStage1), null, null, BgColor).Pos = new Vector3(0f, 22.4f, 0f);
+        // Background roots: where the code does not place them, their start follows from the scroll.
+        // Stage 1's area A drifts right by 2/3 of its fall from y 19 to 10 and back left from 8 to
+        // -1, and stops at area C's start (-3, -18): it starts at (-3, 19).
+        P("BackGround/BackGroundManagerStage1", typeof(BackGroundManagerStage1), null, null, BgColor).Pos = new Vector3(-3f, 19f, 0f);
         // Only in GameManagerStageX3A.GenerateNewBackGround, which nothing calls; no class fits: blank.
         P("BackGround/BackGroundManagerStage1_3_B", null, null, null);
         P("BackGround/BackGroundManagerStage1_3_C", null, null, null);
         P("BackGround/BackGroundManagerStage2", typeof(BackGroundManagerStage2), null, null, BgColor);
         P("BackGround/BackGroundManagerStage3", typeof(BackGroundManagerStage3), null, null, BgColor, C("A1"), C("A2"), C("B"), C("C"));
         P("BackGround/BackGroundManagerStage3D", typeof(BackGroundManagerStage3D), null, null);
-        P("BackGround/BackGroundManagerStage4", typeof(BackGroundManagerStage4), null, null, BgColor, C("A"), C("B"), C("C"), C("D"), C("E"), C("F0"), C("F1"), C("F2"), C("F3"), C("G"));
+        // Stage 4's areas A to D (down to -33.4, right to 38.4, down to -52.6, left to 12.8) take
+        // 8662 frames after y 8; they end at 14A's hand-over (frame 9480) from y 26.2.
+        P("BackGround/BackGroundManagerStage4", typeof(BackGroundManagerStage4), null, null, BgColor, C("A"), C("B"), C("C"), C("D"), C("E"), C("F0"), C("F1"), C("F2"), C("F3"), C("G")).Pos = new Vector3(0f, 26.2f, 0f);
         P("BackGround/BackGroundManagerStage5", typeof(BackGroundManagerStage5), null, null, BgColor, C("A1"), C("A2"), C("B"), C("C"), C("D"), C("E1"), C("E2"), C("F"), C("G1", C("Sprite")), C("G2", C("Sprite")));
         P("BackGround/BackGroundManagerStage6", typeof(BackGroundManagerStage6), null, null, BgColor, C("A1"), C("A2"));
 
@@ -274,7 +277,8 @@ public static class Prefabs
         // Detteiu: the root holds no box; the two halves are EnemyLarge hit parts. Their x placement
         // is not in the code (only y moves): ±1.4 is a guess. JumangokuA's cannons likewise at ±0.6.
         P("Enemy5/Enemy15Detteiu", typeof(Enemy15LargeDetteiu), null, null, C("Right", typeof(Enemy15LargeDetteiuHit), null, Hit).At(1.4f, 0f), C("Left", typeof(Enemy15LargeDetteiuHit), null, Hit).At(-1.4f, 0f));
-        P("Enemy5/Enemy15Gobo", typeof(Enemy15SmallGoboLaser), Small, Hit);
+        // Gobo: the laser is a child (at frame 180 it destroys its parent, the whole Gobo).
+        P("Enemy5/Enemy15Gobo", null, null, null, C("Laser", typeof(Enemy15SmallGoboLaser), Small, Hit));
         P("Enemy5/Enemy15JumangokuA", typeof(Enemy15SmallJumangokuA), Small, Hit, Parts("Part", 3), SkyHit, C("CannonRight", typeof(Enemy15SmallJumangokuCannon), Small, Hit).At(0.6f, 0f), C("CannonLeft", typeof(Enemy15SmallJumangokuCannon), Small, Hit).At(-0.6f, 0f));
         P("Enemy5/Enemy15JumangokuB", typeof(Enemy15SmallJumangokuB), Small, Hit, Parts("Part", 3), SkyHit);
         P("Enemy5/Enemy15KobatonFemale", typeof(Enemy15SmallKobatonFemale), Small, Hit, C("ShootRight"), C("ShootLeft"));
@@ -296,7 +300,7 @@ public static class Prefabs
         P("Enemy5/Enemy25AtsubeiGold", typeof(Enemy25SmallAtsubeiGold), Small, Hit);
         P("Enemy5/Enemy25CarBlue", typeof(Enemy25SmallCarBlue), Small, Hit, Turret);
         P("Enemy5/Enemy25Detteiu", typeof(Enemy25LargeDetteiu), null, null, C("Right", typeof(Enemy25LargeDetteiuHit), null, Hit).At(1.4f, 0f), C("Left", typeof(Enemy25LargeDetteiuHit), null, Hit).At(-1.4f, 0f));
-        P("Enemy5/Enemy25Gobo", typeof(Enemy25SmallGoboLaser), Small, Hit);
+        P("Enemy5/Enemy25Gobo", null, null, null, C("Laser", typeof(Enemy25SmallGoboLaser), Small, Hit));
         P("Enemy5/Enemy25JumangokuA", typeof(Enemy25SmallJumangokuA), Small, Hit, Parts("Part", 3), SkyHit, C("CannonRight", typeof(Enemy25SmallJumangokuCannon), Small, Hit).At(0.6f, 0f), C("CannonLeft", typeof(Enemy25SmallJumangokuCannon), Small, Hit).At(-0.6f, 0f));
         P("Enemy5/Enemy25JumangokuB", typeof(Enemy25SmallJumangokuB), Small, Hit, Parts("Part", 3), SkyHit);
         P("Enemy5/Enemy25KobatonFemale", typeof(Enemy25SmallKobatonFemale), Small, Hit, C("ShootRight"), C("ShootLeft"));

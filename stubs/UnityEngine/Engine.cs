@@ -33,6 +33,7 @@ namespace UnityEngine
         internal static bool mouseHeld, mouseDownNow, mouseUpNow;
         static bool mouseDownPending, mouseUpPending;
         internal static Vector3 mousePosition;
+        static Vector3? mouseMovedDuringPress;   // a move typed before the press's frame: applies after it
         internal static readonly HashSet<KeyCode> keysNow = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> keysPending = new HashSet<KeyCode>();
 
@@ -44,9 +45,16 @@ namespace UnityEngine
             mouseHeld = true;
             mouseDownPending = true;
             mousePosition = new Vector3(x, y, 0f);
+            mouseMovedDuringPress = null;
         }
 
-        public static void MouseMove(float x, float y) => mousePosition = new Vector3(x, y, 0f);
+        // A move typed before the press has had its frame lands on the frame after it, so the press
+        // is seen where it was made (dragging is relative to it).
+        public static void MouseMove(float x, float y)
+        {
+            if (mouseDownPending) mouseMovedDuringPress = new Vector3(x, y, 0f);
+            else mousePosition = new Vector3(x, y, 0f);
+        }
 
         // GetMouseButtonUp is true during the next Step only.
         public static void MouseUp()
@@ -96,6 +104,11 @@ namespace UnityEngine
         public static void Step()
         {
             Time.frameCount++;
+            if (!mouseDownPending && mouseMovedDuringPress != null)
+            {
+                mousePosition = mouseMovedDuringPress.Value;
+                mouseMovedDuringPress = null;
+            }
             mouseDownNow = mouseDownPending;
             mouseUpNow = mouseUpPending;
             mouseDownPending = mouseUpPending = false;
@@ -383,6 +396,7 @@ namespace UnityEngine
             activeScene = "";
             mouseHeld = mouseDownNow = mouseUpNow = mouseDownPending = mouseUpPending = false;
             mousePosition = new Vector3(0f, 0f, 0f);
+            mouseMovedDuringPress = null;
             keysNow.Clear();
             keysPending.Clear();
             TouchCount = 0;
