@@ -23,9 +23,10 @@ namespace UnityEngine
         static readonly List<(Object obj, double due)> pendingDestroys = new List<(Object, double)>();
         static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
         static readonly Dictionary<string, Object> blankAssets = new Dictionary<string, Object>();
-        static readonly Dictionary<(int, int), (Collider2D a, Collider2D b)> contacts =
+        static Dictionary<(int, int), (Collider2D a, Collider2D b)> contacts =
             new Dictionary<(int, int), (Collider2D, Collider2D)>();
         static bool dirty;
+        static bool startPending;   // a behaviour was added or something became active: StartPhase looks again
         internal static string pendingScene;
         internal static string activeScene = "";
 
@@ -79,9 +80,16 @@ namespace UnityEngine
         // ---- registry ----------------------------------------------------------------------
         internal static void Register(GameObject g) => objects.Add(g);
 
+        // A re-parented object may have become active in the hierarchy.
+        internal static void Reparented(GameObject g)
+        {
+            if (!startPending && g.Subtree().Any(d => d.components.Any(c => c is MonoBehaviour b && !b.started)))
+                startPending = true;
+        }
+
         internal static void RegisterComponent(Component c)
         {
-            if (c is MonoBehaviour b) behaviours.Add(b);
+            if (c is MonoBehaviour b) { behaviours.Add(b); startPending = true; }
             if (c is Collider2D col) colliders.Add(col);
         }
 
@@ -139,6 +147,8 @@ namespace UnityEngine
         // OnEnable then Start of every behaviour not yet started, until nothing new turns up.
         static void StartPhase()
         {
+            if (!startPending) return;
+            startPending = false;
             bool any = true;
             while (any)
             {
@@ -172,7 +182,7 @@ namespace UnityEngine
             if (msg == null) return;
             try
             {
-                object result = msg.method.Invoke(b, msg.takesArg ? new[] { arg } : null);
+                object result = msg.Invoke(b, arg);
                 if (result is System.Collections.IEnumerator routine) b.StartCoroutine(routine);
             }
             catch (Exception e)
@@ -186,7 +196,8 @@ namespace UnityEngine
         {
             foreach (GameObject g in list.ToList())
                 foreach (Component c in g.components.ToArray())
-                    if (c is MonoBehaviour b && b.started && Live(b))
+                    if (c is MonoBehaviour u && !u.started) startPending = true;
+                    else if (c is MonoBehaviour b && b.started && Live(b))
                         Call(b, Messages.Of(b).OnEnable, null);
         }
 
@@ -195,7 +206,7 @@ namespace UnityEngine
         {
             HashSet<GameObject> set = new HashSet<GameObject>(list);
             Coroutines.StopWhere(co => set.Contains(co.owner.owner));
-            if (contacts.Count > 0)
+            if (contacts.Count > 0 && contacts.Values.Any(p => set.Contains(p.a.owner) || set.Contains(p.b.owner)))
                 foreach (var key in contacts.Where(p => set.Contains(p.Value.a.owner) || set.Contains(p.Value.b.owner))
                              .Select(p => p.Key).ToList())
                     contacts.Remove(key);
@@ -209,15 +220,23 @@ namespace UnityEngine
             public float minX, maxX, minY, maxY;
         }
 
+        static readonly List<Box> boxes = new List<Box>();
+        static readonly List<(int a, int b)> overlaps = new List<(int, int)>();
+        static Dictionary<(int, int), (Collider2D a, Collider2D b)> contactsNext =
+            new Dictionary<(int, int), (Collider2D, Collider2D)>();
+        static readonly List<(Collider2D a, Collider2D b, bool isNew)> events = new List<(Collider2D, Collider2D, bool)>();
+        static readonly List<(Collider2D a, Collider2D b)> ended = new List<(Collider2D, Collider2D)>();
+        static readonly Comparison<Box> byMinX = (u, v) => u.minX != v.minX ? u.minX.CompareTo(v.minX) : u.order.CompareTo(v.order);
+        static readonly Comparison<(int a, int b)> byOrder = (u, v) => u.a != v.a ? u.a.CompareTo(v.a) : u.b.CompareTo(v.b);
+
         static void Triggers()
         {
-            List<Box> boxes = new List<Box>();
-            HashSet<GameObject> seen = new HashSet<GameObject>();
+            boxes.Clear();
             for (int i = 0; i < colliders.Count; i++)
             {
                 Collider2D c = colliders[i];
                 GameObject g = c.owner;
-                if (c.destroyed || !c.enabled || g == null || g.isAsset || !g.activeInHierarchy || !seen.Add(g)) continue;
+                if (c.destroyed || !c.enabled || g == null || g.isAsset || !g.activeInHierarchy || FirstCollider(g) != c) continue;
                 Vector3 p = g.transform.position, s = g.transform.lossyScale;
                 Vector2 size = c.BoxSize, off = c.offset;
                 float cx = p.x + off.x * s.x, cy = p.y + off.y * s.y;
@@ -225,31 +244,35 @@ namespace UnityEngine
                 boxes.Add(new Box { col = c, order = boxes.Count, minX = cx - hw, maxX = cx + hw, minY = cy - hh, maxY = cy + hh });
             }
 
-            // sweep along x
-            Box[] sorted = boxes.OrderBy(b => b.minX).ThenBy(b => b.order).ToArray();
-            List<(Box a, Box b)> overlaps = new List<(Box, Box)>();
-            for (int i = 0; i < sorted.Length; i++)
-                for (int j = i + 1; j < sorted.Length && sorted[j].minX < sorted[i].maxX; j++)
+            // sweep along x; the pairs in collider order
+            Box[] byOrderOfCreation = boxes.ToArray();
+            boxes.Sort(byMinX);
+            overlaps.Clear();
+            for (int i = 0; i < boxes.Count; i++)
+                for (int j = i + 1; j < boxes.Count && boxes[j].minX < boxes[i].maxX; j++)
                 {
-                    Box a = sorted[i], b = sorted[j];
+                    Box a = boxes[i], b = boxes[j];
                     if (a.minY < b.maxY && b.minY < a.maxY)
-                        overlaps.Add(a.order < b.order ? (a, b) : (b, a));
+                        overlaps.Add(a.order < b.order ? (a.order, b.order) : (b.order, a.order));
                 }
-            overlaps.Sort((u, v) => u.a.order != v.a.order ? u.a.order.CompareTo(v.a.order) : u.b.order.CompareTo(v.b.order));
+            overlaps.Sort(byOrder);
 
-            Dictionary<(int, int), (Collider2D, Collider2D)> now = new Dictionary<(int, int), (Collider2D, Collider2D)>();
-            List<(Collider2D a, Collider2D b, bool isNew)> events = new List<(Collider2D, Collider2D, bool)>();
-            foreach ((Box a, Box b) in overlaps)
+            Dictionary<(int, int), (Collider2D a, Collider2D b)> now = contactsNext;
+            now.Clear();
+            events.Clear();
+            foreach ((int ia, int ib) in overlaps)
             {
-                var key = (a.col.instanceId, b.col.instanceId);
-                now[key] = (a.col, b.col);
-                events.Add((a.col, b.col, !contacts.ContainsKey(key)));
+                Collider2D a = byOrderOfCreation[ia].col, b = byOrderOfCreation[ib].col;
+                var key = (a.instanceId, b.instanceId);
+                now[key] = (a, b);
+                events.Add((a, b, !contacts.ContainsKey(key)));
             }
-            List<(Collider2D a, Collider2D b)> ended = contacts
-                .Where(p => !now.ContainsKey(p.Key) && Touchable(p.Value.a) && Touchable(p.Value.b))
-                .Select(p => p.Value).ToList();
-            contacts.Clear();
-            foreach (var p in now) contacts[p.Key] = p.Value;
+            ended.Clear();
+            foreach (var p in contacts)
+                if (!now.ContainsKey(p.Key) && Touchable(p.Value.a) && Touchable(p.Value.b))
+                    ended.Add(p.Value);
+            contactsNext = contacts;
+            contacts = now;
 
             foreach ((Collider2D a, Collider2D b, bool isNew) in events)
             {
@@ -263,12 +286,24 @@ namespace UnityEngine
             }
         }
 
+        // One box an object: its first collider.
+        static Collider2D FirstCollider(GameObject g)
+        {
+            foreach (Component c in g.components)
+                if (c is Collider2D col && !col.destroyed && col.enabled) return col;
+            return null;
+        }
+
         static bool Touchable(Collider2D c) =>
             !c.destroyed && c.enabled && c.owner != null && !c.owner.destroyed && c.owner.activeInHierarchy;
 
         static void Send(Collider2D to, Collider2D other, string kind)
         {
             if (!Touchable(to) || !Touchable(other)) return;
+            bool any = false;
+            foreach (Component comp in to.owner.components)
+                if (comp is MonoBehaviour mb && HasTriggerMessage(Messages.Of(mb))) { any = true; break; }
+            if (!any) return;
             foreach (Component comp in to.owner.components.ToArray())
             {
                 if (!(comp is MonoBehaviour b) || b.destroyed || !to.owner.activeInHierarchy) continue;
@@ -276,6 +311,8 @@ namespace UnityEngine
                 Call(b, kind == "enter" ? m.OnTriggerEnter2D : kind == "stay" ? m.OnTriggerStay2D : m.OnTriggerExit2D, other);
             }
         }
+
+        static bool HasTriggerMessage(Messages m) => m.OnTriggerEnter2D != null || m.OnTriggerStay2D != null || m.OnTriggerExit2D != null;
 
         // ---- destroy -----------------------------------------------------------------------
         internal static void ScheduleDestroy(Object obj, float t)
@@ -392,6 +429,7 @@ namespace UnityEngine
             contacts.Clear();
             Coroutines.Clear();
             dirty = false;
+            startPending = false;
             pendingScene = null;
             activeScene = "";
             mouseHeld = mouseDownNow = mouseUpNow = mouseDownPending = mouseUpPending = false;
@@ -411,6 +449,25 @@ namespace UnityEngine
     {
         public MethodInfo method;
         public bool takesArg;
+        Func<MonoBehaviour, object, object> call;   // compiled on first use: far quicker than reflection
+
+        public object Invoke(MonoBehaviour b, object arg)
+        {
+            if (call == null)
+            {
+                var self = System.Linq.Expressions.Expression.Parameter(typeof(MonoBehaviour));
+                var a = System.Linq.Expressions.Expression.Parameter(typeof(object));
+                System.Linq.Expressions.Expression body = System.Linq.Expressions.Expression.Call(
+                    System.Linq.Expressions.Expression.Convert(self, method.DeclaringType), method,
+                    takesArg ? new[] { System.Linq.Expressions.Expression.Convert(a, method.GetParameters()[0].ParameterType) }
+                             : Array.Empty<System.Linq.Expressions.Expression>());
+                body = method.ReturnType == typeof(void)
+                    ? System.Linq.Expressions.Expression.Block(body, System.Linq.Expressions.Expression.Constant(null))
+                    : System.Linq.Expressions.Expression.Convert(body, typeof(object));
+                call = System.Linq.Expressions.Expression.Lambda<Func<MonoBehaviour, object, object>>(body, self, a).Compile();
+            }
+            return call(b, arg);
+        }
     }
 
     // The Unity messages a behaviour type declares, found by name (most derived declaration, any access).

@@ -63,7 +63,12 @@ namespace UnityEngine
                     yield return g;
         }
 
-        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public T GetComponent<T>()
+        {
+            for (int i = 0; i < components.Count; i++)
+                if (components[i] is T found) return found;
+            return MadeOnDemand(typeof(T)) ? (T)(object)AddComponent(typeof(T)) : default;
+        }
 
         public Component GetComponent(Type type)
         {
@@ -74,10 +79,16 @@ namespace UnityEngine
 
         // Engine components are blank placeholders, added where the code asks for one;
         // game components are never made on demand.
-        static bool MadeOnDemand(Type t) =>
-            t.Assembly == typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(t)
-            && !t.IsAbstract && t != typeof(Component) && t != typeof(Behaviour)
-            && t != typeof(MonoBehaviour) && !typeof(Transform).IsAssignableFrom(t);
+        static readonly Dictionary<Type, bool> madeOnDemand = new Dictionary<Type, bool>();
+
+        static bool MadeOnDemand(Type t)
+        {
+            if (!madeOnDemand.TryGetValue(t, out bool made))
+                madeOnDemand[t] = made = t.Assembly == typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(t)
+                    && !t.IsAbstract && t != typeof(Component) && t != typeof(Behaviour)
+                    && t != typeof(MonoBehaviour) && !typeof(Transform).IsAssignableFrom(t);
+            return made;
+        }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 

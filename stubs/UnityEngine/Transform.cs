@@ -20,23 +20,32 @@ namespace UnityEngine
         static Quaternion U(N.Quaternion q) => new Quaternion(q.X, q.Y, q.Z, q.W);
         static N.Quaternion V(Quaternion q) => new N.Quaternion(q.x, q.y, q.z, q.w);
 
-        // Row-vector matrices (System.Numerics): local = S * R * T, world = local * parent's world.
-        internal N.Matrix4x4 LocalToWorld()
+        // A point of this transform's space in world space: scaled, rotated, moved, then the same
+        // through the parent chain (as Unity's local = S * R * T).
+        N.Vector3 PointToWorld(N.Vector3 p)
         {
-            N.Matrix4x4 m = N.Matrix4x4.CreateScale(ls) * N.Matrix4x4.CreateFromQuaternion(lr)
-                            * N.Matrix4x4.CreateTranslation(lp);
-            return parentTransform == null ? m : m * parentTransform.LocalToWorld();
+            p *= ls;
+            if (!lr.IsIdentity) p = N.Vector3.Transform(p, lr);
+            p += lp;
+            return parentTransform == null ? p : parentTransform.PointToWorld(p);
         }
 
-        N.Vector3 WorldPosition => parentTransform == null ? lp : N.Vector3.Transform(lp, parentTransform.LocalToWorld());
+        // The inverse: a world point in this transform's space (a zero scale leaves its axis as is).
+        N.Vector3 PointToLocal(N.Vector3 p)
+        {
+            if (parentTransform != null) p = parentTransform.PointToLocal(p);
+            p -= lp;
+            if (!lr.IsIdentity) p = N.Vector3.Transform(p, N.Quaternion.Inverse(lr));
+            return new N.Vector3(Div(p.X, ls.X), Div(p.Y, ls.Y), Div(p.Z, ls.Z));
+        }
+
+        N.Vector3 WorldPosition => parentTransform == null ? lp : parentTransform.PointToWorld(lp);
         N.Quaternion WorldRotation => parentTransform == null ? lr : parentTransform.WorldRotation * lr;
         N.Vector3 WorldScale => parentTransform == null ? ls : parentTransform.WorldScale * ls;
 
         void SetWorldPosition(N.Vector3 p)
         {
-            if (parentTransform == null) { lp = p; return; }
-            N.Matrix4x4.Invert(parentTransform.LocalToWorld(), out N.Matrix4x4 inv);
-            lp = N.Vector3.Transform(p, inv);
+            lp = parentTransform == null ? p : parentTransform.PointToLocal(p);
         }
 
         void SetWorldRotation(N.Quaternion q) =>
@@ -117,6 +126,7 @@ namespace UnityEngine
             parentTransform?.children.Remove(this);
             parentTransform = newParent;
             newParent?.children.Add(this);
+            Engine.Reparented(gameObject);
         }
 
         public int childCount => children.Count;

@@ -1,0 +1,185 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Playing a stage: from the stage menu into StageBattle, the ship, enemies, lives, bombs, the
+/// boss and the result. Every test starts from a save past the first ten plays (no tutorial
+/// routing) with the three input configs on, as a new install has them.
+/// </summary>
+public class BattleTests : GameTest
+{
+    public BattleTests() : base(PreparedSave()) { }
+
+    static string PreparedSave()
+    {
+        var save = new SaveData
+        {
+            countPlay = 10, configAutoShot = true, configBombQuick = true, configBombDouble = true,
+            scenePrev = "", sceneCur = "Title", sceneNext = "", maxRank13 = "", maxRank14 = "", maxRank15 = "",
+        };
+        return "{\"KEY_SAVE_DATA01\": " + System.Text.Json.JsonSerializer.Serialize(JsonUtility.ToJson(save)) + "}";
+    }
+
+    /// <summary>Title → Stage → LINNER → the stage card (→ TOURIST for world 1), into StageBattle.</summary>
+    static void StartStage(string button)
+    {
+        Run("frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2",
+            "tap CanvasMenuWeapon.TriggerCardSelect LINNER", "tap CanvasMenuWeapon.TriggerCardSelect LINNER", "frames 30",
+            "tap CanvasMenuStage.TriggerCardSelect " + button, "tap CanvasMenuStage.TriggerCardSelect " + button, "frames 30");
+        if (string.CompareOrdinal(button, "Button15D") <= 0)
+            Run("tap CanvasMenuPartner.TriggerCardSelect TOURIST", "tap CanvasMenuPartner.TriggerCardSelect TOURIST");
+        Run("frames 2");
+    }
+
+    static int Number(string screen, string name)
+    {
+        var m = Regex.Match(screen, "^" + name + ": ([0-9,]+)", RegexOptions.Multiline);
+        Assert.True(m.Success, name + " not on screen:\n" + screen);
+        return int.Parse(m.Groups[1].Value, NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+    }
+
+    static Vector2 Player(string screen)
+    {
+        var m = Regex.Match(screen, @"^player: \((-?[0-9.]+), (-?[0-9.]+)\)", RegexOptions.Multiline);
+        Assert.True(m.Success, "no ship on screen:\n" + screen);
+        return new Vector2(float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>Keeps the ship under the boss's column (x 0, y -3) and bombs every 300 frames, as
+    /// the barrier runs out; a game over is continued.</summary>
+    static void HoldUnderBossAndBomb(int rounds)
+    {
+        Run("mouse down 168 256", "mouse move 360 256");
+        for (int i = 0; i < rounds && !Run("screen").Contains("canvasResultScoreTotal"); i++)
+            Run("frames 299", "touches 2", "frames 1", "touches 0",
+                "tap CanvasGameOver.TapButton Yes", "tap CanvasGameOver.TapButton Yes");
+    }
+
+    [Fact]
+    public void DraggingTheShipAndShootingRaiseTheScore()
+    {
+        StartStage("Button11A");
+        string before = Run("screen");
+        Assert.Contains("scene: StageBattle", before);
+        Assert.Equal(new Vector2(-1.5f, -3f), Player(before));
+
+        // Drag 60 pixels left: the ship follows the pointer's offset from where it was pressed.
+        string after = Run("mouse down 360 300", "mouse move 300 300", "frames 100", "screen");
+        Assert.Equal(-2.0f, Player(after).x, 1);
+        after = Run("frames 500", "screen");
+
+        Assert.True(Number(after, "canvasScoreStageCurNum") > 0, after);
+        Assert.True(Save.countMultiple1 + Save.countMultiple2 + Save.countMultiple3 + Save.countMultiple4 + Save.countMultiple5 > 0);
+        Assert.Contains("canvasInformationVoiceText: ステージ1A 観光ナビ", after);
+    }
+
+    [Fact]
+    public void AnEnemyBulletCostsALifeAndTheShipComesBack()
+    {
+        StartStage("Button12A");
+        Assert.Equal(3, Save.playerLife);
+
+        // The ship stands still in the fire of stage 2's enemies; its barrier lasts 300 frames.
+        int frames = 0;
+        while (Save.playerLife == 3 && frames < 3000) { Run("frames 10"); frames += 10; }
+        Assert.Equal(2, Save.playerLife);
+        Assert.True(frames > 300);
+        Assert.Equal(1, Save.countMiss);
+
+        string screen = Run("frames 120", "screen");
+        Assert.Equal(new Vector2(-1.5f, -3f), Player(screen));
+        Assert.Equal(3, Save.playerBomb);
+    }
+
+    [Fact]
+    public void Stage11ARunsThroughItsBossToTheResult()
+    {
+        StartStage("Button11A");
+        HoldUnderBossAndBomb(13);
+        // Area A hands over to B at frame 3460: the warning, the King and its bars.
+        string screen = Run("screen");
+        Assert.Equal(111, Save.currentStage);
+        Assert.Contains("canvasBossLifeText: LIFE : ", screen);
+        Assert.Contains("canvasBossTimeText: TIME : ", screen);
+
+        HoldUnderBossAndBomb(20);
+        screen = Run("frames 300", "screen");
+        Assert.Contains("canvasBossLifeText: LIFE : 0 / 800", screen);
+        Assert.Contains("canvasResultMiscStart: A", screen);
+        Assert.Equal(Number(screen, "canvasScoreStageCurNum"), Number(screen, "canvasResultScoreTotal"));
+        Assert.Contains("canvasResultCommentText: ", screen);
+        Assert.True(PlayerManager.isCleared);
+    }
+
+    [Fact]
+    public void QuickDoubleTapAndTwoTouchesBomb()
+    {
+        StartStage("Button11A");
+        Run("frames 60");   // bombs are locked for the first 60 frames
+
+        // A second press 3 to 18 frames after the first is a bomb; one 30 frames later is not.
+        Run("mouse down 360 300", "frames 1", "mouse up", "frames 29", "mouse down 360 300", "frames 1", "mouse up", "frames 70");
+        Assert.Equal(3, Save.playerBomb);
+        Run("mouse down 360 300", "frames 1", "mouse up", "frames 9", "mouse down 360 300", "frames 1", "mouse up");
+        Assert.Equal(2, Save.playerBomb);
+        Assert.Equal(1, Save.countBomb);
+
+        // Two touches bomb once the 60-frame lock is over, not before.
+        Run("frames 30", "touches 2", "frames 1", "touches 0");
+        Assert.Equal(2, Save.playerBomb);
+        Run("frames 40", "touches 2", "frames 1", "touches 0");
+        Assert.Equal(1, Save.playerBomb);
+    }
+
+    [Theory]
+    [InlineData("Button11A", "BackGroundManagerStage1")]
+    [InlineData("Button14A", "BackGroundManagerStage4")]
+    public void EnemiesCarriedByTheBackgroundComeOnScreen(string button, string background)
+    {
+        // Cars, Vanillas, supporters ... are placed in the background's own space: where its
+        // root starts decides whether they are ever seen.
+        StartStage(button);
+        var carried = new HashSet<GameObject>();
+        var seen = new HashSet<GameObject>();
+        for (int frame = 5; frame <= 3000; frame += 5)
+        {
+            Run("frames 5");
+            if (frame % 300 == 0)   // a bomb as the barrier runs out, a continue after a game over
+                Run("touches 2", "frames 1", "touches 0", "tap CanvasGameOver.TapButton Yes", "tap CanvasGameOver.TapButton Yes");
+            foreach (var g in Engine.SceneObjects())
+            {
+                if (g.tag != "EnemySmall" || !g.activeInHierarchy || g.transform.parent == null || g.transform.parent.name != background) continue;
+                carried.Add(g);
+                Vector3 p = g.transform.position;
+                if (System.Math.Abs(p.x) < 2.8f && System.Math.Abs(p.y) < 5f) seen.Add(g);
+            }
+        }
+        Assert.True(carried.Count >= 20, carried.Count + " carried");
+        Assert.True(seen.Count * 2 >= carried.Count, seen.Count + " of " + carried.Count + " seen");
+    }
+
+    [Fact]
+    public void EveryStageOfTheMenuStartsAndRuns3000Frames()
+    {
+        var buttons = new[] { "11A", "11B", "12A", "12B", "13A", "13B", "14A", "14B", "15A", "15B", "15C", "15D",
+            "21A", "21B", "22A", "22B", "23A", "23B", "24A", "24B", "24C", "25A", "25B", "25C", "25D", "26A", "26B" };
+        var failures = new List<string>();
+        foreach (string b in buttons)
+        {
+            System.IO.File.WriteAllText(PrefsFile, PreparedSave());
+            Program.Boot();
+            Engine.Seed(1);
+            StartStage("Button" + b);
+            bool started = Scene == "StageBattle" && Engine.SceneObjects().Any(g => g.name == "PlayerManager");
+            int stage = Save.currentStage;
+            Run("frames 3000");
+            if (!started || stage / 10 != int.Parse(b.Substring(0, 2)) || Engine.ErrorCount != 0)
+                failures.Add(b + ": started " + started + ", stage " + stage + ", errors " + Engine.ErrorCount);
+        }
+        Assert.Empty(failures);
+    }
+}
