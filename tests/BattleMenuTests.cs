@@ -52,8 +52,9 @@ public class BattleMenuTests : GameTest
     public void StopFreezesTheStageUntilTheRestartCountdownEnds()
     {
         StartStage("Button11A");
-        RunUntilScreen("canvasScoreStageCurNum: 100", 1500);
+        for (int n = 0; n < 1500 && Score(Run("screen")) == 0; n += 10) Run("frames 10");
         string before = Run("screen");
+        Assert.True(Score(before) > 0);
 
         Run("tap CanvasInformation.TapButton Stop", "mouse down 360 300", "frames 1", "mouse move 500 400", "frames 299");
         string paused = Run("screen");
