@@ -11,19 +11,6 @@ using Xunit;
 /// </summary>
 public class ArcadeTests : GameTest
 {
-    public ArcadeTests() : base(null) { }
-
-    /// <summary>A save in an arcade run, as the run would have written it, then that scene.</summary>
-    void StartIn(string scene, SaveData save)
-    {
-        System.IO.File.WriteAllText(PrefsFile, System.Text.Json.JsonSerializer.Serialize(
-            new Dictionary<string, string> { { "KEY_SAVE_DATA01", JsonUtility.ToJson(save) } }));
-        Program.Boot();
-        Engine.Seed(1);
-        SceneManager.LoadScene(scene);
-        Engine.ApplySceneLoad();
-    }
-
     static SaveData ArcadeSave(int startStage, int currentStage, int credit) => new SaveData
     {
         configAutoShot = true, configBombQuick = true, configBombDouble = true, countPlay = 20,
@@ -51,7 +38,7 @@ public class ArcadeTests : GameTest
     [Fact]
     public void ResultScreenMovesOnByItselfBankingTheScoreAndTheNoBombLifeBonus()
     {
-        StartIn("StageBattle", ArcadeSave(110, 111, 3));   // 1-1's boss, the King
+        StartWith(ArcadeSave(110, 111, 3), "StageBattle");   // 1-1's boss, the King
         int scoreAtResult = 0, lifeAtResult = 0;
         PlayUntil(screen => screen.Contains("canvasResultMiscMiss:"), 8000);
         scoreAtResult = Save.scoreCurrent; lifeAtResult = Save.playerLife;
@@ -75,7 +62,7 @@ public class ArcadeTests : GameTest
     [Fact]
     public void NoLifeBonusAfterBothAMissAndABomb()
     {
-        StartIn("StageBattle", ArcadeSave(110, 111, 3));
+        StartWith(ArcadeSave(110, 111, 3), "StageBattle");
         Run("touches 2");   // two fingers down: a bomb whenever one can go
         PlayUntil(screen => screen.Contains("canvasResultMiscMiss:"), 8000);
         Run("touches 0");
@@ -92,7 +79,7 @@ public class ArcadeTests : GameTest
     [Fact]
     public void LoopOneEndsInAllClearWithTheTotalsThenGoesOnIntoLoopTwo()
     {
-        StartIn("StageBattle", ArcadeSave(110, 153, 9));   // 1-5's boss, Marimo
+        StartWith(ArcadeSave(110, 153, 9), "StageBattle");   // 1-5's boss, Marimo
         Run("frames 2", "mouse down 360 300", "frames 1", "mouse move 420 800");   // the ship below the boss
         PlayUntil(screen => screen.Contains("canvasResultMiscMiss:"), 20000);
         Run("mouse up");   // a held press would leave AllClear at once
@@ -131,7 +118,7 @@ public class ArcadeTests : GameTest
         SaveData run = ArcadeSave(210, 260, 2);
         run.scoreCurrent = 120000; run.scorePrev = 800000; run.playerLife = 2; run.playerBomb = 1;
         run.maxScoreLoop02 = 2000000;
-        StartIn("AllClear", run);
+        StartWith(run, "AllClear");
 
         string screen = Run("frames 10", "screen");
 

@@ -9,23 +9,9 @@ using Xunit;
 /// </summary>
 public class BattleMenuTests : GameTest
 {
-    public BattleMenuTests() : base(PreparedSave()) { }
+    public BattleMenuTests() => StartWith(s => s.countPlay = 10);
 
-    static string PreparedSave()
-    {
-        var save = new SaveData { countPlay = 10, configAutoShot = true, configBombQuick = true, configBombDouble = true };
-        return "{\"KEY_SAVE_DATA01\": " + System.Text.Json.JsonSerializer.Serialize(JsonUtility.ToJson(save)) + "}";
-    }
-
-    /// <summary>Title → Stage → WIDE → the stage card → TOURIST (world 1) → StageBattle.</summary>
-    static void StartStage(string card)
-    {
-        Run("frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 5",
-            "tap CanvasMenuWeapon.TriggerCardSelect WIDE", "tap CanvasMenuWeapon.TriggerCardSelect WIDE", "frames 60",
-            "tap CanvasMenuStage.TriggerCardSelect " + card, "tap CanvasMenuStage.TriggerCardSelect " + card, "frames 60",
-            "tap CanvasMenuPartner.TriggerCardSelect TOURIST", "tap CanvasMenuPartner.TriggerCardSelect TOURIST", "frames 5");
-        Assert.Equal("StageBattle", Scene);
-    }
+    static void StartStage(string card) => StartStage(card, "WIDE");
 
     /// <summary>Runs 10 frames at a time until the screen holds the text (at most max frames); returns the screen.</summary>
     static string RunUntilScreen(string text, int max, params string[] eachStep)

@@ -12,28 +12,7 @@ using Xunit;
 /// </summary>
 public class BattleTests : GameTest
 {
-    public BattleTests() : base(PreparedSave()) { }
-
-    static string PreparedSave()
-    {
-        var save = new SaveData
-        {
-            countPlay = 10, configAutoShot = true, configBombQuick = true, configBombDouble = true,
-            scenePrev = "", sceneCur = "Title", sceneNext = "", maxRank13 = "", maxRank14 = "", maxRank15 = "",
-        };
-        return "{\"KEY_SAVE_DATA01\": " + System.Text.Json.JsonSerializer.Serialize(JsonUtility.ToJson(save)) + "}";
-    }
-
-    /// <summary>Title → Stage → LINNER → the stage card (→ TOURIST for world 1), into StageBattle.</summary>
-    static void StartStage(string button)
-    {
-        Run("frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2",
-            "tap CanvasMenuWeapon.TriggerCardSelect LINNER", "tap CanvasMenuWeapon.TriggerCardSelect LINNER", "frames 30",
-            "tap CanvasMenuStage.TriggerCardSelect " + button, "tap CanvasMenuStage.TriggerCardSelect " + button, "frames 30");
-        if (string.CompareOrdinal(button, "Button15D") <= 0)
-            Run("tap CanvasMenuPartner.TriggerCardSelect TOURIST", "tap CanvasMenuPartner.TriggerCardSelect TOURIST");
-        Run("frames 2");
-    }
+    public BattleTests() => StartWith(s => s.countPlay = 10);
 
     static int Number(string screen, string name)
     {
@@ -170,9 +149,7 @@ public class BattleTests : GameTest
         var failures = new List<string>();
         foreach (string b in buttons)
         {
-            System.IO.File.WriteAllText(PrefsFile, PreparedSave());
-            Program.Boot();
-            Engine.Seed(1);
+            StartWith(s => s.countPlay = 10);
             StartStage("Button" + b);
             bool started = Scene == "StageBattle" && Engine.SceneObjects().Any(g => g.name == "PlayerManager");
             int stage = Save.currentStage;

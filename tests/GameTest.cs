@@ -14,12 +14,46 @@ public abstract class GameTest : IDisposable
 {
     protected readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
 
-    protected GameTest(string prefsJson = null)
+    protected GameTest()
     {
-        if (prefsJson != null) File.WriteAllText(PrefsFile, prefsJson);
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);
         Program.Boot();
         Engine.Seed(1);
+    }
+
+    /// <summary>A save as the first launch makes it (the three input configs on), then changed.</summary>
+    protected static SaveData NewSave(Action<SaveData> change)
+    {
+        var save = new SaveData { configAutoShot = true, configBombQuick = true, configBombDouble = true };
+        change(save);
+        return save;
+    }
+
+    /// <summary>Launches the program again from this save, at Title or straight at another scene.</summary>
+    protected void StartWith(SaveData save, string scene = null)
+    {
+        File.WriteAllText(PrefsFile, System.Text.Json.JsonSerializer.Serialize(
+            new System.Collections.Generic.Dictionary<string, string> { ["KEY_SAVE_DATA01"] = JsonUtility.ToJson(save) }));
+        SaveDataManager.saveData = null;
+        Program.Boot();
+        Engine.Seed(1);
+        if (scene == null) return;
+        SceneManager.LoadScene(scene);
+        Engine.ApplySceneLoad();
+    }
+
+    protected void StartWith(Action<SaveData> change) => StartWith(NewSave(change));
+
+    /// <summary>Title → Stage → the weapon → the stage card (→ TOURIST in world 1) → StageBattle.</summary>
+    protected static void StartStage(string card, string shot = "LINNER")
+    {
+        Run("frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2",
+            "tap CanvasMenuWeapon.TriggerCardSelect " + shot, "tap CanvasMenuWeapon.TriggerCardSelect " + shot, "frames 30",
+            "tap CanvasMenuStage.TriggerCardSelect " + card, "tap CanvasMenuStage.TriggerCardSelect " + card, "frames 30");
+        if (string.CompareOrdinal(card, "Button15D") <= 0)
+            Run("tap CanvasMenuPartner.TriggerCardSelect TOURIST", "tap CanvasMenuPartner.TriggerCardSelect TOURIST");
+        Run("frames 2");
+        Assert.Equal("StageBattle", Scene);
     }
 
     /// <summary>Runs the commands and returns what they printed.</summary>
@@ -27,6 +61,17 @@ public abstract class GameTest : IDisposable
     {
         var output = new StringWriter();
         foreach (var line in lines) Commands.Run(line, output);
+        return output.ToString();
+    }
+
+    /// <summary>Runs the commands and returns what they printed, Debug.Log and the ad line included.</summary>
+    protected static string Printed(params string[] lines)
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { foreach (var line in lines) Commands.Run(line, output); }
+        finally { Console.SetOut(console); }
         return output.ToString();
     }
 

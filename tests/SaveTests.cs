@@ -17,40 +17,10 @@ public class SaveTests : GameTest
         Engine.Seed(1);
     }
 
-    /// <summary>A new launch from a save as the first launch makes it, then changed.</summary>
-    void LaunchWith(Action<SaveData> change)
-    {
-        var data = new SaveData { configAutoShot = true, configBombQuick = true, configBombDouble = true };
-        change(data);
-        File.WriteAllText(PrefsFile, System.Text.Json.JsonSerializer.Serialize(
-            new Dictionary<string, string> { ["KEY_SAVE_DATA01"] = JsonUtility.ToJson(data) }));
-        Relaunch();
-    }
-
-    /// <summary>Runs the commands and returns what they printed, Debug.Log and the ad line included.</summary>
-    static string Printed(params string[] lines)
-    {
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try { foreach (var line in lines) Commands.Run(line, output); }
-        finally { Console.SetOut(console); }
-        return output.ToString();
-    }
-
     static readonly string[] ToArcadeBattle =
     {
         "frames 160", "tap CanvasTitle.TapModeSelect Arcade", "tap CanvasTitle.TapModeSelect Arcade", "frames 2",
         "tap CanvasMenuArcade.TriggerCardSelect Loop01", "tap CanvasMenuArcade.TriggerCardSelect Loop01", "frames 2",
-    };
-
-    // The stage road skips the tutorial once 10 plays are counted.
-    static readonly string[] ToStageBattle =
-    {
-        "frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2",
-        "tap CanvasMenuWeapon.TriggerCardSelect WIDE", "tap CanvasMenuWeapon.TriggerCardSelect WIDE", "frames 60",
-        "tap CanvasMenuStage.TriggerCardSelect Button11A", "tap CanvasMenuStage.TriggerCardSelect Button11A", "frames 60",
-        "tap CanvasMenuPartner.TriggerCardSelect SCORE", "tap CanvasMenuPartner.TriggerCardSelect SCORE", "frames 2",
     };
 
     [Fact]
@@ -97,9 +67,8 @@ public class SaveTests : GameTest
     [Fact]
     public void AutosaveInStageModeBanksTheStageHighScore()
     {
-        LaunchWith(s => s.countPlay = 10);
-        Run(ToStageBattle);
-        Assert.Equal("StageBattle", Scene);
+        StartWith(s => s.countPlay = 10);
+        StartStage("Button11A");
         Run("frames 1210");
 
         var disk = SavedOnDisk();
@@ -112,7 +81,7 @@ public class SaveTests : GameTest
     [Fact]
     public void TitleIdlePastTheThresholdShowsTheAdAndResetsPlayTimeTitle()
     {
-        LaunchWith(s => s.playTimeTitle = 35400);
+        StartWith(s => s.playTimeTitle = 35400);
 
         string under = Printed("frames 310");   // 35700: still under the 36000 frames
         Assert.DoesNotContain("Ad shown", under);
@@ -127,7 +96,7 @@ public class SaveTests : GameTest
     [Fact]
     public void SceneChangePastTheBattleThresholdShowsTheAdThenTheNextChangeLoadsAtOnce()
     {
-        LaunchWith(s => s.playTimeBattle = 18001);
+        StartWith(s => s.playTimeBattle = 18001);
 
         string printed = Printed(ToArcadeBattle);
         Assert.Contains("Ad shown: video", printed);
@@ -144,7 +113,7 @@ public class SaveTests : GameTest
     [Fact]
     public void AtTheBattleThresholdTheSceneLoadsAtOnceWithoutAd()
     {
-        LaunchWith(s => s.playTimeBattle = 18000);
+        StartWith(s => s.playTimeBattle = 18000);
 
         string printed = Printed(ToArcadeBattle[..^1]);
         Assert.DoesNotContain("Ad shown", printed);

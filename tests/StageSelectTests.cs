@@ -6,28 +6,10 @@ using Xunit;
 /// <summary>Issue 4: weapon, stage, partner and arcade loop on StageSelect, and the road into battle.</summary>
 public class StageSelectTests : GameTest
 {
-    /// <summary>Starts again at Title from the given save.</summary>
-    void StartWith(SaveData save)
-    {
-        save.configAutoShot = save.configBombQuick = save.configBombDouble = true;
-        File.WriteAllText(PrefsFile, "{\"KEY_SAVE_DATA01\": " + System.Text.Json.JsonSerializer.Serialize(JsonUtility.ToJson(save)) + "}");
-        Program.Boot();
-        Engine.Seed(1);
-    }
-
     /// <summary>Title → the mode → StageSelect, then the weapon confirmed; returns the screen after the camera's move.</summary>
     static string ChooseWeapon(string mode, string shot) => Run(
         "frames 10", "tap CanvasTitle.TapModeSelect " + mode, "tap CanvasTitle.TapModeSelect " + mode, "frames 63",
         "tap CanvasMenuWeapon.TriggerCardSelect " + shot, "tap CanvasMenuWeapon.TriggerCardSelect " + shot, "frames 62", "screen");
-
-    static string Printed(params string[] lines)
-    {
-        var previous = Console.Out;
-        var printed = new StringWriter();
-        Console.SetOut(printed);
-        try { Run(lines); } finally { Console.SetOut(previous); }
-        return printed.ToString();
-    }
 
     [Fact]
     public void WeaponFirstTapDescribesSecondSetsTheShotAndMovesToTheStagePanel()
@@ -48,7 +30,7 @@ public class StageSelectTests : GameTest
     public void StagePanelShowsEachPlayedStagesHighScoreWithItsOwnRank()
     {
         // The same score ranks A on stage 11 and S on stage 12: the borders are per stage.
-        StartWith(new SaveData { maxScore11 = 260000, maxScore12 = 260000, maxScore26 = 1234567 });
+        StartWith(s => { s.maxScore11 = 260000; s.maxScore12 = 260000; s.maxScore26 = 1234567; });
 
         string screen = ChooseWeapon("Stage", "LINNER");
 
@@ -73,7 +55,7 @@ public class StageSelectTests : GameTest
     [Fact]
     public void LoopTwoStageStartsAtOnceWithTheScorePartner()
     {
-        StartWith(new SaveData { countPlay = 10, typePartner = SaveData.TYPE_PARTNER.TOURIST });
+        StartWith(s => { s.countPlay = 10; s.typePartner = SaveData.TYPE_PARTNER.TOURIST; });
         ChooseWeapon("Stage", "LINNER");
 
         Run("tap CanvasMenuStage.TriggerCardSelect Button21A", "frames 1");
@@ -90,7 +72,7 @@ public class StageSelectTests : GameTest
     [Fact]
     public void PartnerConfirmDuringTheFirstPlaysLeadsToTheTutorial()
     {
-        StartWith(new SaveData { typeShot = SaveData.TYPE_SHOT.WIDE, typePartner = SaveData.TYPE_PARTNER.SCORE });
+        StartWith(s => { s.typeShot = SaveData.TYPE_SHOT.WIDE; s.typePartner = SaveData.TYPE_PARTNER.SCORE; });
         ChooseWeapon("Stage", "LINNER");
 
         Run("tap CanvasMenuStage.TriggerCardSelect Button12A", "frames 62",
@@ -109,7 +91,7 @@ public class StageSelectTests : GameTest
     [Fact]
     public void PartnerConfirmAfterTheFirstPlaysLeadsToStageBattle()
     {
-        StartWith(new SaveData { countPlay = 10 });
+        StartWith(s => s.countPlay = 10);
         ChooseWeapon("Stage", "LINNER");
 
         Run("tap CanvasMenuStage.TriggerCardSelect Button12A", "frames 62",
@@ -126,7 +108,7 @@ public class StageSelectTests : GameTest
     [Fact]
     public void WalkthroughIsRefusedWhileLockedAndALockedTapDropsTheSelection()
     {
-        StartWith(new SaveData { countPlay = 4 });
+        StartWith(s => s.countPlay = 4);
         string screen = ChooseWeapon("Stage", "LINNER");
         Assert.Contains("canvasUnlockText02: あと1回のプレーで解放", screen);
         Assert.Contains("canvasUnlockText04: あと6回のプレーで解放", screen);
@@ -145,7 +127,7 @@ public class StageSelectTests : GameTest
     [Fact]
     public void WalkthroughOpensAtFivePlays()
     {
-        StartWith(new SaveData { countPlay = 5 });
+        StartWith(s => s.countPlay = 5);
         string screen = ChooseWeapon("Stage", "LINNER");
         Assert.DoesNotContain("canvasUnlockText02", screen);
 
@@ -160,7 +142,7 @@ public class StageSelectTests : GameTest
     [Fact]
     public void ArcadeLoopTwoStartsAtStage210InArcadeMode()
     {
-        StartWith(new SaveData { maxScoreLoop01 = 5000 });
+        StartWith(s => s.maxScoreLoop01 = 5000);
 
         string screen = ChooseWeapon("Arcade", "WIDE");
         Assert.Contains("camera: (0.0, -10.0)", screen);
@@ -176,21 +158,5 @@ public class StageSelectTests : GameTest
         Assert.Equal(SaveData.TYPE_PARTNER.SCORE, saved.typePartner);
         Assert.Equal(5000, saved.scorePrev);
         Assert.Equal(0, saved.countPlay);   // the arcade skips the tutorial
-    }
-
-    [Fact]
-    public void AfterFiveMinutesOfBattleAnAdRunsBeforeTheNextScene()
-    {
-        StartWith(new SaveData { playTimeBattle = 20000, maxScoreLoop01 = 5000 });
-        ChooseWeapon("Arcade", "LINNER");
-
-        string printed = Printed("tap CanvasMenuArcade.TriggerCardSelect Loop01", "tap CanvasMenuArcade.TriggerCardSelect Loop01", "frames 2");
-
-        Assert.Contains("Ad shown", printed);
-        Assert.Equal("StageBattle", Scene);
-        var saved = SavedOnDisk();
-        Assert.Equal(110, saved.currentStage);
-        Assert.Equal(0, saved.scorePrev);   // only loop 2 carries loop 1's best over
-        Assert.Equal(0, saved.playTimeBattle);
     }
 }

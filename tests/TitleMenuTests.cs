@@ -6,23 +6,10 @@ using Xunit;
 /// <summary>Issue 3: the title's modes, its Tutorial/Collection/Thanks/Privacy sub-screens and links.</summary>
 public class TitleMenuTests : GameTest
 {
-    /// <summary>Runs the commands and returns what the game itself printed (OpenURL, ads).</summary>
-    static string Printed(params string[] lines)
-    {
-        var previous = Console.Out;
-        var printed = new StringWriter();
-        Console.SetOut(printed);
-        try { Run(lines); } finally { Console.SetOut(previous); }
-        return printed.ToString();
-    }
-
     [Fact]
     public void TwoTapsOnStageOpenStageSelectWithTheStageModeSaved()
     {
-        var save = new SaveData { typeBattleMode = SaveData.TYPE_BATTLE_MODE.ARCADE };
-        File.WriteAllText(PrefsFile, "{\"KEY_SAVE_DATA01\": " + System.Text.Json.JsonSerializer.Serialize(JsonUtility.ToJson(save)) + "}");
-        Program.Boot();
-        Engine.Seed(1);
+        StartWith(s => s.typeBattleMode = SaveData.TYPE_BATTLE_MODE.ARCADE);
 
         string screen = Run("frames 10", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2", "screen");
 

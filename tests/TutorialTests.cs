@@ -87,14 +87,8 @@ public class TutorialTests : GameTest
 
 public class TutorialFromStageSelectTests : GameTest
 {
-    public TutorialFromStageSelectTests() : base(SaveWithPlays(9)) { }
-
-    /// <summary>A save that has played <paramref name="countPlay"/> times: the next stage play runs lesson countPlay + 1 first.</summary>
-    static string SaveWithPlays(int countPlay)
-    {
-        var data = new SaveData { configAutoShot = true, configBombQuick = true, configBombDouble = true, countPlay = countPlay };
-        return System.Text.Json.JsonSerializer.Serialize(new System.Collections.Generic.Dictionary<string, string> { ["KEY_SAVE_DATA01"] = JsonUtility.ToJson(data) });
-    }
+    // A save that has played 9 times: the next stage play runs lesson 10 first.
+    public TutorialFromStageSelectTests() => StartWith(s => s.countPlay = 9);
 
     [Fact]
     public void TheTenthPlayRunsLessonTenThenTheChosenStage()
