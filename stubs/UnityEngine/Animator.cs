@@ -5,9 +5,6 @@ namespace UnityEngine
     {
         public float speed { get; set; } = 1f;
 
-        // The trigger last set.
-        public string lastTrigger { get; private set; }
-
-        public void SetTrigger(string name) { lastTrigger = name; }
+        public void SetTrigger(string name) { }
     }
 }

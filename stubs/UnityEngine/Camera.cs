@@ -27,14 +27,6 @@ namespace UnityEngine
                                c.y + (position.y - ScreenHeight / 2f) * UnitsPerPixel,
                                c.z + position.z);
         }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 c = transform.position;
-            return new Vector3((position.x - c.x) / UnitsPerPixel + ScreenWidth / 2f,
-                               (position.y - c.y) / UnitsPerPixel + ScreenHeight / 2f,
-                               position.z - c.z);
-        }
     }
 
     public sealed class Canvas : Behaviour

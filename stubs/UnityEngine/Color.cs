@@ -14,12 +14,6 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
         public static Color white => new Color(1f, 1f, 1f, 1f);
-        public static Color black => new Color(0f, 0f, 0f, 1f);
-        public static Color red => new Color(1f, 0f, 0f, 1f);
-        public static Color green => new Color(0f, 1f, 0f, 1f);
-        public static Color blue => new Color(0f, 0f, 1f, 1f);
-        public static Color yellow => new Color(1f, 0.921568632f, 0.0156862754f, 1f);
-        public static Color clear => new Color(0f, 0f, 0f, 0f);
 
         public static bool operator ==(Color lhs, Color rhs) =>
             lhs.r == rhs.r && lhs.g == rhs.g && lhs.b == rhs.b && lhs.a == rhs.a;

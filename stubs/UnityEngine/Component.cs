@@ -33,7 +33,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isActiveAndEnabled => enabled && owner != null && owner.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour

@@ -15,10 +15,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
@@ -78,7 +74,7 @@ namespace UnityEngine
                     case Coroutine other:
                         co.waitFor = other;
                         return;
-                    default:   // null, WaitForEndOfFrame, anything else: the next frame
+                    default:   // null, anything else: the next frame
                         return;
                 }
             }

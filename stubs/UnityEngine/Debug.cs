@@ -6,7 +6,5 @@ namespace UnityEngine
     public class Debug
     {
         public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Console.WriteLine(message?.ToString() ?? "Null");
-        public static void LogError(object message) => Console.WriteLine(message?.ToString() ?? "Null");
     }
 }

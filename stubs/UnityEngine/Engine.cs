@@ -31,8 +31,8 @@ namespace UnityEngine
         internal static string activeScene = "";
 
         // ---- input state -------------------------------------------------------------------
-        internal static bool mouseHeld, mouseDownNow, mouseUpNow;
-        static bool mouseDownPending, mouseUpPending;
+        internal static bool mouseHeld, mouseDownNow;
+        static bool mouseDownPending;
         internal static Vector3 mousePosition;
         static Vector3? mouseMovedDuringPress;   // a move typed before the press's frame: applies after it
         internal static readonly HashSet<KeyCode> keysNow = new HashSet<KeyCode>();
@@ -57,12 +57,7 @@ namespace UnityEngine
             else mousePosition = new Vector3(x, y, 0f);
         }
 
-        // GetMouseButtonUp is true during the next Step only.
-        public static void MouseUp()
-        {
-            mouseHeld = false;
-            mouseUpPending = true;
-        }
+        public static void MouseUp() => mouseHeld = false;
 
         // GetKeyDown (and GetKey) true during the next Step only.
         public static void PressKey(KeyCode k) => keysPending.Add(k);
@@ -118,8 +113,7 @@ namespace UnityEngine
                 mouseMovedDuringPress = null;
             }
             mouseDownNow = mouseDownPending;
-            mouseUpNow = mouseUpPending;
-            mouseDownPending = mouseUpPending = false;
+            mouseDownPending = false;
             keysNow.Clear();
             keysNow.UnionWith(keysPending);
             keysPending.Clear();
@@ -136,7 +130,7 @@ namespace UnityEngine
             }
             finally
             {
-                mouseDownNow = mouseUpNow = false;
+                mouseDownNow = false;
                 keysNow.Clear();
             }
         }
@@ -432,7 +426,7 @@ namespace UnityEngine
             startPending = false;
             pendingScene = null;
             activeScene = "";
-            mouseHeld = mouseDownNow = mouseUpNow = mouseDownPending = mouseUpPending = false;
+            mouseHeld = mouseDownNow = mouseDownPending = false;
             mousePosition = new Vector3(0f, 0f, 0f);
             mouseMovedDuringPress = null;
             keysNow.Clear();

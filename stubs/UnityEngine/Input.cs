@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public static bool GetMouseButton(int button) => button == 0 && Engine.mouseHeld;
         public static bool GetMouseButtonDown(int button) => button == 0 && Engine.mouseDownNow;
-        public static bool GetMouseButtonUp(int button) => button == 0 && Engine.mouseUpNow;
 
         // In screen pixels (720 x 1280, origin bottom left).
         public static Vector3 mousePosition => Engine.mousePosition;
@@ -13,7 +12,6 @@ namespace UnityEngine
         public static int touchCount => Engine.TouchCount;
 
         public static bool GetKeyDown(KeyCode key) => Engine.keysNow.Contains(key);
-        public static bool GetKey(KeyCode key) => Engine.keysNow.Contains(key);
     }
 
     public enum KeyCode

@@ -7,10 +7,8 @@ namespace UnityEngine
     {
         public const float PI = MathF.PI;
         public const float Deg2Rad = MathF.PI / 180f;
-        public const float Rad2Deg = 180f / MathF.PI;
 
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
@@ -18,7 +16,6 @@ namespace UnityEngine
         public static float Min(float a, float b) => a < b ? a : b;
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
-        public static int Max(int a, int b) => a > b ? a : b;
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
     }

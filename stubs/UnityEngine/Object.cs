@@ -20,8 +20,6 @@ namespace UnityEngine
             set => objectName = value;
         }
 
-        public int GetInstanceID() => instanceId;
-
         // A destroyed object compares equal to null, as in Unity.
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 

@@ -58,20 +58,5 @@ namespace UnityEngine
             Write();
         }
 
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) =>
-            Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
-
-        public static void SetInt(string key, int value) => SetString(key, value.ToString(CultureInfo.InvariantCulture));
-
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-
-        public static void DeleteKey(string key)
-        {
-            if (Values.Remove(key)) Write();
-        }
-
-        // Every change is already on disk.
-        public static void Save() { _ = Values; }
     }
 }

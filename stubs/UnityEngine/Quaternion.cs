@@ -26,11 +26,6 @@ namespace UnityEngine
 
         public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis) =>
-            FromNumerics(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.ToNumerics()), angle * Mathf.Deg2Rad));
-
-        public static Quaternion Inverse(Quaternion q) => FromNumerics(N.Quaternion.Inverse(q.ToNumerics()));
-
         // Degrees, each in [0, 360), read back in the Z-X-Y order of Euler.
         public Vector3 eulerAngles
         {

@@ -38,15 +38,10 @@ namespace TMPro
     {
     }
 
-    public class TextMeshPro : TMP_Text
-    {
-    }
-
     public class TMP_TextInfo
     {
         static readonly Regex Link = new Regex("<link=(?:\"([^\"]*)\"|'([^']*)'|([^>]*))>(.*?)</link>",
             RegexOptions.Singleline | RegexOptions.Compiled);
-        static readonly Regex Tag = new Regex("<[^>]*>", RegexOptions.Compiled);
 
         public TMP_LinkInfo[] linkInfo = new TMP_LinkInfo[0];
         public int linkCount;
@@ -60,7 +55,7 @@ namespace TMPro
                     string id = m.Groups[1].Success ? m.Groups[1].Value
                               : m.Groups[2].Success ? m.Groups[2].Value
                               : m.Groups[3].Value;
-                    links.Add(new TMP_LinkInfo(id, Tag.Replace(m.Groups[4].Value, "")));
+                    links.Add(new TMP_LinkInfo(id));
                 }
             return new TMP_TextInfo { linkInfo = links.ToArray(), linkCount = links.Count };
         }
@@ -69,12 +64,10 @@ namespace TMPro
     public struct TMP_LinkInfo
     {
         readonly string id;
-        readonly string linkText;
 
-        internal TMP_LinkInfo(string id, string linkText) { this.id = id; this.linkText = linkText; }
+        internal TMP_LinkInfo(string id) { this.id = id; }
 
         public string GetLinkID() => id ?? "";
-        public string GetLinkText() => linkText ?? "";
     }
 
     public static class TMP_TextUtilities

@@ -63,13 +63,13 @@ namespace UnityEngine
             set => lp = V(value);
         }
 
-        public Quaternion rotation
+        internal Quaternion rotation
         {
             get => U(WorldRotation);
             set => SetWorldRotation(V(value));
         }
 
-        public Quaternion localRotation
+        internal Quaternion localRotation
         {
             get => U(lr);
             set => lr = V(value);

@@ -42,6 +42,5 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public float verticalNormalizedPosition { get; set; }
-        public float horizontalNormalizedPosition { get; set; }
     }
 }
