@@ -91,7 +91,7 @@ public static class Commands
         {
             args = method.GetParameters().Select(p => Convert(arg, p.ParameterType)).ToArray();
         }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
+        catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentNullException)
         {
             output.WriteLine("bad argument for " + className + "." + methodName + ": " + arg);
             return;
@@ -109,12 +109,8 @@ public static class Commands
     static object Convert(string arg, Type type)
     {
         if (type == typeof(PointerEventData)) return new PointerEventData(null);
-        if (type == typeof(string)) return arg;
-        if (type.IsEnum) return Enum.Parse(type, arg, true);
         if (type == typeof(int)) return int.Parse(arg, NumberStyles.Integer, Inv);
-        if (type == typeof(float)) return float.Parse(arg, NumberStyles.Float, Inv);
-        if (type == typeof(bool)) return bool.Parse(arg);
-        return System.Convert.ChangeType(arg, type, Inv);
+        return arg;   // the buttons pass a string or a number
     }
 
     /// <summary>Scene, music, player position, tag counts, every shown image's sprite and every shown text.</summary>

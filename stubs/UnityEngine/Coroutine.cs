@@ -18,13 +18,12 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal readonly IEnumerator routine;
         internal bool done;
         internal int resumeFrame;
         internal double resumeTime = double.NegativeInfinity;
-        internal Coroutine waitFor;
 
-        internal Coroutine(MonoBehaviour owner) { this.owner = owner; }
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
     }
 
     internal static class Coroutines
@@ -33,57 +32,29 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine co = new Coroutine(owner);
-            co.stack.Push(routine);
+            Coroutine co = new Coroutine(owner, routine);
             running.Add(co);
             Advance(co);
             return co;
         }
 
-        // Runs the coroutine up to its next yield.
+        // Runs the coroutine up to its next yield: null waits a frame, WaitForSeconds game time.
         static void Advance(Coroutine co)
         {
-            co.waitFor = null;
-            co.resumeTime = double.NegativeInfinity;
-            while (true)
+            bool moved;
+            try { moved = co.routine.MoveNext(); }
+            catch (Exception e)
             {
-                IEnumerator top = co.stack.Peek();
-                bool moved;
-                try { moved = top.MoveNext(); }
-                catch (Exception e)
-                {
-                    Engine.ReportError(e);
-                    co.done = true;
-                    return;
-                }
-                if (!moved)
-                {
-                    co.stack.Pop();
-                    if (co.stack.Count == 0) { co.done = true; return; }
-                    continue;
-                }
-                co.resumeFrame = Time.frameCount + 1;
-                switch (top.Current)
-                {
-                    case IEnumerator nested:
-                        co.stack.Push(nested);
-                        continue;
-                    case WaitForSeconds w:
-                        co.resumeTime = Time.timeExact + w.seconds;
-                        return;
-                    case Coroutine other:
-                        co.waitFor = other;
-                        return;
-                    default:   // null, anything else: the next frame
-                        return;
-                }
+                Engine.ReportError(e);
+                moved = false;
             }
+            if (!moved) { co.done = true; return; }
+            co.resumeFrame = Time.frameCount + 1;
+            co.resumeTime = co.routine.Current is WaitForSeconds w ? Time.timeExact + w.seconds : double.NegativeInfinity;
         }
 
         static bool Due(Coroutine co) =>
-            co.waitFor != null
-                ? co.waitFor.done
-                : Time.frameCount >= co.resumeFrame && Time.timeExact + 1e-6 >= co.resumeTime;
+            Time.frameCount >= co.resumeFrame && Time.timeExact + 1e-6 >= co.resumeTime;
 
         // The coroutine phase of a frame.
         internal static void Tick()

@@ -123,7 +123,6 @@ namespace UnityEngine
                 Broadcast(m => m.FixedUpdate);
                 Triggers();
                 Broadcast(m => m.Update);
-                Broadcast(m => m.LateUpdate);
                 Coroutines.Tick();
                 DestroyPhase();
                 ApplySceneLoad();
@@ -176,8 +175,7 @@ namespace UnityEngine
             if (msg == null) return;
             try
             {
-                object result = msg.Invoke(b, arg);
-                if (result is System.Collections.IEnumerator routine) b.StartCoroutine(routine);
+                msg.Invoke(b, arg);
             }
             catch (Exception e)
             {
@@ -219,7 +217,6 @@ namespace UnityEngine
         static Dictionary<(int, int), (Collider2D a, Collider2D b)> contactsNext =
             new Dictionary<(int, int), (Collider2D, Collider2D)>();
         static readonly List<(Collider2D a, Collider2D b, bool isNew)> events = new List<(Collider2D, Collider2D, bool)>();
-        static readonly List<(Collider2D a, Collider2D b)> ended = new List<(Collider2D, Collider2D)>();
         static readonly Comparison<Box> byMinX = (u, v) => u.minX != v.minX ? u.minX.CompareTo(v.minX) : u.order.CompareTo(v.order);
         static readonly Comparison<(int a, int b)> byOrder = (u, v) => u.a != v.a ? u.a.CompareTo(v.a) : u.b.CompareTo(v.b);
 
@@ -261,22 +258,13 @@ namespace UnityEngine
                 now[key] = (a, b);
                 events.Add((a, b, !contacts.ContainsKey(key)));
             }
-            ended.Clear();
-            foreach (var p in contacts)
-                if (!now.ContainsKey(p.Key) && Touchable(p.Value.a) && Touchable(p.Value.b))
-                    ended.Add(p.Value);
             contactsNext = contacts;
             contacts = now;
 
             foreach ((Collider2D a, Collider2D b, bool isNew) in events)
             {
-                Send(a, b, isNew ? "enter" : "stay");
-                Send(b, a, isNew ? "enter" : "stay");
-            }
-            foreach ((Collider2D a, Collider2D b) in ended)
-            {
-                Send(a, b, "exit");
-                Send(b, a, "exit");
+                Send(a, b, isNew);
+                Send(b, a, isNew);
             }
         }
 
@@ -291,7 +279,7 @@ namespace UnityEngine
         static bool Touchable(Collider2D c) =>
             !c.destroyed && c.enabled && c.owner != null && !c.owner.destroyed && c.owner.activeInHierarchy;
 
-        static void Send(Collider2D to, Collider2D other, string kind)
+        static void Send(Collider2D to, Collider2D other, bool enter)
         {
             if (!Touchable(to) || !Touchable(other)) return;
             bool any = false;
@@ -302,11 +290,11 @@ namespace UnityEngine
             {
                 if (!(comp is MonoBehaviour b) || b.destroyed || !to.owner.activeInHierarchy) continue;
                 Messages m = Messages.Of(b);
-                Call(b, kind == "enter" ? m.OnTriggerEnter2D : kind == "stay" ? m.OnTriggerStay2D : m.OnTriggerExit2D, other);
+                Call(b, enter ? m.OnTriggerEnter2D : m.OnTriggerStay2D, other);
             }
         }
 
-        static bool HasTriggerMessage(Messages m) => m.OnTriggerEnter2D != null || m.OnTriggerStay2D != null || m.OnTriggerExit2D != null;
+        static bool HasTriggerMessage(Messages m) => m.OnTriggerEnter2D != null || m.OnTriggerStay2D != null;
 
         // ---- destroy -----------------------------------------------------------------------
         internal static void ScheduleDestroy(Object obj, float t)
@@ -469,8 +457,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, Messages> cache = new Dictionary<Type, Messages>();
 
-        public Message Start, OnEnable, FixedUpdate, Update, LateUpdate,
-            OnTriggerEnter2D, OnTriggerStay2D, OnTriggerExit2D;
+        public Message Start, OnEnable, FixedUpdate, Update, OnTriggerEnter2D, OnTriggerStay2D;
 
         internal static Messages Of(MonoBehaviour b)
         {
@@ -484,10 +471,8 @@ namespace UnityEngine
                     OnEnable = Find(t, "OnEnable", false),
                     FixedUpdate = Find(t, "FixedUpdate", false),
                     Update = Find(t, "Update", false),
-                    LateUpdate = Find(t, "LateUpdate", false),
                     OnTriggerEnter2D = Find(t, "OnTriggerEnter2D", true),
                     OnTriggerStay2D = Find(t, "OnTriggerStay2D", true),
-                    OnTriggerExit2D = Find(t, "OnTriggerExit2D", true),
                 };
                 cache[t] = m;
             }
