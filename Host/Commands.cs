@@ -20,7 +20,6 @@ public static class Commands
 
     public static void Run(string line, TextWriter output)
     {
-        if (line == null) return;
         line = line.Trim();
         if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal)) return;
         string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
@@ -68,9 +67,9 @@ public static class Commands
         int dot = target.LastIndexOf('.');
         string className = target.Substring(0, dot), methodName = target.Substring(dot + 1);
         Component component = Engine.SceneObjects()
-            .Where(go => go != null && go.activeInHierarchy)
+            .Where(go => go.activeInHierarchy)
             .SelectMany(go => Engine.ComponentsOf(go))
-            .FirstOrDefault(c => c != null && c.GetType().Name == className);
+            .FirstOrDefault(c => c.GetType().Name == className);
         if (component == null)
         {
             output.WriteLine("no active " + className);
@@ -91,7 +90,7 @@ public static class Commands
         {
             args = method.GetParameters().Select(p => Convert(arg, p.ParameterType)).ToArray();
         }
-        catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentNullException)
+        catch (Exception e) when (e is FormatException || e is OverflowException)
         {
             output.WriteLine("bad argument for " + className + "." + methodName + ": " + arg);
             return;
@@ -102,13 +101,13 @@ public static class Commands
         }
         catch (TargetInvocationException e)
         {
-            Engine.ReportError(e.InnerException ?? e);
+            Engine.ReportError(e);
         }
     }
 
     static object Convert(string arg, Type type)
     {
-        if (type == typeof(PointerEventData)) return new PointerEventData(null);
+        if (type == typeof(PointerEventData)) return new PointerEventData();
         if (type == typeof(int)) return int.Parse(arg, NumberStyles.Integer, Inv);
         return arg;   // the buttons pass a string or a number
     }
@@ -116,11 +115,11 @@ public static class Commands
     /// <summary>Scene, music, player position, tag counts, every shown image's sprite and every shown text.</summary>
     static void Screen(TextWriter output)
     {
-        var active = Engine.SceneObjects().Where(go => go != null && go.activeInHierarchy).ToList();
+        var active = Engine.SceneObjects().Where(go => go.activeInHierarchy).ToList();
         output.WriteLine("scene: " + SceneManager.GetActiveScene().name);
 
         var music = active.SelectMany(go => Engine.ComponentsOf(go).OfType<AudioSource>())
-            .Where(a => a != null && a.isPlaying && a.clip != null).Select(a => a.clip.name).ToList();
+            .Where(a => a.isPlaying).Select(a => a.clip.name).ToList();
         output.WriteLine("music: " + (music.Count > 0 ? string.Join(", ", music) : "none"));
 
         var player = active.FirstOrDefault(go => go.name == "PlayerManager");
@@ -138,11 +137,11 @@ public static class Commands
 
         foreach (var go in active)
             foreach (var image in Engine.ComponentsOf(go).OfType<UnityEngine.UI.Image>())
-                if (image != null && image.sprite != null)
+                if (image.sprite != null)
                     output.WriteLine(go.name + ": [" + image.sprite.name + "]");
         foreach (var go in active)
             foreach (var text in Engine.ComponentsOf(go).OfType<TMP_Text>())
-                if (text != null && !string.IsNullOrEmpty(text.text))
+                if (!string.IsNullOrEmpty(text.text))
                     output.WriteLine(go.name + ": " + text.text.Replace("\r\n", "\n").Replace("\n", " / "));
     }
 }

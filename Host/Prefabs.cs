@@ -1,7 +1,7 @@
 // The prefab table: what the Unity editor's prefab assets held, rebuilt as plain GameObjects.
 // Host's Resources.Load("Prefabs/…") hook (Engine.PrefabFactory) calls Make once per path; the
 // engine marks the result as an asset (never started, updated or found) and clones it on
-// Instantiate. Sources: notes/resources.md §1 and the game's own code (GetChild indices,
+// Instantiate. Sources: the game's own code (its Resources.Load paths, GetChild indices,
 // GetComponent<T> on children, OnTrigger* handlers, collision.tag tests).
 //
 // Notation, one line a prefab:
@@ -64,24 +64,13 @@ public static class Prefabs
         return path != null && table.TryGetValue(path, out var spec) ? Build(spec) : null;
     }
 
-    /// <summary>Every path of the table (full "Prefabs/…" form).</summary>
-    public static IEnumerable<string> Paths
-    {
-        get { if (table.Count == 0) Fill(); return table.Keys; }
-    }
-
     private static GameObject Build(Spec spec)
     {
         var go = new GameObject(spec.Name);
         go.transform.localPosition = spec.Pos;
         if (spec.Class != null) go.AddComponent(spec.Class);
         if (spec.Tag != null) go.tag = spec.Tag;
-        if (spec.Box != null)
-        {
-            var box = go.AddComponent<BoxCollider2D>();
-            box.size = spec.Box.Value;
-            box.isTrigger = true;
-        }
+        if (spec.Box != null) go.AddComponent<BoxCollider2D>().size = spec.Box.Value;
         foreach (var kid in spec.Kids)
         {
             var child = Build(kid);
@@ -130,9 +119,6 @@ public static class Prefabs
         // Stage 1's area A drifts right by 2/3 of its fall from y 19 to 10 and back left from 8 to
         // -1, and stops at area C's start (-3, -18): it starts at (-3, 19).
         P("BackGround/BackGroundManagerStage1", typeof(BackGroundManagerStage1), null, null, BgColor).Pos = new Vector3(-3f, 19f, 0f);
-        // Only in GameManagerStageX3A.GenerateNewBackGround, which nothing calls; no class fits: blank.
-        P("BackGround/BackGroundManagerStage1_3_B", null, null, null);
-        P("BackGround/BackGroundManagerStage1_3_C", null, null, null);
         P("BackGround/BackGroundManagerStage2", typeof(BackGroundManagerStage2), null, null, BgColor);
         P("BackGround/BackGroundManagerStage3", typeof(BackGroundManagerStage3), null, null, BgColor, C("A1"), C("A2"), C("B"), C("C"));
         P("BackGround/BackGroundManagerStage3D", typeof(BackGroundManagerStage3D), null, null);

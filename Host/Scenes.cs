@@ -9,7 +9,6 @@ using System.Linq;
 using System.Reflection;
 using TMPro;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Scenes
@@ -33,19 +32,18 @@ public static class Scenes
     {
         Root("FrameManager", typeof(FrameManager));
         var save = Root("SaveDataManager", typeof(SaveDataManager));
-        Root("GameManagerSe", typeof(GameManagerSe), typeof(AudioSource));
+        Root("GameManagerSe", typeof(GameManagerSe));
         var audio = Audio();
         Root("GameManagerLoadAds", typeof(GameManagerLoadAds));
         Root("GameManagerAutoSave", typeof(GameManagerAutoSave));
         MainCamera(new Vector3(0, 0, 0));
-        Root("EventSystem", typeof(EventSystem));
 
-        var title = Root("CanvasTitle", typeof(Canvas), typeof(CanvasTitle)).GetComponent<CanvasTitle>();
+        var title = Root("CanvasTitle", typeof(CanvasTitle)).GetComponent<CanvasTitle>();
         var manager = Root("CanvasTitleManager", typeof(CanvasTitleManager)).GetComponent<CanvasTitleManager>();
         // The sub-screens sit 12 units up (the camera slides there); they start hidden and
         // SetMoveType turns one on.
-        var tutorial = Root("CanvasTutorialTitle", typeof(Canvas), typeof(CanvasTitleTutorial));
-        var collection = Root("CanvasTitleCollection", typeof(Canvas), typeof(CanvasTitleCollection));
+        var tutorial = Root("CanvasTutorialTitle", typeof(CanvasTitleTutorial));
+        var collection = Root("CanvasTitleCollection", typeof(CanvasTitleCollection));
         var thanks = Root("CanvasTitleThanks", typeof(Canvas), typeof(CanvasTitleThanks));
         var privacy = Root("CanvasTitlePrivacy", typeof(Canvas));
         foreach (var c in new[] { tutorial, collection, thanks, privacy }) { c.transform.position = new Vector3(0, 12, 0); c.SetActive(false); }
@@ -86,37 +84,36 @@ public static class Scenes
     {
         Root("FrameManager", typeof(FrameManager));
         var save = Root("SaveDataManager", typeof(SaveDataManager));
-        Root("GameManagerSe", typeof(GameManagerSe), typeof(AudioSource));
+        Root("GameManagerSe", typeof(GameManagerSe));
         Root("GameManagerLoadAds", typeof(GameManagerLoadAds));
         MainCamera(new Vector3(0, 0, -10));   // found by name "MainCamera"
-        Root("EventSystem", typeof(EventSystem));
-        var manager = Root("CanvasMenuManager", typeof(CanvasMenuManager), typeof(AudioSource));
+        var manager = Root("CanvasMenuManager", typeof(CanvasMenuManager));
         Root("CanvasMenuBackGround", typeof(CanvasMenuBackGround));
 
-        var weapon = At(Root("CanvasMenuWeapon", typeof(Canvas), typeof(CanvasMenuWeapon)), 0, 0).GetComponent<CanvasMenuWeapon>();
+        var weapon = At(Root("CanvasMenuWeapon", typeof(CanvasMenuWeapon)), 0, 0).GetComponent<CanvasMenuWeapon>();
         weapon.saveData = save; weapon.menuManager = manager;
-        At(Root("CanvasMenuStage", typeof(Canvas), typeof(CanvasMenuStage)), 12, 0).GetComponent<CanvasMenuStage>().menuManager = manager;
+        At(Root("CanvasMenuStage", typeof(CanvasMenuStage)), 12, 0).GetComponent<CanvasMenuStage>().menuManager = manager;
 
-        var partner = At(Root("CanvasMenuPartner", typeof(Canvas), typeof(CanvasMenuPartner)), 24, 0).GetComponent<CanvasMenuPartner>();
+        var partner = At(Root("CanvasMenuPartner", typeof(CanvasMenuPartner)), 24, 0).GetComponent<CanvasMenuPartner>();
         partner.saveData = save; partner.canvasMenuManager = manager;
-        partner.canvasPartner01 = Child(partner.gameObject, "canvasPartner01", typeof(Image));
-        partner.canvasPartner02 = Child(partner.gameObject, "canvasPartner02", typeof(Image));
-        partner.canvasPartner03 = Child(partner.gameObject, "canvasPartner03", typeof(Image));
-        partner.canvasPartner04 = Child(partner.gameObject, "canvasPartner04", typeof(Image));
-        partner.canvasPartnerBackImage01 = Child(partner.canvasPartner01, "canvasPartnerBackImage01", typeof(Image));
-        partner.canvasPartnerBackImage02 = Child(partner.canvasPartner02, "canvasPartnerBackImage02", typeof(Image));
-        partner.canvasPartnerBackImage03 = Child(partner.canvasPartner03, "canvasPartnerBackImage03", typeof(Image));
-        partner.canvasPartnerBackImage04 = Child(partner.canvasPartner04, "canvasPartnerBackImage04", typeof(Image));
+        partner.canvasPartner01 = Child(partner.gameObject, "canvasPartner01");
+        partner.canvasPartner02 = Child(partner.gameObject, "canvasPartner02");
+        partner.canvasPartner03 = Child(partner.gameObject, "canvasPartner03");
+        partner.canvasPartner04 = Child(partner.gameObject, "canvasPartner04");
+        partner.canvasPartnerBackImage01 = Child(partner.canvasPartner01, "canvasPartnerBackImage01");
+        partner.canvasPartnerBackImage02 = Child(partner.canvasPartner02, "canvasPartnerBackImage02");
+        partner.canvasPartnerBackImage03 = Child(partner.canvasPartner03, "canvasPartnerBackImage03");
+        partner.canvasPartnerBackImage04 = Child(partner.canvasPartner04, "canvasPartnerBackImage04");
         // Lock overlays: only ever switched on (by play count), so they start hidden.
-        partner.canvasUnlock02 = Child(partner.canvasPartner02, "canvasUnlock02", typeof(Image));
-        partner.canvasUnlock03 = Child(partner.canvasPartner03, "canvasUnlock03", typeof(Image));
-        partner.canvasUnlock04 = Child(partner.canvasPartner04, "canvasUnlock04", typeof(Image));
-        partner.canvasUnlockText02 = Child(partner.canvasUnlock02, "canvasUnlockText02", typeof(TextMeshProUGUI));
-        partner.canvasUnlockText03 = Child(partner.canvasUnlock03, "canvasUnlockText03", typeof(TextMeshProUGUI));
-        partner.canvasUnlockText04 = Child(partner.canvasUnlock04, "canvasUnlockText04", typeof(TextMeshProUGUI));
+        partner.canvasUnlock02 = Child(partner.canvasPartner02, "canvasUnlock02");
+        partner.canvasUnlock03 = Child(partner.canvasPartner03, "canvasUnlock03");
+        partner.canvasUnlock04 = Child(partner.canvasPartner04, "canvasUnlock04");
+        partner.canvasUnlockText02 = Child(partner.canvasUnlock02, "canvasUnlockText02");
+        partner.canvasUnlockText03 = Child(partner.canvasUnlock03, "canvasUnlockText03");
+        partner.canvasUnlockText04 = Child(partner.canvasUnlock04, "canvasUnlockText04");
         foreach (var u in new[] { partner.canvasUnlock02, partner.canvasUnlock03, partner.canvasUnlock04 }) u.SetActive(false);
 
-        At(Root("CanvasMenuArcade", typeof(Canvas), typeof(CanvasMenuArcade)), 0, -10).GetComponent<CanvasMenuArcade>().saveData = save;
+        At(Root("CanvasMenuArcade", typeof(CanvasMenuArcade)), 0, -10).GetComponent<CanvasMenuArcade>().saveData = save;
     }
 
     // ---------------------------------------------------------------- StageBattle
@@ -124,46 +121,45 @@ public static class Scenes
     {
         Root("FrameManager", typeof(FrameManager));
         Root("SaveDataManager", typeof(SaveDataManager));
-        Root("GameManagerSe", typeof(GameManagerSe), typeof(AudioSource));
+        Root("GameManagerSe", typeof(GameManagerSe));
         Audio();
         Root("GameManagerLoadAds", typeof(GameManagerLoadAds));
         Pools();
         MainCamera(new Vector3(0, 0, -10));
-        Root("EventSystem", typeof(EventSystem));
 
-        Root("CanvasInformation", typeof(Canvas), typeof(CanvasInformation));
-        var top = Root("CanvasInformationTop", typeof(Canvas), typeof(CanvasInformationTop)).GetComponent<CanvasInformationTop>();
-        for (int i = 1; i <= 5; i++) Set(top, "canvasInformationHeart0" + i, Child(top.gameObject, "CanvasInformationHeart0" + i, typeof(Image)));
-        for (int i = 1; i <= 3; i++) Set(top, "canvasInformationBomb0" + i, Child(top.gameObject, "CanvasInformationBomb0" + i, typeof(Image)));
+        Root("CanvasInformation", typeof(CanvasInformation));
+        var top = Root("CanvasInformationTop", typeof(CanvasInformationTop)).GetComponent<CanvasInformationTop>();
+        for (int i = 1; i <= 5; i++) Set(top, "canvasInformationHeart0" + i, Child(top.gameObject, "CanvasInformationHeart0" + i));
+        for (int i = 1; i <= 3; i++) Set(top, "canvasInformationBomb0" + i, Child(top.gameObject, "CanvasInformationBomb0" + i));
         top.canvasInformationHeart04.SetActive(false);   // turned on when lifeMax reaches 4 / 5
         top.canvasInformationHeart05.SetActive(false);
 
-        var score = Root("CanvasScore", typeof(Canvas), typeof(CanvasScore)).GetComponent<CanvasScore>();
+        var score = Root("CanvasScore", typeof(CanvasScore)).GetComponent<CanvasScore>();
         Group(score, "canvasScoreStage", "canvasScoreStageHighNum", "canvasScoreStageCurNum");
         Group(score, "canvacsScoreArcade", "canvasScoreArcadeHighNum", "canvasScoreArcadePrevNum", "canvasScoreArcadeCurNum", "canvasScoreArcadeTotalNum");
 
-        var hud = Root("CanvasHud", typeof(Canvas));
-        var navi = Child(hud, "CanvasInformationNavigate", typeof(CanvasInformationNavigate), typeof(AudioSource)).GetComponent<CanvasInformationNavigate>();
+        var hud = Root("CanvasHud");
+        var navi = Child(hud, "CanvasInformationNavigate", typeof(CanvasInformationNavigate)).GetComponent<CanvasInformationNavigate>();
         Group(navi, "canvasInformationScore", "canvasInformationScoreDestroy", "canvasInformationScoreCoin").SetActive(false);   // SCORE partner only
         Child(hud, "CanvasInformationBoss", typeof(CanvasInformationBoss));
-        Child(hud, "CanvasInformationStageText", typeof(Image), typeof(CanvasInformationStageText));
+        Child(hud, "CanvasInformationStageText", typeof(CanvasInformationStageText));
 
-        var warning = Root("CanvasWarningCall", typeof(Canvas), typeof(CanvasWarningCall), typeof(AudioSource));
-        foreach (var n in new[] { "CanvasWarningBackColor", "CanvasWarningUpperLine", "CanvasWarningLowerLine", "CanvasWarningText" }) Child(warning, n, typeof(Image));
+        var warning = Root("CanvasWarningCall", typeof(CanvasWarningCall));
+        foreach (var n in new[] { "CanvasWarningBackColor", "CanvasWarningUpperLine", "CanvasWarningLowerLine", "CanvasWarningText" }) Child(warning, n);
 
         // The overlays hide themselves in Start, so they must be active now.
-        var stop = Root("CanvasGameStop", typeof(Canvas), typeof(CanvasGameStop)).GetComponent<CanvasGameStop>();
+        var stop = Root("CanvasGameStop", typeof(CanvasGameStop)).GetComponent<CanvasGameStop>();
         foreach (var n in new[] { "AutoShot", "BombQuick", "BombDouble" })
         {
-            var label = Set(stop, "canvasConfig" + n + "Image", Child(stop.gameObject, "canvasConfig" + n + "Image", typeof(Image)));
-            Set(stop, "canvasConfig" + n + "ImageOn", Child(label, "canvasConfig" + n + "ImageOn", typeof(Image)));
-            Set(stop, "canvasConfig" + n + "ImageOff", Child(label, "canvasConfig" + n + "ImageOff", typeof(Image)));
+            var label = Set(stop, "canvasConfig" + n + "Image", Child(stop.gameObject, "canvasConfig" + n + "Image"));
+            Set(stop, "canvasConfig" + n + "ImageOn", Child(label, "canvasConfig" + n + "ImageOn"));
+            Set(stop, "canvasConfig" + n + "ImageOff", Child(label, "canvasConfig" + n + "ImageOff"));
         }
         Fill(stop);
         foreach (var g in new[] { stop.canvasStopCircleWhite, stop.canvasStopCircleBlack, stop.canvasStopCircleCountDown }) g.SetActive(false);
         Makimono(stop.canvasStopRestert, stop.canvasStopRetry, stop.canvasStopTitle, stop.canvasConfigExitImage);
 
-        var over = Fill(Root("CanvasGameOver", typeof(Canvas), typeof(CanvasGameOver)).GetComponent<CanvasGameOver>());
+        var over = Fill(Root("CanvasGameOver", typeof(CanvasGameOver)).GetComponent<CanvasGameOver>());
         Makimono(over.canvasGameOverYes, over.canvasGameOverNo);
         Result();
         Quick();
@@ -177,23 +173,22 @@ public static class Scenes
     {
         Root("FrameManager", typeof(FrameManager));
         Root("SaveDataManager", typeof(SaveDataManager));
-        Root("GameManagerSe", typeof(GameManagerSe), typeof(AudioSource));
+        Root("GameManagerSe", typeof(GameManagerSe));
         Audio();   // found by name "GameManagerAudio"
         Pools();
         MainCamera(new Vector3(0, 0, -10));
-        Root("EventSystem", typeof(EventSystem));
 
-        var ui = Root("CanvasInformationTutorial", typeof(Canvas));
-        Child(ui, "CanvasTutorialTitleSub", typeof(TextMeshProUGUI));
-        Child(ui, "CanvasInformationVoiceText", typeof(TextMeshProUGUI));
-        for (int i = 1; i <= 3; i++) Child(ui, "CanvasInformationBomb0" + i, typeof(Image));
+        var ui = Root("CanvasInformationTutorial");
+        Child(ui, "CanvasTutorialTitleSub");
+        Child(ui, "CanvasInformationVoiceText");
+        for (int i = 1; i <= 3; i++) Child(ui, "CanvasInformationBomb0" + i);
         // Lessons 11 (Vanilla02, Yamada02) show the quick-kill banner; the tutorial bosses call
         // CanvasResult.CanvasAppear on a time-out.
         Result();
         Quick();
         // Lessons 07, 08, 10 parent enemies to BackGroundManager.instance; Start tints child 0.
-        Child(Root("BackGroundManagerTutorial", typeof(BackGroundManagerTutorial)), "BackGroundColor", typeof(SpriteRenderer));
-        Root("CanvasTutorial", typeof(Canvas), typeof(CanvasTutorial));   // last: its Start makes the lesson
+        Child(Root("BackGroundManagerTutorial", typeof(BackGroundManagerTutorial)), "BackGroundColor");
+        Root("CanvasTutorial", typeof(CanvasTutorial));   // last: its Start makes the lesson
     }
 
     // ---------------------------------------------------------------- AllClear
@@ -201,12 +196,11 @@ public static class Scenes
     {
         Root("FrameManager", typeof(FrameManager));
         Root("SaveDataManager", typeof(SaveDataManager));
-        Root("GameManagerSe", typeof(GameManagerSe), typeof(AudioSource));
+        Root("GameManagerSe", typeof(GameManagerSe));
         Audio();
         Root("GameManagerLoadAds", typeof(GameManagerLoadAds));
         MainCamera(new Vector3(0, 0, -10));
-        Root("EventSystem", typeof(EventSystem));
-        Fill(Root("CanvasAllClear", typeof(Canvas), typeof(CanvasAllClear)).GetComponent<CanvasAllClear>());
+        Fill(Root("CanvasAllClear", typeof(CanvasAllClear)).GetComponent<CanvasAllClear>());
     }
 
     // ---------------------------------------------------------------- shared parts
@@ -214,8 +208,8 @@ public static class Scenes
     static GameObject Audio()
     {
         var audio = Root("GameManagerAudio", typeof(GameManagerAudio));
-        Child(audio, "AudioSource01", typeof(AudioSource));
-        Child(audio, "AudioSource02", typeof(AudioSource));
+        Child(audio, "AudioSource01");
+        Child(audio, "AudioSource02");
         return audio;
     }
 
@@ -237,7 +231,7 @@ public static class Scenes
     /// <summary>The result overlay: each panel holds its own parts.</summary>
     static void Result()
     {
-        var r = Root("CanvasResult", typeof(Canvas), typeof(CanvasResult)).GetComponent<CanvasResult>();
+        var r = Root("CanvasResult", typeof(CanvasResult)).GetComponent<CanvasResult>();
         Group(r, "canvasResultMultiple", "canvasResultMultiple1", "canvasResultMultiple2", "canvasResultMultiple3", "canvasResultMultiple4", "canvasResultMultiple5");
         Group(r, "canvasResultMisc", "canvasResultMiscStart", "canvasResultMiscSaitamaStage", "canvasResultMiscSaitamaBoss", "canvasResultMiscBomb", "canvasResultMiscMiss", "canvasResultMiscContinue");
         Group(r, "canvasResultScore", "canvasResultScoreTotal", "canvasResutRankBarScore", "canvasResultScoreRankA", "canvasResultScoreRankB", "canvasResultScoreRankC");
@@ -257,8 +251,8 @@ public static class Scenes
     static void Quick()
     {
         var quick = Root("EnemyQuick", typeof(EnemyQuick));
-        Child(quick, "EnemyQuickImage", typeof(SpriteRenderer));
-        Child(quick, "EnemyQuickText", typeof(TextMeshProUGUI));
+        Child(quick, "EnemyQuickImage");
+        Child(quick, "EnemyQuickText");
     }
 
     // ---------------------------------------------------------------- helpers
@@ -310,7 +304,6 @@ public static class Scenes
     static void LinkText(GameObject go, string text)
     {
         go.GetComponent<TextMeshProUGUI>().text = text;
-        if (go.GetComponent<CanvasRenderer>() == null) go.AddComponent<CanvasRenderer>();
         go.AddComponent<OpenHyperlinks>();
     }
 
@@ -325,7 +318,7 @@ public static class Scenes
             if (!isObject && !isEngineComponent) continue;
             if (f.GetValue(component) as UnityEngine.Object != null) continue;
             var child = Child(component.gameObject, f.Name);
-            f.SetValue(component, isObject ? child : (object)(child.GetComponent(f.FieldType) ?? child.AddComponent(f.FieldType)));
+            f.SetValue(component, isObject ? child : (object)child.GetComponent(f.FieldType));
         }
         return component;
     }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (no engine here): Animator (values kept, nothing animates).
 namespace UnityEngine
 {
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         public float speed { get; set; } = 1f;
 

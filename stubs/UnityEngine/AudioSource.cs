@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (no engine here): AudioSource, a silent player whose time runs with game time.
 namespace UnityEngine
 {
-    public sealed class AudioSource : Behaviour
+    public sealed class AudioSource : Component
     {
         bool playing;
         float startAt;     // game time at which the playback (re)started or was seeked
@@ -9,10 +9,6 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public bool loop { get; set; }
-
-        // The clip last passed to PlayOneShot.
-        public AudioClip lastOneShot { get; private set; }
 
         bool Started => playing && Time.time >= startAt;
 
@@ -33,7 +29,6 @@ namespace UnityEngine
 
         public void PlayDelayed(float delay)
         {
-            if (clip == null) return;   // as in Unity: nothing to play
             if (playing) position = 0f;
             playing = true;
             startAt = Time.time + delay;
@@ -45,8 +40,6 @@ namespace UnityEngine
             position = 0f;
         }
 
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
-
-        public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 }

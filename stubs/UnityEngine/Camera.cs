@@ -1,11 +1,11 @@
 // Stand-in for the Unity engine (no engine here): Camera (720x1280 screen, orthographic size 5), Canvas and CanvasRenderer.
 namespace UnityEngine
 {
-    public sealed class Camera : Behaviour
+    public sealed class Camera : Component
     {
         internal const float ScreenWidth = 720f, ScreenHeight = 1280f;
 
-        public float orthographicSize { get; set; } = 5f;
+        const float OrthographicSize = 5f;
 
         // The first active object tagged MainCamera (a Camera is added to it if it has none).
         public static Camera main
@@ -18,7 +18,7 @@ namespace UnityEngine
             }
         }
 
-        float UnitsPerPixel => 2f * orthographicSize / ScreenHeight;
+        float UnitsPerPixel => 2f * OrthographicSize / ScreenHeight;
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
@@ -29,7 +29,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Canvas : Behaviour
+    public sealed class Canvas : Component
     {
         public Camera worldCamera { get; set; }
     }

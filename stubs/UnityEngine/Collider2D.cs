@@ -1,11 +1,8 @@
 // Stand-in for the Unity engine (no engine here): Collider2D and BoxCollider2D, boxes the frame loop checks for trigger contacts.
 namespace UnityEngine
 {
-    public class Collider2D : Behaviour
+    public class Collider2D : Component
     {
-        public Vector2 offset { get; set; } = new Vector2(0f, 0f);
-        public bool isTrigger { get; set; }
-
         // Size of the box checked for contacts, before the object's scale.
         internal virtual Vector2 BoxSize => new Vector2(1f, 1f);
     }

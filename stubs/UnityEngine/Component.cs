@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (no engine here): Component, Behaviour and MonoBehaviour.
+// Stand-in for the Unity engine (no engine here): Component and MonoBehaviour.
 using System;
 using System.Collections;
 
@@ -27,25 +27,14 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(Type type) => owner.GetComponent(type);
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
         internal Messages messages;   // the Unity messages its type declares, looked up once per type
 
         // Runs the first step at once; the rest in the coroutine phase of the frames to come.
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            if (routine == null) throw new NullReferenceException("routine is null");
-            if (destroyed) throw new NullReferenceException("The " + GetType().Name + " has been destroyed but you are still trying to access it.");
-            return Coroutines.Start(this, routine);
-        }
+        public Coroutine StartCoroutine(IEnumerator routine) => Coroutines.Start(this, routine);
     }
 }

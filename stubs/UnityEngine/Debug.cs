@@ -5,6 +5,6 @@ namespace UnityEngine
 {
     public class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message?.ToString() ?? "Null");
+        public static void Log(object message) => Console.WriteLine(message);
     }
 }

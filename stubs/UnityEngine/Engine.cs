@@ -135,7 +135,7 @@ namespace UnityEngine
         }
 
         static bool Live(MonoBehaviour b) =>
-            !b.destroyed && b.enabled && b.owner != null && !b.owner.isAsset && b.owner.activeInHierarchy;
+            !b.destroyed && b.owner != null && !b.owner.isAsset && b.owner.activeInHierarchy;
 
         // OnEnable then Start of every behaviour not yet started, until nothing new turns up.
         static void StartPhase()
@@ -227,10 +227,10 @@ namespace UnityEngine
             {
                 Collider2D c = colliders[i];
                 GameObject g = c.owner;
-                if (c.destroyed || !c.enabled || g == null || g.isAsset || !g.activeInHierarchy || FirstCollider(g) != c) continue;
+                if (c.destroyed || g == null || g.isAsset || !g.activeInHierarchy || FirstCollider(g) != c) continue;
                 Vector3 p = g.transform.position, s = g.transform.lossyScale;
-                Vector2 size = c.BoxSize, off = c.offset;
-                float cx = p.x + off.x * s.x, cy = p.y + off.y * s.y;
+                Vector2 size = c.BoxSize;
+                float cx = p.x, cy = p.y;
                 float hw = Math.Abs(size.x * s.x) / 2f, hh = Math.Abs(size.y * s.y) / 2f;
                 boxes.Add(new Box { col = c, order = boxes.Count, minX = cx - hw, maxX = cx + hw, minY = cy - hh, maxY = cy + hh });
             }
@@ -272,12 +272,12 @@ namespace UnityEngine
         static Collider2D FirstCollider(GameObject g)
         {
             foreach (Component c in g.components)
-                if (c is Collider2D col && !col.destroyed && col.enabled) return col;
+                if (c is Collider2D col && !col.destroyed) return col;
             return null;
         }
 
         static bool Touchable(Collider2D c) =>
-            !c.destroyed && c.enabled && c.owner != null && !c.owner.destroyed && c.owner.activeInHierarchy;
+            !c.destroyed && c.owner != null && !c.owner.destroyed && c.owner.activeInHierarchy;
 
         static void Send(Collider2D to, Collider2D other, bool enter)
         {
@@ -300,8 +300,6 @@ namespace UnityEngine
         internal static void ScheduleDestroy(Object obj, float t)
         {
             if (ReferenceEquals(obj, null) || obj.destroyed) return;
-            GameObject g = obj as GameObject ?? (obj as Component)?.owner;
-            if (g != null && g.isAsset) return;   // Unity refuses to destroy assets
             pendingDestroys.Add((obj, t > 0f ? Time.timeExact + t : double.NegativeInfinity));
         }
 
@@ -330,8 +328,6 @@ namespace UnityEngine
                         foreach (Component c in d.components) c.destroyed = true;
                     }
                     break;
-                case Transform _:
-                    return;   // Unity does not destroy a transform on its own
                 case Component c:
                     c.destroyed = true;
                     c.owner?.components.Remove(c);

@@ -1,34 +1,12 @@
-// Stand-in for the Unity engine (no engine here): UnityEngine.EventSystems, the UI base behaviour, handler interfaces and event data.
+// Stand-in for the Unity engine (no engine here): UnityEngine.EventSystems, the click handler interface and its event data.
 namespace UnityEngine.EventSystems
 {
-    public abstract class UIBehaviour : MonoBehaviour
-    {
-    }
-
-    public class EventSystem : UIBehaviour
-    {
-    }
-
-    public interface IEventSystemHandler
-    {
-    }
-
-    public interface IPointerClickHandler : IEventSystemHandler
+    public interface IPointerClickHandler
     {
         void OnPointerClick(PointerEventData eventData);
     }
 
-    public abstract class AbstractEventData
+    public class PointerEventData
     {
-    }
-
-    public class BaseEventData : AbstractEventData
-    {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
     }
 }

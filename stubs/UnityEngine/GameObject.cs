@@ -12,8 +12,6 @@ namespace UnityEngine
         internal bool isAsset;
         readonly RectTransform rectTransform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -85,7 +83,7 @@ namespace UnityEngine
         {
             if (!madeOnDemand.TryGetValue(t, out bool made))
                 madeOnDemand[t] = made = t.Assembly == typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(t)
-                    && !t.IsAbstract && t != typeof(Component) && t != typeof(Behaviour)
+                    && !t.IsAbstract && t != typeof(Component)
                     && t != typeof(MonoBehaviour) && !typeof(Transform).IsAssignableFrom(t);
             return made;
         }
@@ -95,8 +93,8 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (needed != null && !components.Any(needed.IsInstanceOfType))
+                foreach (Type needed in req.types)
+                    if (!components.Any(needed.IsInstanceOfType))
                         AddComponent(needed);
             return AddComponentRaw(type);
         }

@@ -27,7 +27,6 @@ namespace UnityEngine
                 IncludeFields = true,
                 Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping,   // characters as written, as Unity does
                 TypeInfoResolver = resolver,
-                NumberHandling = JsonNumberHandling.AllowNamedFloatingPointLiterals,
                 Converters = { new UnityString() },
             };
         }

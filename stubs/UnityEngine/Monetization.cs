@@ -5,8 +5,6 @@ namespace UnityEngine.Monetization
 {
     public enum ShowResult
     {
-        Failed,
-        Skipped,
         Finished,
     }
 
@@ -18,13 +16,11 @@ namespace UnityEngine.Monetization
 
         internal static void ResetForEngine() { initializedGameId = null; }
 
-        public static void Initialize(string gameId, bool testMode) { initializedGameId = gameId ?? ""; }
+        public static void Initialize(string gameId, bool testMode) { initializedGameId = gameId; }
 
         public static bool IsReady(string placementId) => initializedGameId != null;
 
-        // Null before Initialize, as the service has no content then.
-        public static PlacementContent GetPlacementContent(string placementId) =>
-            initializedGameId == null ? null : new ShowAdPlacementContent(placementId);
+        public static PlacementContent GetPlacementContent(string placementId) => new ShowAdPlacementContent(placementId);
     }
 
     public class PlacementContent
@@ -34,19 +30,14 @@ namespace UnityEngine.Monetization
         public string placementId { get; }
     }
 
-    public class RewardablePlacementContent : PlacementContent
-    {
-        internal RewardablePlacementContent(string placementId) : base(placementId) { }
-    }
-
-    public class ShowAdPlacementContent : RewardablePlacementContent
+    public class ShowAdPlacementContent : PlacementContent
     {
         internal ShowAdPlacementContent(string placementId) : base(placementId) { }
 
         public void Show(ShowAdFinishCallback cb)
         {
             Console.WriteLine("Ad shown: " + placementId);
-            cb?.Invoke(ShowResult.Finished);
+            cb(ShowResult.Finished);
         }
     }
 }

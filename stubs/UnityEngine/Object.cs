@@ -32,8 +32,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static implicit operator bool(Object o) => !IsNull(o);
-
         public override bool Equals(object other) =>
             other == null ? destroyed : ReferenceEquals(this, other);
 
@@ -46,38 +44,10 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t) => Engine.ScheduleDestroy(obj, t);
 
-        public static Object Instantiate(Object original)
-        {
-            if (ReferenceEquals(original, null))
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            switch (original)
-            {
-                case GameObject go: return Cloner.CloneHierarchy(go, null);
-                case Component c:
-                {
-                    Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-                    Cloner.CloneHierarchy(c.gameObject, map);
-                    return map[c];
-                }
-                default:
-                {
-                    Object copy = (Object)original.MemberwiseClone();
-                    copy.ResetIdentity();
-                    copy.name = original.name + "(Clone)";
-                    return copy;
-                }
-            }
-        }
+        // The game instantiates GameObjects only.
+        public static Object Instantiate(Object original) => Cloner.CloneHierarchy((GameObject)original);
 
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-
-        internal Object ShallowCopy() => (Object)MemberwiseClone();
-
-        internal virtual void ResetIdentity()
-        {
-            destroyed = false;
-            instanceId = ++nextId;
-        }
     }
 
     // Instantiate: deep clone of a GameObject hierarchy, references inside it remapped to the clone.
@@ -85,15 +55,15 @@ namespace UnityEngine
     {
         static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
-        internal static GameObject CloneHierarchy(GameObject source, Dictionary<Object, Object> map)
+        internal static GameObject CloneHierarchy(GameObject source)
         {
-            map ??= new Dictionary<Object, Object>();
+            Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             List<(Component src, Component dst)> pairs = new List<(Component, Component)>();
             GameObject root = CloneObject(source, null, map, pairs);
             root.name = source.name + "(Clone)";
             Transform st = source.transform, rt = root.transform;
             rt.localPosition = st.position;
-            rt.localRotation = st.rotation;
+            rt.lr = st.WorldRotation;
             rt.localScale = st.localScale;
             if (source.isAsset) root.activeSelfFlag = true;
 
@@ -118,7 +88,6 @@ namespace UnityEngine
             {
                 if (c is Transform) continue;
                 Component copy = dst.AddComponentRaw(c.GetType());
-                if (c is Behaviour b) ((Behaviour)copy).enabled = b.enabled;
                 map[c] = copy;
                 pairs.Add((c, copy));
             }
@@ -131,7 +100,7 @@ namespace UnityEngine
         {
             if (fieldCache.TryGetValue(t, out FieldInfo[] found)) return found;
             List<FieldInfo> list = new List<FieldInfo>();
-            for (Type k = t; k != null && k != typeof(MonoBehaviour) && k != typeof(Behaviour)
+            for (Type k = t; k != null && k != typeof(MonoBehaviour)
                  && k != typeof(Component) && k != typeof(Object); k = k.BaseType)
                 foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public |
                                                     BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

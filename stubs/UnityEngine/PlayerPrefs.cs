@@ -41,12 +41,7 @@ namespace UnityEngine
         static readonly JsonSerializerOptions FileOptions =
             new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
-        static void Write()
-        {
-            string dir = Path.GetDirectoryName(Path.GetFullPath(file));
-            if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
-            File.WriteAllText(file, JsonSerializer.Serialize(values, FileOptions));
-        }
+        static void Write() => File.WriteAllText(file, JsonSerializer.Serialize(values, FileOptions));
 
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) =>

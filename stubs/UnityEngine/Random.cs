@@ -14,8 +14,7 @@ namespace UnityEngine
             return (float)(minInclusive + (maxInclusive - minInclusive) * t);
         }
 
-        // The maximum is excluded; an empty range gives the minimum.
-        public static int Range(int minInclusive, int maxExclusive) =>
-            maxExclusive <= minInclusive ? minInclusive : generator.Next(minInclusive, maxExclusive);
+        // The maximum is excluded.
+        public static int Range(int minInclusive, int maxExclusive) => generator.Next(minInclusive, maxExclusive);
     }
 }

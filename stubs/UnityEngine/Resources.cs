@@ -12,16 +12,9 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
-            if (path == null) return null;
             Object found;
             if (path.StartsWith("Prefabs/", StringComparison.Ordinal))
-            {
-                GameObject template = Engine.LoadPrefab(path);
-                found = template;
-                if (template != null && typeof(Component).IsAssignableFrom(systemTypeInstance))
-                    foreach (Component c in template.components)
-                        if (systemTypeInstance.IsInstanceOfType(c)) return c;
-            }
+                found = Engine.LoadPrefab(path);
             else if (path.StartsWith("Images/", StringComparison.Ordinal))
                 found = Engine.BlankAsset<Sprite>(path);
             else if (path.StartsWith("Sounds/", StringComparison.Ordinal))
@@ -33,12 +26,8 @@ namespace UnityEngine
 
         static TextAsset LoadText(string path)
         {
-            foreach (string ext in new[] { ".csv", ".txt" })
-            {
-                string file = Path.Combine(Engine.ResourcesPath, path + ext);
-                if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = path };
-            }
-            return null;
+            string file = Path.Combine(Engine.ResourcesPath, path + ".csv");
+            return File.Exists(file) ? new TextAsset(File.ReadAllText(file)) { name = path } : null;
         }
     }
 }

@@ -1,10 +1,8 @@
-// Stand-in for the Unity engine (no engine here): SceneManager, Scene, LoadSceneMode and UnityAction; scenes are built by Host on sceneLoaded.
+// Stand-in for the Unity engine (no engine here): SceneManager, Scene, LoadSceneMode and UnityAction<T0, T1>; scenes are built by Host on sceneLoaded.
 using System;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 }
 
@@ -12,8 +10,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1,
+        Single,
     }
 
     public struct Scene

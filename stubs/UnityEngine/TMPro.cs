@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 namespace TMPro
 {
-    public abstract class TMP_Text : MaskableGraphic
+    public abstract class TMP_Text : Graphic
     {
         string content = "";
         TMP_TextInfo info;       // parsed from content on demand
@@ -17,8 +17,6 @@ namespace TMPro
             get => content;
             set => content = value;
         }
-
-        public float fontSize { get; set; } = 36f;
 
         public TMP_TextInfo textInfo
         {
@@ -40,7 +38,7 @@ namespace TMPro
 
     public class TMP_TextInfo
     {
-        static readonly Regex Link = new Regex("<link=(?:\"([^\"]*)\"|'([^']*)'|([^>]*))>(.*?)</link>",
+        static readonly Regex Link = new Regex("<link=\"([^\"]*)\">(.*?)</link>",
             RegexOptions.Singleline | RegexOptions.Compiled);
 
         public TMP_LinkInfo[] linkInfo = new TMP_LinkInfo[0];
@@ -51,12 +49,7 @@ namespace TMPro
             var links = new List<TMP_LinkInfo>();
             if (!string.IsNullOrEmpty(text))
                 foreach (Match m in Link.Matches(text))
-                {
-                    string id = m.Groups[1].Success ? m.Groups[1].Value
-                              : m.Groups[2].Success ? m.Groups[2].Value
-                              : m.Groups[3].Value;
-                    links.Add(new TMP_LinkInfo(id));
-                }
+                    links.Add(new TMP_LinkInfo(m.Groups[1].Value));
             return new TMP_TextInfo { linkInfo = links.ToArray(), linkCount = links.Count };
         }
     }
@@ -67,13 +60,13 @@ namespace TMPro
 
         internal TMP_LinkInfo(string id) { this.id = id; }
 
-        public string GetLinkID() => id ?? "";
+        public string GetLinkID() => id;
     }
 
     public static class TMP_TextUtilities
     {
         // No layout: any position hits the first link.
         public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera) =>
-            text != null && text.textInfo.linkCount > 0 ? 0 : -1;
+            text.textInfo.linkCount > 0 ? 0 : -1;
     }
 }

@@ -4,7 +4,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 60f;
-        public static float fixedDeltaTime => 1f / 60f;
 
         // Frames run since Engine.Reset.
         public static int frameCount { get; internal set; }

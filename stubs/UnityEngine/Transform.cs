@@ -15,11 +15,6 @@ namespace UnityEngine
 
         internal Transform() { }
 
-        static Vector3 U(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-        static N.Vector3 V(Vector3 v) => new N.Vector3(v.x, v.y, v.z);
-        static Quaternion U(N.Quaternion q) => new Quaternion(q.X, q.Y, q.Z, q.W);
-        static N.Quaternion V(Quaternion q) => new N.Quaternion(q.x, q.y, q.z, q.w);
-
         // A point of this transform's space in world space: scaled, rotated, moved, then the same
         // through the parent chain (as Unity's local = S * R * T).
         N.Vector3 PointToWorld(N.Vector3 p)
@@ -40,7 +35,7 @@ namespace UnityEngine
         }
 
         N.Vector3 WorldPosition => parentTransform == null ? lp : parentTransform.PointToWorld(lp);
-        N.Quaternion WorldRotation => parentTransform == null ? lr : parentTransform.WorldRotation * lr;
+        internal N.Quaternion WorldRotation => parentTransform == null ? lr : parentTransform.WorldRotation * lr;
         N.Vector3 WorldScale => parentTransform == null ? ls : parentTransform.WorldScale * ls;
 
         void SetWorldPosition(N.Vector3 p)
@@ -53,26 +48,14 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get => U(WorldPosition);
-            set => SetWorldPosition(V(value));
+            get => Vector3.FromNumerics(WorldPosition);
+            set => SetWorldPosition(value.ToNumerics());
         }
 
         public Vector3 localPosition
         {
-            get => U(lp);
-            set => lp = V(value);
-        }
-
-        internal Quaternion rotation
-        {
-            get => U(WorldRotation);
-            set => SetWorldRotation(V(value));
-        }
-
-        internal Quaternion localRotation
-        {
-            get => U(lr);
-            set => lr = V(value);
+            get => Vector3.FromNumerics(lp);
+            set => lp = value.ToNumerics();
         }
 
         public Vector3 eulerAngles
@@ -89,11 +72,11 @@ namespace UnityEngine
 
         public Vector3 localScale
         {
-            get => U(ls);
-            set => ls = V(value);
+            get => Vector3.FromNumerics(ls);
+            set => ls = value.ToNumerics();
         }
 
-        public Vector3 lossyScale => U(WorldScale);
+        public Vector3 lossyScale => Vector3.FromNumerics(WorldScale);
 
         // Keeps the world position, rotation and scale, as Unity's parent setter does.
         public Transform parent
@@ -102,8 +85,6 @@ namespace UnityEngine
             set
             {
                 if (ReferenceEquals(value, parentTransform)) return;
-                for (Transform t = value; t != null; t = t.parentTransform)
-                    if (ReferenceEquals(t, this)) throw new InvalidOperationException("A transform cannot be its own ancestor.");
                 N.Vector3 p = WorldPosition, s = WorldScale;
                 N.Quaternion r = WorldRotation;
                 AttachTo(value);
@@ -129,13 +110,7 @@ namespace UnityEngine
             Engine.Reparented(gameObject);
         }
 
-        public int childCount => children.Count;
-
-        public Transform GetChild(int index)
-        {
-            if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
-            return children[index];
-        }
+        public Transform GetChild(int index) => children[index];
 
         // Unity's Euler order: about Z, then X, then Y; angles in degrees.
         internal static N.Quaternion FromEuler(Vector3 e)
@@ -177,10 +152,5 @@ namespace UnityEngine
             get => new Vector2(lp.X, lp.Y);
             set => lp = new N.Vector3(value.x, value.y, lp.Z);
         }
-    }
-
-    public class UnityException : Exception
-    {
-        public UnityException(string message) : base(message) { }
     }
 }

@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine (no engine here): UnityEngine.UI, the Graphic chain (Image) and ScrollRect; values kept, nothing drawn.
-using UnityEngine.EventSystems;
-
 namespace UnityEngine.UI
 {
-    public abstract class Graphic : UIBehaviour
+    public abstract class Graphic : MonoBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
 
@@ -22,11 +20,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-    }
-
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         float fill = 1f;
 
@@ -39,7 +33,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class ScrollRect : UIBehaviour
+    public class ScrollRect : MonoBehaviour
     {
         public float verticalNormalizedPosition { get; set; }
     }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (no engine here): Vector3, a 3D vector (math handed on to System.Numerics).
-using System.Globalization;
 using N = System.Numerics;
 
 namespace UnityEngine
@@ -25,16 +24,8 @@ namespace UnityEngine
         internal static Vector3 FromNumerics(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
 
         public float magnitude => ToNumerics().Length();
-        public float sqrMagnitude => ToNumerics().LengthSquared();
 
-        public Vector3 normalized
-        {
-            get
-            {
-                float m = magnitude;
-                return m > 1e-5f ? this / m : zero;   // Unity gives zero for a tiny vector
-            }
-        }
+        public Vector3 normalized => this / magnitude;
 
         public void Normalize() { this = normalized; }
 
@@ -42,20 +33,8 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
-
-        // Unity compares vectors approximately.
-        public static bool operator ==(Vector3 a, Vector3 b) => (a - b).sqrMagnitude < 9.99999944E-11f;
-        public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-
-        public override bool Equals(object other) =>
-            other is Vector3 v && x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
-        public override int GetHashCode() => ToNumerics().GetHashCode();
-
-        public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
     }
 }
