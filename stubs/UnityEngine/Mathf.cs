@@ -16,7 +16,5 @@ namespace UnityEngine
         public static float Min(float a, float b) => a < b ? a : b;
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
-        public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-        public static float Clamp01(float value) => Clamp(value, 0f, 1f);
     }
 }

@@ -22,15 +22,9 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        float fill = 1f;
-
         public Sprite sprite { get; set; }
 
-        public float fillAmount
-        {
-            get => fill;
-            set => fill = Mathf.Clamp01(value);
-        }
+        public float fillAmount { get; set; } = 1f;
     }
 
     public class ScrollRect : MonoBehaviour
