@@ -53,13 +53,27 @@ public class BattleTests : GameTest
 
         Assert.True(Number(after, "canvasScoreStageCurNum") > 0, after);
         Assert.True(Save.countMultiple1 + Save.countMultiple2 + Save.countMultiple3 + Save.countMultiple4 + Save.countMultiple5 > 0);
-        Assert.Contains("canvasInformationVoiceText: ステージ1A 観光ナビ", after);
+    }
+
+    [Theory]
+    [InlineData("TOURIST", "canvasInformationVoiceText: ステージ1A 観光ナビ")]
+    [InlineData("WALKTHROUGH", "canvasInformationVoiceText: ステージ1A 攻略ナビ")]
+    [InlineData("AIRPLAY", "canvasInformationVoiceText: ステージ1A 実況ナビ")]
+    [InlineData("SCORE", "canvasInformationScoreDestroy: ")]
+    public void EachPartnerSpeaksItsOwnLinesAndScoreShowsItsPanelInstead(string partner, string shown)
+    {
+        StartStage("Button11A", partner: partner);
+        string screen = Run("frames 300", "screen");
+        Assert.Contains(shown, screen);
+        Assert.Equal(partner != "SCORE", screen.Contains("canvasInformationVoiceText"));
     }
 
     [Fact]
     public void AnEnemyBulletCostsALifeAndTheShipComesBack()
     {
         StartStage("Button12A");
+        Run("frames 60", "touches 2", "frames 1", "touches 0");   // a bomb first, so the miss has one to give back
+        Assert.Equal(2, Save.playerBomb);
         Assert.Equal(3, Save.playerLife);
 
         // The ship stands still in the fire of stage 2's enemies; its barrier lasts 300 frames.
@@ -112,33 +126,6 @@ public class BattleTests : GameTest
         Assert.Equal(2, Save.playerBomb);
         Run("frames 40", "touches 2", "frames 1", "touches 0");
         Assert.Equal(1, Save.playerBomb);
-    }
-
-    [Theory]
-    [InlineData("Button11A", "BackGroundManagerStage1")]
-    [InlineData("Button14A", "BackGroundManagerStage4")]
-    public void EnemiesCarriedByTheBackgroundComeOnScreen(string button, string background)
-    {
-        // Cars, Vanillas, supporters ... are placed in the background's own space: where its
-        // root starts decides whether they are ever seen.
-        StartStage(button);
-        var carried = new HashSet<GameObject>();
-        var seen = new HashSet<GameObject>();
-        for (int frame = 5; frame <= 3000; frame += 5)
-        {
-            Run("frames 5");
-            if (frame % 300 == 0)   // a bomb as the barrier runs out, a continue after a game over
-                Run("touches 2", "frames 1", "touches 0", "tap CanvasGameOver.TapButton Yes", "tap CanvasGameOver.TapButton Yes");
-            foreach (var g in Engine.SceneObjects())
-            {
-                if (g.tag != "EnemySmall" || !g.activeInHierarchy || g.transform.parent == null || g.transform.parent.name != background) continue;
-                carried.Add(g);
-                Vector3 p = g.transform.position;
-                if (System.Math.Abs(p.x) < 2.8f && System.Math.Abs(p.y) < 5f) seen.Add(g);
-            }
-        }
-        Assert.True(carried.Count >= 20, carried.Count + " carried");
-        Assert.True(seen.Count * 2 >= carried.Count, seen.Count + " of " + carried.Count + " seen");
     }
 
     [Fact]

@@ -44,14 +44,14 @@ public abstract class GameTest : IDisposable
 
     protected void StartWith(Action<SaveData> change) => StartWith(NewSave(change));
 
-    /// <summary>Title → Stage → the weapon → the stage card (→ TOURIST in world 1) → StageBattle.</summary>
-    protected static void StartStage(string card, string shot = "LINNER")
+    /// <summary>Title → Stage → the weapon → the stage card (→ the partner in world 1) → StageBattle.</summary>
+    protected static void StartStage(string card, string shot = "LINNER", string partner = "TOURIST")
     {
         Run("frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 2",
             "tap CanvasMenuWeapon.TriggerCardSelect " + shot, "tap CanvasMenuWeapon.TriggerCardSelect " + shot, "frames 30",
             "tap CanvasMenuStage.TriggerCardSelect " + card, "tap CanvasMenuStage.TriggerCardSelect " + card, "frames 30");
         if (string.CompareOrdinal(card, "Button15D") <= 0)
-            Run("tap CanvasMenuPartner.TriggerCardSelect TOURIST", "tap CanvasMenuPartner.TriggerCardSelect TOURIST");
+            Run("tap CanvasMenuPartner.TriggerCardSelect " + partner, "tap CanvasMenuPartner.TriggerCardSelect " + partner);
         Run("frames 2");
         Assert.Equal("StageBattle", Scene);
     }

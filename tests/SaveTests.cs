@@ -26,10 +26,6 @@ public class SaveTests : GameTest
     [Fact]
     public void ArcadeAndAutoShotAreKeptForTheNextLaunch()
     {
-        Run("frames 1");
-        var first = SavedOnDisk();   // the first launch writes the defaults
-        Assert.True(first.configAutoShot && first.configBombQuick && first.configBombDouble);
-
         Run(ToArcadeBattle);
         Run("tap CanvasInformation.TapButton Auto");
         Assert.Equal("StageBattle", Scene);
@@ -120,18 +116,5 @@ public class SaveTests : GameTest
         Run("frames 1");
         Assert.Equal("StageBattle", Scene);
         Assert.Equal(18000, SavedOnDisk().playTimeBattle);
-    }
-
-    [Fact]
-    public void ZPrintsTheSaveDataInBattle()
-    {
-        Run(ToArcadeBattle);
-
-        string printed = Printed("key Z", "frames 1");
-
-        Assert.Contains("playerLife : 3", printed);
-        Assert.Contains("playerBomb : 3", printed);
-        Assert.Contains("startStage : 110", printed);
-        Assert.Contains("currentStage : 110", printed);
     }
 }

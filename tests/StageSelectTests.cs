@@ -88,19 +88,26 @@ public class StageSelectTests : GameTest
         Assert.Contains("CanvasTutorialTitleSub: (1)", Run("frames 60", "screen"));
     }
 
-    [Fact]
-    public void PartnerConfirmAfterTheFirstPlaysLeadsToStageBattle()
+    [Theory]
+    [InlineData("AIRPLAY")]
+    [InlineData("SCORE")]
+    public void AirplayAndScoreAreRefusedBelowTenPlaysAndLeadToStageBattleAtTen(string partner)
     {
+        string[] confirm = { "tap CanvasMenuStage.TriggerCardSelect Button12A", "frames 62",
+            "tap CanvasMenuPartner.TriggerCardSelect " + partner, "tap CanvasMenuPartner.TriggerCardSelect " + partner, "frames 2" };
+        StartWith(s => s.countPlay = 9);
+        ChooseWeapon("Stage", "LINNER");
+        Run(confirm);
+        Assert.Equal("StageSelect", Scene);
+        Assert.Equal(9, SavedOnDisk().countPlay);
+
         StartWith(s => s.countPlay = 10);
         ChooseWeapon("Stage", "LINNER");
-
-        Run("tap CanvasMenuStage.TriggerCardSelect Button12A", "frames 62",
-            "tap CanvasMenuPartner.TriggerCardSelect AIRPLAY", "tap CanvasMenuPartner.TriggerCardSelect AIRPLAY", "frames 2");
-
+        Run(confirm);
         Assert.Equal("StageBattle", Scene);
         var saved = SavedOnDisk();
         Assert.Equal(120, saved.currentStage);
-        Assert.Equal(SaveData.TYPE_PARTNER.AIRPLAY, saved.typePartner);
+        Assert.Equal(partner, saved.typePartner.ToString());
         Assert.Equal(10, saved.countPlay);
         Assert.Equal("StageBattle", saved.sceneCur);
     }

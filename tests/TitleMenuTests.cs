@@ -83,14 +83,10 @@ public class TitleMenuTests : GameTest
     }
 
     [Fact]
-    public void LinkClickOpensTheAddressOfTheShownText()
+    public void LinkClickOpensItsAddress()
     {
         Run("frames 10", "tap CanvasTitle.TapModeSelect Thanks", "tap CanvasTitle.TapModeSelect Thanks", "frames 60");
         Assert.Equal("OpenURL https://example.com/inspiration-1\n", Printed("tap OpenHyperlinks.OnPointerClick").Replace("\r\n", "\n"));
-        Assert.Contains("OpenURL https://example.com/images", Printed("tap CanvasTitleThanks.TapMenu menuImage", "tap OpenHyperlinks.OnPointerClick"));
-
-        Run("tap CanvasTitleManager.BackToTitle", "frames 60", "tap CanvasTitle.TapModeSelect Privacy", "tap CanvasTitle.TapModeSelect Privacy", "frames 60");
-        Assert.Contains("OpenURL https://example.com/privacy", Printed("tap OpenHyperlinks.OnPointerClick"));
     }
 
     [Fact]

@@ -67,21 +67,19 @@ public class TutorialTests : GameTest
     }
 
     [Fact]
-    public void TheFirstPlayOfAWorldOneStageRunsLessonOneAndSkipGoesOnToThatStage()
+    public void SkipInALessonBeforeAStageGoesOnToThatStage()
     {
-        string lesson = Run("frames 160", "tap CanvasTitle.TapModeSelect Stage", "tap CanvasTitle.TapModeSelect Stage", "frames 5",
-            "tap CanvasMenuWeapon.TriggerCardSelect LINNER", "tap CanvasMenuWeapon.TriggerCardSelect LINNER", "frames 30",
-            "tap CanvasMenuStage.TriggerCardSelect Button11A", "frames 30",
-            "tap CanvasMenuPartner.TriggerCardSelect TOURIST", "tap CanvasMenuPartner.TriggerCardSelect TOURIST", "frames 3", "screen");
-        Assert.Contains("scene: TutorialPlay", lesson);
-        Assert.Contains("CanvasTutorialTitleSub: (1) 自機移動とボム操作", lesson);
+        // Lesson 1 as a first play's partner confirm leaves it (StageSelectTests).
+        StartWith(NewSave(s => { s.countPlay = 1; s.scenePrev = "StageSelect"; s.sceneCur = "TutorialPlay"; s.startStage = 110;
+            s.currentStage = 110; s.playerLife = 3; s.playerLifeMax = 3; s.playerBomb = 3; s.credit = 3; }), "TutorialPlay");
 
         Run("frames 60", "tap CanvasTutorial.SkipTutorial", "frames 1");
 
         Assert.Equal("StageBattle", Scene);
-        Assert.Equal(110, Save.currentStage);
-        Assert.Equal(1, SavedOnDisk().countPlay);
         Assert.Equal("StageBattle", SavedOnDisk().sceneCur);
+        Assert.Equal("TutorialPlay", SavedOnDisk().scenePrev);
+        Run("frames 30");
+        Assert.NotNull(GameObject.Find("GameManagerStage11A"));
     }
 }
 
