@@ -230,9 +230,8 @@ namespace UnityEngine
                 if (c.destroyed || g == null || g.isAsset || !g.activeInHierarchy || FirstCollider(g) != c) continue;
                 Vector3 p = g.transform.position, s = g.transform.lossyScale;
                 Vector2 size = c.BoxSize;
-                float cx = p.x, cy = p.y;
                 float hw = Math.Abs(size.x * s.x) / 2f, hh = Math.Abs(size.y * s.y) / 2f;
-                boxes.Add(new Box { col = c, order = boxes.Count, minX = cx - hw, maxX = cx + hw, minY = cy - hh, maxY = cy + hh });
+                boxes.Add(new Box { col = c, order = boxes.Count, minX = p.x - hw, maxX = p.x + hw, minY = p.y - hh, maxY = p.y + hh });
             }
 
             // sweep along x; the pairs in collider order
