@@ -71,6 +71,7 @@ public class CanvasGameStop : MonoBehaviour
     private void Start()
     {
         instance = GetComponent<CanvasGameStop>();
+        tapButton = TAP_BOTTON.NULL;
         gameObject.SetActive(false);           // はじめは表示しない
     }
 

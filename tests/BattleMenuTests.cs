@@ -86,7 +86,12 @@ public class BattleMenuTests : GameTest
         Assert.Equal(score, SavedOnDisk().maxScore11);
         Assert.False(FrameManager.isStop);
 
-        Run("frames 5", "tap CanvasInformation.TapButton Exit", "tap CanvasGameStop.TapButton Title", "tap CanvasGameStop.TapButton Title", "frames 2");
+        // In the reloaded stage the menu comes back with nothing selected: one Retry tap only selects.
+        Run("frames 5", "tap CanvasInformation.TapButton Exit", "tap CanvasGameStop.TapButton Retry", "frames 2");
+        Assert.True(FrameManager.isStop);
+        Assert.Contains("canvasStopRetry: [Images/Makimono/MakimonoRed800x100]", Run("screen"));
+
+        Run("tap CanvasGameStop.TapButton Title", "tap CanvasGameStop.TapButton Title", "frames 2");
         Assert.Equal("Title", Scene);
         Assert.Equal(score, SavedOnDisk().maxScore11);
         Assert.Equal(0, SavedOnDisk().scoreCurrent);
