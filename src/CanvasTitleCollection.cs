@@ -245,9 +245,9 @@ public class CanvasTitleCollection : MonoBehaviourEx
         // selected.
         GameManagerSe.SoundDecision10();
 
-        // In Unity's ScrollRect, 0 is the bottom of the vertical range. The newly shown
-        // description therefore opens scrolled to its lower end.
-        scrollDescription.verticalNormalizedPosition = 0.0f;
+        // In Unity's ScrollRect, 1 is the top of the vertical range. The newly shown
+        // description therefore opens scrolled to its beginning.
+        scrollDescription.verticalNormalizedPosition = 1.0f;
     }
 
     // Descriptionのアクティブ非アクティブ
