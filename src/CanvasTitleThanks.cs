@@ -31,7 +31,7 @@ public class CanvasTitleThanks : MonoBehaviourEx
         descriptionActive = descriptionShootingCave;
 
         // 0 is the bottom of a ScrollRect's vertical range and 1 the top.
-        scrollDescription.verticalNormalizedPosition = 0.0f;
+        scrollDescription.verticalNormalizedPosition = 1.0f;
     }
 
     // Update is called once per frame
@@ -76,7 +76,7 @@ public class CanvasTitleThanks : MonoBehaviourEx
 
         // Sound and scroll reset run even when the same menu is tapped again.
         GameManagerSe.SoundDecision10();
-        scrollDescription.verticalNormalizedPosition = 0.0f;
+        scrollDescription.verticalNormalizedPosition = 1.0f;
     }
 
     /// <summary>
