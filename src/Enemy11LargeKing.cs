@@ -114,9 +114,9 @@ public class Enemy11LargeKing : EnemyX1LargeKing {
 			if (bulletAngleLeft > WAVE2_BULLET_MAX_ANGLE) {
 				bulletAngleLeft = WAVE2_BULLET_MAX_ANGLE * 2 - bulletAngleLeft;
 			}
-			// Offset of 17 * 8 frames, which puts the second stream 544 degrees ahead on the
-			// triangle wave, mirrored around 272.
-			float bulletAngleRight = (wave2Counter + 17 * 8) * 4 % (WAVE2_BULLET_MAX_ANGLE * 2);
+			// Offset of 17 * 4 frames, which puts the second stream 272 degrees (half a period)
+			// ahead on the triangle wave, mirrored around 136.
+			float bulletAngleRight = (wave2Counter + 17 * 4) * 4 % (WAVE2_BULLET_MAX_ANGLE * 2);
 			if (bulletAngleRight > WAVE2_BULLET_MAX_ANGLE) {
 				bulletAngleRight = WAVE2_BULLET_MAX_ANGLE * 2 - bulletAngleRight;
 			}
