@@ -295,7 +295,7 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 			ratio = (float)frameCountMove / 20f;
 		}
 		if( frameCountMove > 60 ){
-			ratio = 1.0f - ((float)(80 - frameCountMove) / 20f);
+			ratio = (float)(80 - frameCountMove) / 20f;
 		}
 
 		if( moveState == MOVE_STATE.DOWN2_RIGHT ){
@@ -618,7 +618,8 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 		moveState = MOVE_STATE.STAY;
 	}
 	protected void UpdateRank(){
-		// Chooses by the frame UpdateRank is called on: 240 gives the first set, 2580 the second.
+		// Chooses by the frame UpdateRank is called on: 240 gives the first set, 2580 the second and
+		// 3990 the third.
 		if( stgFrameCount <= (240)){
 			// インターバルが低い方が難しい
 			wave1Interval = 20;
@@ -637,7 +638,7 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 			wave3Verocity1 = 0.10f;
 			wave3Verocity2 = 0.13f;
 		}
-		else if( stgFrameCount <= (3000)){
+		else if( stgFrameCount <= (3990)){
 			// インターバルが低い方が難しい
 			wave1Interval = 20;
 			// 巻貝の速さ
