@@ -20,7 +20,7 @@ public class Enemy24LargeHomoFujoshiBarrier : MonoBehaviourEx
         var spriteRenderer = GetComponent<SpriteRenderer>();
         spriteRenderer.color = new Color(1f, 1f, 1f, 0f);
 
-        isBarriered = PlayerManager.isBarriered;
+        isBarriered = false;
     }
 
     public override void StgFixedUpdate()
