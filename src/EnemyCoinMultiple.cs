@@ -51,11 +51,11 @@ public class EnemyCoinMultiple : MonoBehaviourEx
     {
         this.transform.position += Vector3.up * SPEED;
 
-        // Alpha ramps from 0 at tick 60 to 1 at tick 90. For example, at tick 75 it is 1 - 15/30 =
-        // 0.5, so the sprite fades in late rather than out.
+        // Alpha ramps from 1 at tick 60 to 0 at tick 90. For example, at tick 75 it is 15/30 =
+        // 0.5, so the sprite fades out.
         if(this.stgFrameCount >= 60)
         {
-            float fadeaway = 1f - (90 - this.stgFrameCount) / 30f;
+            float fadeaway = (90 - this.stgFrameCount) / 30f;
 
             this.GetComponent<SpriteRenderer>().color = new Color(1,1,1,fadeaway);
         }
