@@ -39,6 +39,7 @@ public abstract class EnemyX4SmallHomoBlue : EnemySmall {
         }
 
         MoveEnemy();
+        checkScrollOut();
 		ShootBullet();
 	}
 
@@ -52,7 +53,7 @@ public abstract class EnemyX4SmallHomoBlue : EnemySmall {
     }
 
     private void checkScrollOut(){
-		if(transform.position.y > 6f){
+		if(transform.position.y > 6f || transform.position.y < -6f){
 			Destroy(gameObject);
 		}
 	}
