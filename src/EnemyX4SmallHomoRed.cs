@@ -32,6 +32,7 @@ public abstract class EnemyX4SmallHomoRed : EnemySmall {
 		if (enemyRemainLife <= 0){DestroyMySelf();}
 
 		MoveEnemy();
+		checkScrollOut();
 		ShootBullet();
 	}
 
@@ -44,7 +45,7 @@ public abstract class EnemyX4SmallHomoRed : EnemySmall {
 	}
 
 	private void checkScrollOut(){
-		if(transform.position.y > 6f){Destroy(gameObject);}
+		if(transform.position.y > 6f || transform.position.y < -6f){Destroy(gameObject);}
 	}
 
 	protected void DestroyMySelf(){

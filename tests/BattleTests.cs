@@ -109,6 +109,21 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void TheBossHelpersThatFlyPastTheShipLeaveWithTheScreen()
+    {
+        // Auto-shot off and no touch: nothing shoots the 1-4 boss's helpers down.
+        StartWith(NewSave(s =>
+        {
+            s.countPlay = 10; s.configAutoShot = false; s.credit = 9; s.playerLife = s.playerLifeMax = 3;
+            s.startStage = s.currentStage = SaveData.STAGE_14B; s.sceneCur = "StageBattle";
+        }), "StageBattle");
+        for (int f = 0; f < 9000; f += 60)
+            Run("frames 60", "tap CanvasGameOver.TapButton Yes", "tap CanvasGameOver.TapButton Yes");
+        Assert.Equal("StageBattle", Scene);
+        Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("EnemySmall"), g => g.transform.position.y < -6f);
+    }
+
+    [Fact]
     public void QuickDoubleTapAndTwoTouchesBomb()
     {
         StartStage("Button11A");
