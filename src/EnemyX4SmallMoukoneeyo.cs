@@ -52,6 +52,7 @@ public abstract class EnemyX4SmallMoukoneeyo : EnemySmall
 		{
 			DestroyMySelf();
 		}
+		CheckScrollOut();
 	}
 
 	private void MoveEnemy()
