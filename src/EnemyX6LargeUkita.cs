@@ -346,13 +346,12 @@ public abstract class EnemyX6LargeUkita : EnemyLarge
             temp.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundBossDestroy();
         }
-        // Frame 350 also starts the next music; the wing and collider changes fire only if
-        // stgFrameCount happens to be exactly 800 or 810 on that same frame.
+        // Frame 350 also starts the next music, shows the wing and resizes the collider.
         if (counterDestroyMode02 == 350)
         {
             GameManagerAudio.PlayStage6C();
-            if (stgFrameCount == 800) enemyUkitaWing.SetActive(true);
-            if (stgFrameCount == 810) GetComponent<BoxCollider2D>().size = new Vector2(2.5f, 1f);
+            enemyUkitaWing.SetActive(true);
+            GetComponent<BoxCollider2D>().size = new Vector2(2.5f, 1f);
         }
 
         if (counterDestroyMode02 == 360)
