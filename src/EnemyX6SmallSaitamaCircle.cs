@@ -84,8 +84,8 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 		
 		this.transform.position += Vector3.down * 0.025f;
 		
-		// Removal checks only the left edge at x of -5.
-		if (this.transform.position.x <= -5f)
+		// Removal checks the left edge at x of -5 and the bottom edge at y of -5.
+		if (this.transform.position.x <= -5f || this.transform.position.y <= -5f)
 		{
 			GameObject.Destroy(this.gameObject);
 		}
