@@ -101,7 +101,7 @@ public abstract class FadeawayEnemy : MonoBehaviourEx
 
 		// This spends elapsed ticks one interval at a time, rewinding stgFrameCount. Each pass
 		// uses up one shot even when it returns without firing.
-		while (stgFrameCount > revengeInterval){
+		while (stgFrameCount > revengeInterval && revengeMax != 0){
 			stgFrameCount -= revengeInterval;
 			revengeMax -- ;
 			
