@@ -71,6 +71,10 @@ public class GameManagerLoadAds : MonoBehaviour
             ad.Show((ShowAdFinishCallback)AdFinished);
 
         }
+        else
+        {
+            isLoaded = false;
+        }
     }
 
     //広告を終えたら自分でリセットする。
@@ -110,8 +114,8 @@ public class GameManagerLoadAds : MonoBehaviour
     {
         int countRetry = 0;
 
-        // Polls every 0.25 s. From the fifth retry on, LoadScene is called on each pass while the
-        // ad is still not ready.
+        // Polls every 0.25 s. On the fifth retry, if the ad is still not ready, LoadScene is called
+        // once and the wait ends.
         while (!Monetization.IsReady(placementId))
         {
             yield return new WaitForSeconds(0.25f);
@@ -121,6 +125,7 @@ public class GameManagerLoadAds : MonoBehaviour
             {
                 isLoaded = false;
                 SceneManager.LoadScene(sceneNext);
+                yield break;
             }
         }
 
@@ -132,6 +137,11 @@ public class GameManagerLoadAds : MonoBehaviour
             ad.Show((ShowAdFinishCallback)AdFinishedLoadScene);
 
         }
+        else
+        {
+            isLoaded = false;
+            SceneManager.LoadScene(sceneNext);
+        }
     }
 
     static void AdFinishedLoadScene(ShowResult result)
@@ -139,8 +149,7 @@ public class GameManagerLoadAds : MonoBehaviour
         isLoaded = false;
         SaveDataManager.saveData.playTimeBattle = 0;
         SaitamaUtilSaveDataManage.UpdateSaveDataStageAutoSave();
-        // The next scene only loads here or in the timeout path. If no ad content is returned,
-        // nothing loads the scene.
+        // The next scene loads here, in the timeout path, or when no ad content is returned.
         SceneManager.LoadScene(sceneNext);
     }
 
