@@ -132,6 +132,8 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         // which supporter appears.
         this.enemySupporterOmiyaMale = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSupporterUrawaMale");
         this.enemySupporterOmiyaFemale = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSupporterUrawaFemale");
+        this.enemySupporterUrawaMale = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSupporterUrawaMale");
+        this.enemySupporterUrawaFemale = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSupporterUrawaFemale");
         this.enemyJumangoku = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSmallJumangoku");
         this.enemyKobatonFemale = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSmallKobatonFemale");
         this.enemyMalaria01 = (GameObject)Resources.Load("Prefabs/Tutorial/EnemyTutorialSmallMalaria01");
