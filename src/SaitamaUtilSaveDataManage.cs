@@ -127,6 +127,7 @@ public static class SaitamaUtilSaveDataManage
   {
     //  ハイスコア
     UpdateHighScoreStage();
+    UpdateHighScoreArcade();
 
     //  次のステージ
     UpdateNextStage();
