@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 4: weapon, stage, partner and arcade loop on StageSelect, and the road into battle.</summary>
+/// <summary>Weapon, stage, partner and arcade loop on StageSelect, and the road into battle.</summary>
 public class StageSelectTests : GameTest
 {
     /// <summary>Title → the mode → StageSelect, then the weapon confirmed; returns the screen after the camera's move.</summary>

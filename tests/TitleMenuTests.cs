@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 3: the title's modes, its Tutorial/Collection/Thanks/Privacy sub-screens and links.</summary>
+/// <summary>The title's modes, its Tutorial/Collection/Thanks/Privacy sub-screens and links.</summary>
 public class TitleMenuTests : GameTest
 {
     [Fact]
