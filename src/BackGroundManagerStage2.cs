@@ -72,7 +72,7 @@ public class BackGroundManagerStage2 : BackGroundManager
         // then stays at 1.
         if (frameAreaB <= 480)
         {
-            speedRate = (float)frameAreaB / 480.0f;
+            speedRate = frameAreaB / 480.0f;
             frameAreaB++;
         }
         transform.position +=  Vector3.right * 0.080000006f * speedRate;
