@@ -197,7 +197,7 @@ public class CanvasGameOver : MonoBehaviour
 
         //クレジット表示
         int creditCurrent = SaveDataManager.saveData.credit;
-        ((TMP_Text)canvasGameOverCredit.GetComponent<TextMeshProUGUI>()).text = "CREDIT : " + creditCurrent;
+        canvasGameOverCredit.GetComponent<TextMeshProUGUI>().text = "CREDIT : " + creditCurrent;
 
         // The lock overlay is shown when there is no credit, covering the continue button.
         if (creditCurrent >= 1)
