@@ -290,7 +290,7 @@ public class CanvasGameStop : MonoBehaviour
             return;
         }
 
-        float alpha = (float)counterDisplay / 30f;
+        float alpha = counterDisplay / 30f;
 
         canvasStopImage.GetComponent<Image>().color = new Color( 1f, 1f, 1f, alpha );
         canvasStopRestert.GetComponent<Image>().color = new Color( 1f, 1f, 1f, alpha );
@@ -417,8 +417,8 @@ public class CanvasGameStop : MonoBehaviour
         // parts are deactivated.
         if ( counterDisplay <= 30 )
         {
-            float carnceAlpha = (30f - (float)counterDisplay) / 30f;
-            float newAlpha = (float)counterDisplay / 30f;
+            float carnceAlpha = (30f - counterDisplay) / 30f;
+            float newAlpha = counterDisplay / 30f;
             canvasStopImage.GetComponent<Image>().color = new Color( 1f, 1f, 1f, carnceAlpha );     // メニューを暗転してゆく
             canvasStopRestert.GetComponent<Image>().color = new Color( 1f, 1f, 1f, carnceAlpha );   // Retertを暗転してゆく
             canvasStopDescription.GetComponent<TextMeshProUGUI>().color = new Color( 1f, 1f, 0.75f, carnceAlpha );
