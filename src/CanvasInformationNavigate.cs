@@ -407,7 +407,7 @@ public class CanvasInformationNavigate : MonoBehaviourEx {
 				//////////////////////////////////
 				//次のメッセージ.
 				//////////////////////////////////
-				if (countVoicePlay >= 100 + FRAME_DISAPPERR) {
+				if (countVoicePlay >= FRAME_PER_PARAGRAPH + FRAME_DISAPPERR) {
 					canPlay = true;
 					countVoicePlay = 0;
 					stringDisplayCur = 0;
