@@ -32,7 +32,7 @@ public class Enemy11SmallCarBlue : EnemyX1SmallCarBlue {
 				return;
 			}
 			//画面下部はしない
-			if (transform.position.y < -2.0f) {
+			if (transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 
