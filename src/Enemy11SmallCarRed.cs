@@ -31,7 +31,7 @@ public class Enemy11SmallCarRed : EnemyX1SmallCarRed {
 				return;
 			}
 			//画面下部はしない
-			if (transform.position.y < -2.0f) {
+			if (transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 
