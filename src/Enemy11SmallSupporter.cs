@@ -29,7 +29,7 @@ public class Enemy11SmallSupporter : EnemyX1SmallSupporter {
 				return;
 			}
 			//画面下部はしない
-			if (transform.position.y < -2.0f) {
+			if (transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 
