@@ -35,7 +35,7 @@ public class Enemy11SmallVanilla : EnemyX1SmallVanilla {
 			return;
 		}
 		//画面下部はしない
-		if (transform.position.y < -2.0f) {
+		if (transform.position.y < SUPPRESS_POS) {
 			return;
 		}
 		//何もしないフレーム
