@@ -29,7 +29,7 @@ public class Enemy12SmallCarBlue : EnemyX2SmallCarBlue
             // No shot while the player is closer than SUPPRESS_RANGE or the car is below y = -2;
             // that interval's shot is lost, not delayed.
             if (SUPPRESS_RANGE > distance) { return; }
-            if (transform.position.y < -2.0f) { return; }
+            if (transform.position.y < SUPPRESS_POS) { return; }
             GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
             enemyBullet.transform.position = transform.position;
             enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
