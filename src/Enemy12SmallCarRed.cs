@@ -26,7 +26,7 @@ public class Enemy12SmallCarRed : EnemyX2SmallCarRed
 
             float distance = SaitamaUtil.getDistaneFromPlayer(transform.position);
             if (SUPPRESS_RANGE > distance) { return; }
-            if (transform.position.y < -2.0f) { return; }
+            if (transform.position.y < SUPPRESS_POS) { return; }
 
             // A ring of 12 bullets, every 30 degrees from 0 to 330.
             for (int angle = 0; angle < 360; angle += 30)
