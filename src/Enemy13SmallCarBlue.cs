@@ -28,7 +28,7 @@ public class Enemy13SmallCarBlue: EnemyX2SmallCarBlue
             if (SUPPRESS_RANGE > distanceFromPlayer) { return; }
 
             // 画面端だったら攻撃しない
-            if (transform.position.y < -2.0f) { return; }
+            if (transform.position.y < SUPPRESS_POS) { return; }
 
             GameObject bullet = SaitamaUtil.GetEnemyBullet();
             bullet.transform.position = transform.position;
