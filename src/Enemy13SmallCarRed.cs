@@ -30,7 +30,7 @@ public class Enemy13SmallCarRed: EnemyX2SmallCarRed
             if (SUPPRESS_RANGE > distanceFromPlayer) { return; }
 
             // 画面端だったら攻撃しない
-            if (transform.position.y < -2.0f) { return; }
+            if (transform.position.y < SUPPRESS_POS) { return; }
 
             // 全方位の弾丸
             for (int i = 0; i < 360; i += 30)
