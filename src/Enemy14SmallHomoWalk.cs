@@ -35,7 +35,7 @@ public class Enemy14SmallHomoWalk : EnemyX4SmallHomoWalk {
 			
 			// 画面下部には放出しない
 			if(SUPPRESS_RANGE < distance) {
-				if(transform.position.y > -2.0f) {
+				if(transform.position.y > SUPPRESS_POS) {
 					
 					// 自機を捉える方向
 					float angle = SaitamaUtil.getAngle(transform.position);
