@@ -32,7 +32,7 @@ public class Enemy14SmallSupporter : EnemyX1SmallSupporter {
 			if(SUPPRESS_RANGE > distance) { return; }
 
 			// 画面下部には放出しない
-			if(transform.position.y < -2.0f) { return; }
+			if(transform.position.y < SUPPRESS_POS) { return; }
 			
 			// 自機を捉える方向
 			float angle = SaitamaUtil.getAngle(transform.position);
