@@ -30,7 +30,7 @@ public class Enemy14SmallVanilla : EnemyX1SmallVanilla {
 		}
 		
 		// 画面下部　弾 抑制範囲
-		if(transform.position.y < -2.0f) {
+		if(transform.position.y < SUPPRESS_POS) {
 			return;
 		}
 
