@@ -30,12 +30,12 @@ public class Enemy13SmallTakasakiCannonGreenB : EnemyX3SmallTakasakiCannonGreenB
     /// </summary>
     protected override void ShootBullet()
     {
-        if (this.transform.position.y > 5)
+        if (this.transform.position.y > SUPPRESS_POS_TOP)
         {
             return;	//画面内に入るまで何もしない
         }
 
-        if (this.transform.position.y < -2)
+        if (this.transform.position.y < SUPPRESS_POS_BOTTOM)
         {
             return;	//画面外に出たら何もしない
         }
