@@ -39,7 +39,7 @@ public class Enemy13SmallTakasakiCannonYellowB : EnemyX3SmallTakasakiCannonYello
             return;
         }
 
-        if (this.transform.position.y < -2)
+        if (this.transform.position.y < SUPPRESS_POS_BOTTOM)
         {
             return;	//画面外に出たら何もしない
         }
