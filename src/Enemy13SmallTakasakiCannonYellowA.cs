@@ -104,8 +104,8 @@ public class Enemy13SmallTakasakiCannonYellowA : EnemyX3SmallTakasakiCannonYello
     protected void ShootBulletCore(float speed)
     {
         // 大弾
-        Vector3 posBullet1 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle + 16) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle + 16) * Mathf.PI / 180), 0.0f);
-        Vector3 posBullet2 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle - 16) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle - 16) * Mathf.PI / 180), 0.0f);
+        Vector3 posBullet1 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle + CANNON_ANGLE) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle + CANNON_ANGLE) * Mathf.PI / 180), 0.0f);
+        Vector3 posBullet2 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle - CANNON_ANGLE) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle - CANNON_ANGLE) * Mathf.PI / 180), 0.0f);
 
         GameObject bullet = SaitamaUtil.GetEnemyBullet();
         bullet.transform.position = this.transform.position + posBullet1;
