@@ -17,7 +17,7 @@ public class Enemy13SmallAtsubei : EnemyX3SmallAtsubei
     {
         // The enemy fires a final bullet on death along its moveAngle.
         ShootBullet();
-        GameObject fadeEnemy = (GameObject)Instantiate(fadeawayEnemyDust);
+        GameObject fadeEnemy = Instantiate(fadeawayEnemyDust);
         fadeEnemy.transform.position = transform.position;
         fadeEnemy.GetComponent<FadeawayEnemy>().coinCountBase = 1;
         fadeEnemy.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
