@@ -92,7 +92,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         {
             // Dust bursts at counts 5 and 10 sit left and right of centre, half a unit apart, each
             // dropping 1 to 4 silver coins.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust);
             bomb.transform.position = this.transform.position + (Vector3.left * 0.5f) + (Vector3.down * 1);
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
             bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
@@ -103,7 +103,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         }
         if (destroyCounter == 10)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust);
             bomb.transform.position = this.transform.position + (Vector3.right * 0.5f) + (Vector3.down * 1);
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
             bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
@@ -116,7 +116,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         {
             // The ground explosions from count 18 on are parented to this object's parent so they
             // scroll with the terrain after the turret is gone.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
             bomb.transform.position = this.transform.position + (Vector3.down * 1.0f);
             bomb.transform.parent = this.transform.parent;
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
@@ -128,7 +128,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         }
         if (destroyCounter == 30)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
             bomb.transform.position = this.transform.position + (Vector3.left * 0.3f);
             bomb.transform.parent = this.transform.parent;
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 2;
@@ -140,7 +140,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         }
         if (destroyCounter == 50)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
             bomb.transform.position = this.transform.position + (Vector3.right * 0.3f);
             bomb.transform.parent = this.transform.parent;
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 2;
@@ -153,7 +153,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         {
             // The large sky explosion at count 55 drops gold and plays the boss sound; at count 58
             // a bomb item spawns, two frames before removal.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky);
             bomb.transform.position = this.transform.position;
             bomb.GetComponent<FadeawayEnemySky>().setParam(6, 1.5f);
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 3;
@@ -166,7 +166,7 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         }
         if (destroyCounter == 58)
         {
-            GameObject bomb = GameObject.Instantiate(itemBomb) as GameObject;
+            GameObject bomb = GameObject.Instantiate(itemBomb);
             bomb.transform.position = this.transform.position;
 
         }
