@@ -133,7 +133,7 @@ public class Enemy13SmallTakasakiCannonYellowA : EnemyX3SmallTakasakiCannonYello
     protected override void DestroyMySelf()
     {
         // パーティクル撒き（今回は砲塔壊れないがエフェクトはそのまま）
-        GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround) as GameObject;
+        GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
         // This runs once per call and destroys the object at once, unlike the staged GreenA
         // sequence.
         bomb.transform.position = this.transform.position + (Vector3.down * 1.0f);
