@@ -82,7 +82,7 @@ public class Enemy13SmallTakasakiCannonYellowB : EnemyX3SmallTakasakiCannonYello
     protected override void DestroyMySelf()
     {
         // パーティクル撒き（今回は砲塔壊れないがエフェクトはそのまま）
-        GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround) as GameObject;
+        GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
         bomb.transform.position = this.transform.position;
         bomb.transform.parent = this.transform.parent;
         bomb.GetComponent<FadeawayEnemy>().coinCountBase = 2;
