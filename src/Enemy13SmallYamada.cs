@@ -336,7 +336,7 @@ public class Enemy13SmallYamada : EnemyX3SmallYamada
         // パーティクル撒き
         if (destroyCounter < 20 && destroyCounter % 5 == 0)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust);
             bomb.transform.position = this.transform.position + (Vector3.right * ((float)rnd.NextDouble() * 3 - 1.5f)) + (Vector3.up * ((float)rnd.NextDouble() * 1 - 0.5f));
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
             bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 2;
@@ -347,7 +347,7 @@ public class Enemy13SmallYamada : EnemyX3SmallYamada
         }
         if (destroyCounter == 30 || destroyCounter == 40)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky);
             bomb.transform.position = this.transform.position + (Vector3.right * ((float)rnd.NextDouble() * 3 - 1.5f)) + (Vector3.up * ((float)rnd.NextDouble() * 1 - 0.5f));
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 2;
             bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 2;
@@ -360,7 +360,7 @@ public class Enemy13SmallYamada : EnemyX3SmallYamada
         {
             // The final sky explosion at 55 drops gold and plays the boss sound; the bomb item
             // follows at 58.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky);
             bomb.transform.position = this.transform.position;
             bomb.GetComponent<FadeawayEnemySky>().setParam(3, 1.2f);
             bomb.GetComponent<FadeawayEnemy>().coinCountBase = 3;
@@ -372,7 +372,7 @@ public class Enemy13SmallYamada : EnemyX3SmallYamada
         }
         if (destroyCounter == 58)
         {
-            GameObject bomb = GameObject.Instantiate(itemBomb) as GameObject;
+            GameObject bomb = GameObject.Instantiate(itemBomb);
             bomb.transform.position = this.transform.position;
 
         }
