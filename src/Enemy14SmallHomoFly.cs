@@ -69,7 +69,7 @@ public class Enemy14SmallHomoFly : EnemyX4SmallHomoFly {
 	protected override void DestroyMySelf() {
 		
 		// コインエミッタを生成（もはや後処理には間に合わない）
-		GameObject emitter = (GameObject)Instantiate(fadeawayEnemySky);
+		GameObject emitter = Instantiate(fadeawayEnemySky);
 		
 		// 生成座標をセットする
 		emitter.transform.position = transform.position;
@@ -82,7 +82,7 @@ public class Enemy14SmallHomoFly : EnemyX4SmallHomoFly {
 		
 		// アイテム系
 		if(hasBomb) {
-			GameObject fadeawayItem = (GameObject)Instantiate(itemBomb);
+			GameObject fadeawayItem = Instantiate(itemBomb);
 			fadeawayItem.transform.position = transform.position;
 		}
 			
