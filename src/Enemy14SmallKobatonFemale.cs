@@ -70,7 +70,7 @@ public class Enemy14SmallKobatonFemale : EnemyX4SmallKobatonFemale {
 	protected override void DestroyMySelf() {
 		
 		// コインエミッタを生成（もはや後処理には間に合わない）
-		GameObject emitter = (GameObject)Instantiate(fadeawayEnemyDust);
+		GameObject emitter = Instantiate(fadeawayEnemyDust);
 		
 		// 生成座標をセットする
 		emitter.transform.position = transform.position;
