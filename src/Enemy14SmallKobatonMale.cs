@@ -59,7 +59,7 @@ public class Enemy14SmallKobatonMale : EnemyX4SmallKobatonMale {
 	protected override void DestroyMySelf() {
 		
 		// コインエミッタを生成（もはや後処理には間に合わない）
-		GameObject emitter = (GameObject)Instantiate(fadeawayEnemyDust);
+		GameObject emitter = Instantiate(fadeawayEnemyDust);
 		
 		// 生成座標をセットする
 		emitter.transform.position = transform.position;
