@@ -38,7 +38,7 @@ public class Enemy14SmallMoukoneeyo : EnemyX4SmallMoukoneeyo {
 	protected override void DestroyMySelf() {
 		
 		// コインエミッタを生成（もはや後処理には間に合わない）
-		GameObject emitter = (GameObject)Instantiate(fadeawayEnemySky);
+		GameObject emitter = Instantiate(fadeawayEnemySky);
 		
 		// 生成座標をセットする
 		emitter.transform.position = transform.position;
