@@ -57,7 +57,7 @@ public class Enemy14SmallSupporter : EnemyX1SmallSupporter {
 	protected override void DestroyMySelf() {
 		
 		// コインエミッタを生成（もはや後処理には間に合わない）
-		GameObject emitter = (GameObject)Instantiate(fadeawayEnemyDust);
+		GameObject emitter = Instantiate(fadeawayEnemyDust);
 		
 		// 生成座標をセットする
 		emitter.transform.position = transform.position;
