@@ -218,7 +218,7 @@ public class Enemy14SmallVanilla : EnemyX1SmallVanilla {
 		if(destroyCounter == 18) {
 			if(hasBomb) {
 				// アイテム系
-				GameObject fadeawayItem = (GameObject)Instantiate(itemBomb);
+				GameObject fadeawayItem = Instantiate(itemBomb);
 				fadeawayItem.transform.position = transformShoot.position;
 			}
 		}
@@ -243,7 +243,7 @@ public class Enemy14SmallVanilla : EnemyX1SmallVanilla {
 	protected void GenerateFadeout(Vector3 pos) {
 
 		// コインエミッタを生成（もはや後処理には間に合わない）
-		GameObject emitter = (GameObject)Instantiate(fadeawayEnemyGround);
+		GameObject emitter = Instantiate(fadeawayEnemyGround);
 		
 		// 生成座標をセットする
 		emitter.transform.position = transform.position + Quaternion.Euler(transform.eulerAngles) * pos + Quaternion.Euler(transform.eulerAngles) * Vector3.up * ((float)rnd.NextDouble() * 1.0f - 0.5f);
