@@ -43,10 +43,10 @@ public class Enemy15LargeMadam : EnemyX5LargeMadam {
         if (wave1Counter <= 30) {
             // Frames 0 to 30 swing the part from 165 to -60 degrees. The second phase continues
             // from -60 to -195 by frame 90, and the angle is then held until the loop restarts.
-            this.transformEbifurai.localEulerAngles = Vector3.forward * (float)(165 - wave1Counter * 7.5f);
+            this.transformEbifurai.localEulerAngles = Vector3.forward * (165 - wave1Counter * 7.5f);
         }
         if (wave1Counter > 30 && wave1Counter <= 90) {
-            this.transformEbifurai.localEulerAngles = Vector3.forward * (float)(-60 - (wave1Counter - 30) * 2.25f);
+            this.transformEbifurai.localEulerAngles = Vector3.forward * (-60 - (wave1Counter - 30) * 2.25f);
         }
     }
 
