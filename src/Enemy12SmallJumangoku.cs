@@ -79,27 +79,27 @@ public class Enemy12SmallJumangoku : EnemyX2SmallJumangoku
             if ((bulletCounter01 % 10) == 0)
             {
                 GameManagerSe.soundShortBomb();
-                GameObject gameObject01 = SaitamaUtil.GetEnemyBullet();
-                gameObject01.transform.position = transform.position + LEFT_POS;
-                gameObject01.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-                gameObject01.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                GameObject leftBullet = SaitamaUtil.GetEnemyBullet();
+                leftBullet.transform.position = transform.position + LEFT_POS;
+                leftBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+                leftBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
                 // The pair leaves 10 degrees either side of straight down (270): 260 from the left
                 // and 280 from the right.
-                gameObject01.GetComponent<EnemyBullet>().bulletAngle = 260;
-                gameObject01.GetComponent<EnemyBullet>().verocityScalar = 0.07f;
-                gameObject01.GetComponent<EnemyBullet>().frameBulletStop = 0;
-                gameObject01.GetComponent<EnemyBullet>().frameBulletAccel = 60;
-                gameObject01.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_BLUE);
+                leftBullet.GetComponent<EnemyBullet>().bulletAngle = 260;
+                leftBullet.GetComponent<EnemyBullet>().verocityScalar = 0.07f;
+                leftBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
+                leftBullet.GetComponent<EnemyBullet>().frameBulletAccel = 60;
+                leftBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_BLUE);
 
-                GameObject gameObject02 = SaitamaUtil.GetEnemyBullet();
-                gameObject02.transform.position = transform.position + RIGHT_POS;
-                gameObject02.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-                gameObject02.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                gameObject02.GetComponent<EnemyBullet>().bulletAngle = 280;
-                gameObject02.GetComponent<EnemyBullet>().verocityScalar = 0.07f;
-                gameObject02.GetComponent<EnemyBullet>().frameBulletStop = 0;
-                gameObject02.GetComponent<EnemyBullet>().frameBulletAccel = 60;
-                gameObject02.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_BLUE);
+                GameObject rightBullet = SaitamaUtil.GetEnemyBullet();
+                rightBullet.transform.position = transform.position + RIGHT_POS;
+                rightBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+                rightBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                rightBullet.GetComponent<EnemyBullet>().bulletAngle = 280;
+                rightBullet.GetComponent<EnemyBullet>().verocityScalar = 0.07f;
+                rightBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
+                rightBullet.GetComponent<EnemyBullet>().frameBulletAccel = 60;
+                rightBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_BLUE);
             }
         }
         // The counter keeps counting past 40. Only the reset at 300 or 600 lets this wave fire
@@ -175,13 +175,13 @@ public class Enemy12SmallJumangoku : EnemyX2SmallJumangoku
     {
         foreach (float angle in angleList)
         {
-            GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-            gameObject.transform.position = transform.position;
-            gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-            gameObject.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-            gameObject.GetComponent<EnemyBullet>().bulletAngle = 270 + angle;
-            gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-            gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+            GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+            enemyBullet.transform.position = transform.position;
+            enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+            enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = 270 + angle;
+            enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+            enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
         }
     }
     /// <summary>
@@ -204,34 +204,34 @@ public class Enemy12SmallJumangoku : EnemyX2SmallJumangoku
         if (destroyCounter == 1)
         {
             // 左の脚から破壊
-            GameObject gameObject = Instantiate(fadeawayEnemyDust);
-            gameObject.transform.position = transform.position + Vector3.right * -0.5f;
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemyDust);
+            fadeaway.transform.position = transform.position + Vector3.right * -0.5f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
             GameManagerSe.soundPoyo();
         }
         if (destroyCounter == 4)
         {
             // 右の脚から破壊
-            GameObject gameObject = Instantiate(fadeawayEnemyDust);
-            gameObject.transform.position = transform.position + Vector3.right * 0.5f;
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemyDust);
+            fadeaway.transform.position = transform.position + Vector3.right * 0.5f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
             GameManagerSe.soundPoyo();
         }
         if (destroyCounter == 10)
         {
             // 本体から破壊
-            GameObject gameObject = Instantiate(fadeawayEnemySky);
-            gameObject.transform.position = transform.position;
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
             GameManagerSe.soundPoyo();
         }
         // The object is removed at count 20, the same frame the sprites become fully transparent.
