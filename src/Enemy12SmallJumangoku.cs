@@ -189,7 +189,7 @@ public class Enemy12SmallJumangoku : EnemyX2SmallJumangoku
     /// </summary>
     override protected void DestoryMySelf()
     {
-        float opacity = 1f - ((float)destroyCounter) / 20f;
+        float opacity = 1f - destroyCounter / 20f;
         sprite01.color = new Color(1f, 1f, 1f, opacity);
         sprite02.color = new Color(1f, 1f, 1f, opacity);
         sprite03.color = new Color(1f, 1f, 1f, opacity);
