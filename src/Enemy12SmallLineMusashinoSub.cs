@@ -16,22 +16,22 @@ public class Enemy12SmallLineMusashinoSub : EnemyX2SmallLineMusashinoSub
     protected override void DestroyMySelf()
     {
         // コインを出す
-        GameObject gameObject = Instantiate(fadeawayEnemySky);
+        GameObject fadeaway = Instantiate(fadeawayEnemySky);
         // The coin dust is offset 1.5 units toward the inner side. For any other modePos value it
         // stays at the prefab's own position.
         switch (modePos)
         {
             case MODE_POS.RIGHT:
-                gameObject.transform.position = transform.position + Vector3.left * 1.5f;
+                fadeaway.transform.position = transform.position + Vector3.left * 1.5f;
                 break;
             case MODE_POS.LEFT:
-                gameObject.transform.position = transform.position + Vector3.right * 1.5f;
+                fadeaway.transform.position = transform.position + Vector3.right * 1.5f;
                 break;
         }
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
         GameManagerSe.soundPoyo();
 
         // 自身を破壊
