@@ -26,25 +26,25 @@ public class Enemy12SmallMalaria : EnemyX2SmallMalaria
         // Fires once every 120 frames, at this instance's own phase.
         if ((stgFrameCount % BULLET_INTERVAL) == bulletIntervalMod)
         {
-            GameObject gameObject01 = SaitamaUtil.GetEnemyBullet();
-            gameObject01.transform.position = transform.position;
-            gameObject01.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-            gameObject01.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-            gameObject01.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(transform.position);
-            gameObject01.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
-            gameObject01.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+            GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+            enemyBullet.transform.position = transform.position;
+            enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+            enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(transform.position);
+            enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
+            enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
         }
     }
 
     override protected void DestroyMySelf()
     {
         // コインを出す
-        GameObject gameObject = Instantiate(fadeawayEnemyDust);
-        gameObject.transform.position = transform.position + Vector3.up * 0.3f;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        GameObject fadeaway = Instantiate(fadeawayEnemyDust);
+        fadeaway.transform.position = transform.position + Vector3.up * 0.3f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
         GameManagerSe.soundPoyo();
 
         // 自身を破壊
