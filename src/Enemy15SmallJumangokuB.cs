@@ -53,16 +53,16 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 			GameManagerSe.soundShortBomb ();
 
 			for (int i = -45; i <= 45; i += 30) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = transform.position + POS_SHOOT_RIGHT;
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = transform.position + POS_SHOOT_RIGHT;
 
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angleRight + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.07f;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angleRight + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.07f;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
 			}
 		}
 
@@ -70,16 +70,16 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 		// only the right volley plays the sound.
 		if (81 <= stgFrameCount && stgFrameCount < 125 && stgFrameCount % 5 == 2) {
 			for (int i = -45; i <= 45; i += 30) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = transform.position + POS_SHOOT_LEFT;
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = transform.position + POS_SHOOT_LEFT;
 
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angleLeft + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.07f;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angleLeft + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.07f;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
 			}
 		}
 
@@ -94,14 +94,14 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 			float angle = SaitamaUtil.getAngle (transform.position);
 
 			for (int i = -60; i <= 60; i += 30) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = transform.position;
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = transform.position;
 
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.04f;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.04f;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 			}
 		}
 
@@ -109,14 +109,14 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 			float angle = SaitamaUtil.getAngle (transform.position);
 
 			for (int i = -45; i <= 45; i += 30) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = transform.position;
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = transform.position;
 
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.04f;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.04f;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 			}
 		}
 	}
@@ -138,32 +138,32 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 		}
 
 		if (destroyCounter == 1) {
-			GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-			gameObject.transform.position = transform.position + Vector3.right * -0.5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+			fadeaway.transform.position = transform.position + Vector3.right * -0.5f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo ();
 		}
 
 		if (destroyCounter == 4) {
-			GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-			gameObject.transform.position = transform.position + Vector3.right * 0.5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+			fadeaway.transform.position = transform.position + Vector3.right * 0.5f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo ();
 		}
 
 		if (destroyCounter == 10) {
-			GameObject gameObject = (GameObject)Instantiate (fadeawayEnemySky);
-			gameObject.transform.position = transform.position;
-			gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemySky);
+			fadeaway.transform.position = transform.position;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+			fadeaway.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo ();
 		}
 
