@@ -21,25 +21,25 @@ public class Enemy15SmallJumangokuCannon : EnemyX5SmallJumangokuCannon {
 
 			// The float loop gives offsets -3, 0 and 3 degrees, a tight three-bullet cluster.
 			for (float i = -3; i <= 3; i += 3) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = transform.position;
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = transform.position;
 
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
 			}
 		}
 	}
 
 	protected override void DestoryMySelf() {
-		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-		gameObject.transform.position = transform.position;
-		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+		GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+		fadeaway.transform.position = transform.position;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 		GameManagerSe.soundPoyo ();
 
 		Destroy (this.gameObject);
