@@ -20,26 +20,26 @@ public class Enemy15SmallMalaria : EnemyX5SmallMalaria {
 
 	protected override void ShootBullet () {
 		if (stgFrameCount % BULLET_INTERVAL == bulletIntervalMod) {
-			GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-			gameObject.transform.position = transform.position;
+			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+			enemyBullet.transform.position = transform.position;
 	
-			gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-			gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-			gameObject.GetComponent<EnemyBullet> ().bulletAngle = SaitamaUtil.getAngle (this.transform.position);
+			enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+			enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = SaitamaUtil.getAngle (this.transform.position);
 			// Bullet speed matches the enemy's own SPEED_MOVE, so retuning the movement speed also
 			// changes the bullet speed.
-			gameObject.GetComponent<EnemyBullet> ().verocityScalar = SPEED_MOVE;
-			gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+			enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = SPEED_MOVE;
+			enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
 		}
 	}
 
 	protected override void DestroyMySelf () {
-		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-		gameObject.transform.position = transform.position;
-		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+		GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+		fadeaway.transform.position = transform.position;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		fadeaway.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 		GameManagerSe.soundPoyo ();
 
 		Destroy (this.gameObject);
