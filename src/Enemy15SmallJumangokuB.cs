@@ -138,7 +138,7 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 		}
 
 		if (destroyCounter == 1) {
-			GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+			GameObject fadeaway = Instantiate (fadeawayEnemyDust);
 			fadeaway.transform.position = transform.position + Vector3.right * -0.5f;
 			fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
 			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
@@ -148,7 +148,7 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 		}
 
 		if (destroyCounter == 4) {
-			GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+			GameObject fadeaway = Instantiate (fadeawayEnemyDust);
 			fadeaway.transform.position = transform.position + Vector3.right * 0.5f;
 			fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
 			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
@@ -158,7 +158,7 @@ public class Enemy15SmallJumangokuB : EnemyX5SmallJumangokuB {
 		}
 
 		if (destroyCounter == 10) {
-			GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemySky);
+			GameObject fadeaway = Instantiate (fadeawayEnemySky);
 			fadeaway.transform.position = transform.position;
 			fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
 			fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 2f;
