@@ -34,7 +34,7 @@ public class Enemy15SmallMalaria : EnemyX5SmallMalaria {
 	}
 
 	protected override void DestroyMySelf () {
-		GameObject fadeaway = (GameObject)Instantiate (fadeawayEnemyDust);
+		GameObject fadeaway = Instantiate (fadeawayEnemyDust);
 		fadeaway.transform.position = transform.position;
 		fadeaway.GetComponent<FadeawayEnemy> ().coinCountBase = 1;
 		fadeaway.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
