@@ -36,43 +36,43 @@ public class Enemy15LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
         // give larger ones every 20 frames; because of else-if, frame 120 takes the first branch.
         if (counterDestroyMode01 <= 120 && counterDestroyMode01 % 5 == 0)
         {
-            GameObject gameobj = Instantiate(fadeawayEnemySky);
-            gameobj.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2 - 1) + Vector3.down * ((float)rnd.NextDouble() * 2);
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2 - 1) + Vector3.down * ((float)rnd.NextDouble() * 2);
 
-            gameobj.GetComponent<FadeawayEnemySky>().setParam(1 + counterDestroyMode01 * 0.03f, 0.8f);
-            gameobj.GetComponent<Animator>().speed = 2f;
-            gameobj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            gameobj.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            gameobj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            gameobj.GetComponent<FadeawayEnemy>().coinRangeMax = 6;
-            gameobj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(1 + counterDestroyMode01 * 0.03f, 0.8f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 6;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
             GameManagerSe.soundPoyo();
         }
         else if (counterDestroyMode01 <= 120 * 2 && counterDestroyMode01 % 20 == 0)
         {
-            GameObject gameobj = Instantiate(fadeawayEnemySky);
-            gameobj.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2 - 1) + Vector3.down * ((float)rnd.NextDouble() * 1);
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2 - 1) + Vector3.down * ((float)rnd.NextDouble() * 1);
 
-            gameobj.GetComponent<FadeawayEnemySky>().setParam(1 + counterDestroyMode01 * 0.02f, 1.2f);
-            gameobj.GetComponent<Animator>().speed = 1.2f;
-            gameobj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            gameobj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            gameobj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            gameobj.GetComponent<FadeawayEnemy>().coinRangeMax = 6;
-            gameobj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(1 + counterDestroyMode01 * 0.02f, 1.2f);
+            fadeaway.GetComponent<Animator>().speed = 1.2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 6;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
             GameManagerSe.soundPoyo();
         }
         else if (counterDestroyMode01 == 60 * 5 - 10)
         {
-            GameObject gameobj = Instantiate(fadeawayEnemySky);
-            gameobj.transform.position = transform.position + Vector3.up * 0.5f;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.up * 0.5f;
 
-            gameobj.GetComponent<FadeawayEnemySky>().setParam(4 * 1.5f, 1.5f);
-            gameobj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            gameobj.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-            gameobj.GetComponent<FadeawayEnemy>().coinRangeMin = 2;
-            gameobj.GetComponent<FadeawayEnemy>().coinRangeMax = 6;
-            gameobj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(4 * 1.5f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 6;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundBossDestroy();
         }
 
@@ -84,8 +84,8 @@ public class Enemy15LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
         }
         if (counterDestroyMode01 == 60 * 2 + 20)
         {
-            GameObject gameobj = Instantiate(itemLife);
-            gameobj.transform.position = transform.position;
+            GameObject life = Instantiate(itemLife);
+            life.transform.position = transform.position;
         }
         if (counterDestroyMode01 == 60 * 2 + 30)
         {
@@ -108,8 +108,8 @@ public class Enemy15LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 
     private void StartNewArea()
     {
-        GameObject gameObject = (GameObject)Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage15B"));
-        gameObject.name = "GameManagerStage15B";
+        GameObject gameManager = (GameObject)Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage15B"));
+        gameManager.name = "GameManagerStage15B";
         GameManagerAudio.PlayStage5B();
     }
 
