@@ -43,28 +43,28 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
                 {
                     for (int j = 0; j < 360; j += 20)
                     {
-                        var o = SaitamaUtil.GetEnemyBullet();
-                        o.transform.position = this.transform.position + SHOOT_POS1;
-                        o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                        o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                        o.GetComponent<EnemyBullet>().bulletAngle = j;
-                        o.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
-                        o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+                        var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                        enemyBullet.transform.position = this.transform.position + SHOOT_POS1;
+                        enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                        enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                        enemyBullet.GetComponent<EnemyBullet>().bulletAngle = j;
+                        enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
+                        enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
                     }
                 }
                 else
                 {
                     for (int j = 0; j < 360; j += 20)
                     {
-                        var o = SaitamaUtil.GetEnemyBullet();
-                        o.transform.position = this.transform.position + SHOOT_POS1;
-                        o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
-                        o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                        o.GetComponent<EnemyBullet>().bulletAngle = j;
-                        o.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                        o.GetComponent<EnemyBullet>().verocityScalarNew = 0.10f;
-                        o.GetComponent<EnemyBullet>().frameBulletStop = 20;
-                        o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+                        var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                        enemyBullet.transform.position = this.transform.position + SHOOT_POS1;
+                        enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+                        enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                        enemyBullet.GetComponent<EnemyBullet>().bulletAngle = j;
+                        enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                        enemyBullet.GetComponent<EnemyBullet>().verocityScalarNew = 0.10f;
+                        enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 20;
+                        enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 
                     }
 
@@ -121,15 +121,15 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
             {
                 for (float m = 0; m < 360; m += 45)
                 {
-                    var o = SaitamaUtil.GetEnemyBullet();
-                    o.transform.position = this.transform.position + shootPosition;
-                    o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
-                    o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                    o.GetComponent<EnemyBullet>().bulletAngle = (m + bulletCounter2 * 1.2f) * bulletSign;
-                    o.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                    o.GetComponent<EnemyBullet>().frameBulletStop = 30;
-                    o.GetComponent<EnemyBullet>().frameBulletStopDuration = 40 + 2;
-                    o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+                    var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = this.transform.position + shootPosition;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = (m + bulletCounter2 * 1.2f) * bulletSign;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                    enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 30;
+                    enemyBullet.GetComponent<EnemyBullet>().frameBulletStopDuration = 40 + 2;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
                 }
             }
         }
@@ -139,13 +139,13 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
             {
                 for (float m = 45f / 2; m < 360; m += 45)
                 {
-                    var o = SaitamaUtil.GetEnemyBullet();
-                    o.transform.position = this.transform.position + shootPosition;
-                    o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                    o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                    o.GetComponent<EnemyBullet>().bulletAngle = (m + (bulletCounter2 - 30) * 1.2f) * bulletSign;
-                    o.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                    o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+                    var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = this.transform.position + shootPosition;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = (m + (bulletCounter2 - 30) * 1.2f) * bulletSign;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
                 }
             }
         }
@@ -198,15 +198,15 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
             int count = (int)(2 + ratioAngle * (40 - 2 * 9)) * i;
             float diffAngle = (3 - ratioAngle * 4) * i;
 
-            var o = SaitamaUtil.GetEnemyBullet();
-            o.transform.position = this.transform.position + SHOOT_POS1;
-            o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
-            o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-            o.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + diffAngle;
-            o.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
-            o.GetComponent<EnemyBullet>().frameBulletStop = 0;
-            o.GetComponent<EnemyBullet>().frameBulletStopDuration = count;
-            o.GetComponent<EnemyBullet>().setBulletPicture(color);
+            var enemyBullet = SaitamaUtil.GetEnemyBullet();
+            enemyBullet.transform.position = this.transform.position + SHOOT_POS1;
+            enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
+            enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + diffAngle;
+            enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletStopDuration = count;
+            enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(color);
         }
     }
 
@@ -227,43 +227,43 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
             int count = (int)(24 - ratioAngle * (40 - 2 * 9)) * i;
             float diffAngle = (-0.1f + ratioAngle * 4) * i;
 
-            var o = SaitamaUtil.GetEnemyBullet();
-            o.transform.position = this.transform.position + SHOOT_POS1;
-            o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
-            o.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-            o.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + diffAngle;
-            o.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
-            o.GetComponent<EnemyBullet>().frameBulletStop = 0;
-            o.GetComponent<EnemyBullet>().frameBulletStopDuration = count;
-            o.GetComponent<EnemyBullet>().setBulletPicture(color);
+            var enemyBullet = SaitamaUtil.GetEnemyBullet();
+            enemyBullet.transform.position = this.transform.position + SHOOT_POS1;
+            enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
+            enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + diffAngle;
+            enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletStopDuration = count;
+            enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(color);
         }
     }
 
 
     protected override GameObject GenerateFadeAway()
     {
-        var k9 = Instantiate(fadeawayEnemySky) as GameObject;
+        var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
         // Explosions are scattered over a 5 by 2 box around the boss centre.
-        k9.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 5.0f - 2.5f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f - 1.0f);
-        k9.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-        k9.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        k9.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
-        k9.GetComponent<FadeawayEnemy>().coinRangeMax = 5.0f;
-        k9.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
-        return k9;
+        fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 5.0f - 2.5f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f - 1.0f);
+        fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+        fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 5.0f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        return fadeaway;
     }
 
     protected override GameObject GenerateFadeAwayLarge()
     {
-        var k9 = Instantiate(fadeawayEnemySky) as GameObject;
-        k9.transform.position = this.transform.position + SHOOT_POS1;
-        k9.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-        k9.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
-        k9.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        k9.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
-        k9.GetComponent<FadeawayEnemy>().coinRangeMax = 5.0f;
-        k9.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
-        return k9;
+        var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+        fadeaway.transform.position = this.transform.position + SHOOT_POS1;
+        fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+        fadeaway.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
+        fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 5.0f;
+        fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+        return fadeaway;
     }
 
     protected override void GenerateItemLife()
