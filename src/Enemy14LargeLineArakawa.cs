@@ -242,7 +242,7 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
 
     protected override GameObject GenerateFadeAway()
     {
-        var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+        var fadeaway = Instantiate(fadeawayEnemySky);
         // Explosions are scattered over a 5 by 2 box around the boss centre.
         fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 5.0f - 2.5f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f - 1.0f);
         fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -255,7 +255,7 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
 
     protected override GameObject GenerateFadeAwayLarge()
     {
-        var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+        var fadeaway = Instantiate(fadeawayEnemySky);
         fadeaway.transform.position = this.transform.position + SHOOT_POS1;
         fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
         fadeaway.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
@@ -269,7 +269,7 @@ public class Enemy14LargeLineArakawa : EnemyX4LargeLineArakawa
     protected override void GenerateItemLife()
     {
         GameObject life;
-        life = Instantiate(itemLife) as GameObject;
+        life = Instantiate(itemLife);
         life.transform.position = this.transform.position + SHOOT_POS1;
     }
 }
