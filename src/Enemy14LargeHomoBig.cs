@@ -53,21 +53,21 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
                 GameManagerSe.soundShortBomb();
                 for (float m = -90f; m <= 90f; m += 30f)
                 {
-                    var o = SaitamaUtil.GetEnemyBullet();
-                    o.transform.position = this.transform.position + POS_RIGHT_EYE;
-                    o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                    o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                    o.GetComponent<EnemyBullet>().bulletAngle = wave1angleRight + m;
-                    o.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
-                    o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+                    var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = this.transform.position + POS_RIGHT_EYE;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = wave1angleRight + m;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
 
-                    o = SaitamaUtil.GetEnemyBullet();
-                    o.transform.position = this.transform.position + POS_LEFT_EYE;
-                    o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                    o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                    o.GetComponent<EnemyBullet>().bulletAngle = wave1angleLeft + m;
-                    o.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
-                    o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+                    enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = this.transform.position + POS_LEFT_EYE;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = wave1angleLeft + m;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
                 }
             }
         }
@@ -86,14 +86,14 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
             {
                 for (float n = -4; n <= 4; n += 2)
                 {
-                    float angle0 = SaitamaUtil.getAngle(this.transform.position);
-                    var o = SaitamaUtil.GetEnemyBullet();
-                    o.transform.position = this.transform.position + POS_MOUSE;
-                    o.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                    o.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                    o.GetComponent<EnemyBullet>().bulletAngle = angle0 + m + n;
-                    o.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                    o.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+                    float aimAngle = SaitamaUtil.getAngle(this.transform.position);
+                    var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = this.transform.position + POS_MOUSE;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = aimAngle + m + n;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
                 }
 
             }
@@ -113,12 +113,12 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         // apart, starting at the aimed angle.
         if (wave2Counter == 0)
         {
-            float angle0 = SaitamaUtil.getAngle(this.transform.position);
+            float aimAngle = SaitamaUtil.getAngle(this.transform.position);
             for (float m = 0; m <= 300; m += 60)
             {
-                GameObject n = Instantiate(enemyHomoBullet) as GameObject;
-                n.transform.position = this.transform.position;
-                n.GetComponent<EnemyX4SmallHomoBullet>().moveAngle = angle0 + m;
+                GameObject homoBullet = Instantiate(enemyHomoBullet) as GameObject;
+                homoBullet.transform.position = this.transform.position;
+                homoBullet.GetComponent<EnemyX4SmallHomoBullet>().moveAngle = aimAngle + m;
             }
         }
         // Three aimed 7-bullet fans at frames 10, 30 and 50 of each 120-frame cycle.
@@ -127,14 +127,14 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
             GameManagerSe.soundShortBomb();
             for (float m = -6; m <= 6; m += 2)
             {
-                float angle0 = SaitamaUtil.getAngle(this.transform.position);
-                var n = SaitamaUtil.GetEnemyBullet();
-                n.transform.position = this.transform.position + POS_MOUSE;
-                n.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                n.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                n.GetComponent<EnemyBullet>().bulletAngle = angle0 + m;
-                n.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
-                n.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+                float aimAngle = SaitamaUtil.getAngle(this.transform.position);
+                var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = this.transform.position + POS_MOUSE;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = aimAngle + m;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
             }
         }
         wave2Counter++;
@@ -157,14 +157,14 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             for (int m = 0; m < 5; m++)
             {
-                var n = SaitamaUtil.GetEnemyBullet();
-                n.transform.position = this.transform.position + POS_BOTTOM;
-                n.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
-                n.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                n.GetComponent<EnemyBullet>().gravity = 0.032f;
-                n.GetComponent<EnemyBullet>().speedParabolaX = (float)rnd.NextDouble() * 0.06f - 0.03f;
-                n.GetComponent<EnemyBullet>().speedParabolaY = (float)rnd.NextDouble() * 0.016f + 0.02f;
-                n.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+                var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = this.transform.position + POS_BOTTOM;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                enemyBullet.GetComponent<EnemyBullet>().gravity = 0.032f;
+                enemyBullet.GetComponent<EnemyBullet>().speedParabolaX = (float)rnd.NextDouble() * 0.06f - 0.03f;
+                enemyBullet.GetComponent<EnemyBullet>().speedParabolaY = (float)rnd.NextDouble() * 0.016f + 0.02f;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
             }
         }
         wave3Counter++;
@@ -197,27 +197,27 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         // ビッグ円形
         if (wave4Counter < 60 && wave4Counter % 2 == 0)
         {
-            var n = SaitamaUtil.GetEnemyBullet();
-            n.transform.position = this.transform.position + POS_BACK + Vector3.right * 0.2f;
-            n.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-            n.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-            n.GetComponent<EnemyBullet>().bulletAngle = wave4angle + (wave4Counter * 5 - 60) * wave4PlusMinus;
-            n.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+            var enemyBullet = SaitamaUtil.GetEnemyBullet();
+            enemyBullet.transform.position = this.transform.position + POS_BACK + Vector3.right * 0.2f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+            enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = wave4angle + (wave4Counter * 5 - 60) * wave4PlusMinus;
+            enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
             // Later shots stop sooner: frame 0 stops at 72 and frame 58 stops at 14, so all the
             // bullets stop at about the same moment.
-            n.GetComponent<EnemyBullet>().frameBulletStop = 72 - wave4Counter;
-            n.GetComponent<EnemyBullet>().frameBulletAccel = 10;
-            n.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 72 - wave4Counter;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletAccel = 10;
+            enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
 
-            n = SaitamaUtil.GetEnemyBullet();
-            n.transform.position = this.transform.position + POS_BACK + Vector3.left * 0.2f;
-            n.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-            n.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-            n.GetComponent<EnemyBullet>().bulletAngle = wave4angle + (wave4Counter * 5 + 120) * wave4PlusMinus;
-            n.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
-            n.GetComponent<EnemyBullet>().frameBulletStop = 72 - wave4Counter;
-            n.GetComponent<EnemyBullet>().frameBulletAccel = 10;
-            n.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+            enemyBullet = SaitamaUtil.GetEnemyBullet();
+            enemyBullet.transform.position = this.transform.position + POS_BACK + Vector3.left * 0.2f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+            enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = wave4angle + (wave4Counter * 5 + 120) * wave4PlusMinus;
+            enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 72 - wave4Counter;
+            enemyBullet.GetComponent<EnemyBullet>().frameBulletAccel = 10;
+            enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
         }
 
         // ランダム下方
@@ -225,14 +225,14 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             for (int m = 0; m < 3; m++)
             {
-                var n = SaitamaUtil.GetEnemyBullet();
-                n.transform.position = this.transform.position + POS_BOTTOM;
-                n.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
-                n.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-                n.GetComponent<EnemyBullet>().gravity = 0.032f;
-                n.GetComponent<EnemyBullet>().speedParabolaX = UnityEngine.Random.Range(-0.03f, 0.03f);
-                n.GetComponent<EnemyBullet>().speedParabolaY = UnityEngine.Random.Range(0.02f, 0.032f);
-                n.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+                var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = this.transform.position + POS_BOTTOM;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+                enemyBullet.GetComponent<EnemyBullet>().gravity = 0.032f;
+                enemyBullet.GetComponent<EnemyBullet>().speedParabolaX = UnityEngine.Random.Range(-0.03f, 0.03f);
+                enemyBullet.GetComponent<EnemyBullet>().speedParabolaY = UnityEngine.Random.Range(0.02f, 0.032f);
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
             }
         }
 
@@ -308,21 +308,21 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
                 break;
         }
 
-        GameObject e;
+        GameObject enemy;
         // Above 800 life, only the red helper spawns. Otherwise red comes up 2 times in 3 and blue
         // 1 time in 3.
         switch (enemyRemainLife > 800 ? 0 : rnd.Next(0, 3))
         {
             case 0:
             case 1:
-                e = Instantiate(enemyHomoRed) as GameObject;
-                e.transform.position = pos;
-                e.GetComponent<EnemyX4SmallHomoRed>().moveAngle = angle;
+                enemy = Instantiate(enemyHomoRed) as GameObject;
+                enemy.transform.position = pos;
+                enemy.GetComponent<EnemyX4SmallHomoRed>().moveAngle = angle;
                 break;
             default:
-                e = Instantiate(enemyHomoBlue) as GameObject;
-                e.transform.position = pos;
-                e.GetComponent<EnemyX4SmallHomoBlue>().moveAngle = angle;
+                enemy = Instantiate(enemyHomoBlue) as GameObject;
+                enemy.transform.position = pos;
+                enemy.GetComponent<EnemyX4SmallHomoBlue>().moveAngle = angle;
                 break;
         }
 
@@ -371,14 +371,14 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             if (counterDestroyMode02 % 4 == 0)
             {
-                var k9 = Instantiate(fadeawayEnemySky) as GameObject;
-                k9.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
-                k9.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode02 * 0.03f, 0.8f);
-                k9.GetComponent<Animator>().speed = 2;
-                k9.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-                k9.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
-                k9.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
-                k9.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+                var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+                fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
+                fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode02 * 0.03f, 0.8f);
+                fadeaway.GetComponent<Animator>().speed = 2;
+                fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+                fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
+                fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
+                fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
                 GameManagerSe.soundPoyo();
             }
         }
@@ -419,15 +419,15 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             if (counterDestroyMode01 % 5 == 0)
             {
-                var k9 = Instantiate(fadeawayEnemySky) as GameObject;
-                k9.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
-                k9.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode01 * 0.03f, 0.8f);
-                k9.GetComponent<Animator>().speed = 2;
-                k9.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-                k9.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-                k9.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
-                k9.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
-                k9.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+                var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+                fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
+                fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode01 * 0.03f, 0.8f);
+                fadeaway.GetComponent<Animator>().speed = 2;
+                fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+                fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+                fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
+                fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
+                fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
                 GameManagerSe.soundPoyo();
             }
         }
@@ -435,28 +435,28 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             if (counterDestroyMode01 % 20 == 0)
             {
-                var k9 = Instantiate(fadeawayEnemySky) as GameObject;
-                k9.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
-                k9.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode01 * 0.02f, 1.2f);
-                k9.GetComponent<Animator>().speed = 1.2f;
-                k9.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-                k9.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-                k9.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
-                k9.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
-                k9.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+                var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+                fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
+                fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode01 * 0.02f, 1.2f);
+                fadeaway.GetComponent<Animator>().speed = 1.2f;
+                fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+                fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+                fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
+                fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
+                fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
                 GameManagerSe.soundPoyo();
             }
         }
         else if (counterDestroyMode01 == 150)
         {
-            var k9 = Instantiate(fadeawayEnemySky) as GameObject;
-            k9.transform.position = this.transform.position;
-            k9.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
-            k9.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            k9.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-            k9.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
-            k9.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
-            k9.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+            fadeaway.transform.position = this.transform.position;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1.0f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4.0f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundBossDestroy();
         }
 
