@@ -116,7 +116,7 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
             float aimAngle = SaitamaUtil.getAngle(this.transform.position);
             for (float m = 0; m <= 300; m += 60)
             {
-                GameObject homoBullet = Instantiate(enemyHomoBullet) as GameObject;
+                GameObject homoBullet = Instantiate(enemyHomoBullet);
                 homoBullet.transform.position = this.transform.position;
                 homoBullet.GetComponent<EnemyX4SmallHomoBullet>().moveAngle = aimAngle + m;
             }
@@ -254,25 +254,25 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
     {
         // HOMOBIT
         GameObject enemy;
-        enemy = Instantiate(enemyHomoBit) as GameObject;
+        enemy = Instantiate(enemyHomoBit);
         enemy.transform.position = new Vector3(-2.5f, 4.0f, 0);
         enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_DOWN;
         enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.0f;
         enemy.GetComponent<SpriteRenderer>().sortingOrder = 71;
 
-        enemy = Instantiate(enemyHomoBit) as GameObject;
+        enemy = Instantiate(enemyHomoBit);
         enemy.transform.position = new Vector3(-1.0f, 4.0f, 0);
         enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_LEFT;
         enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.0f;
         enemy.GetComponent<SpriteRenderer>().sortingOrder = 72;
 
-        enemy = Instantiate(enemyHomoBit) as GameObject;
+        enemy = Instantiate(enemyHomoBit);
         enemy.transform.position = new Vector3(1.0f, 4.0f, 0);
         enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_RIGHT;
         enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.3f;
         enemy.GetComponent<SpriteRenderer>().sortingOrder = 73;
 
-        enemy = Instantiate(enemyHomoBit) as GameObject;
+        enemy = Instantiate(enemyHomoBit);
         enemy.transform.position = new Vector3(2.5f, 4.0f, 0);
         enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_DOWN;
         enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.8f;
@@ -315,12 +315,12 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             case 0:
             case 1:
-                enemy = Instantiate(enemyHomoRed) as GameObject;
+                enemy = Instantiate(enemyHomoRed);
                 enemy.transform.position = pos;
                 enemy.GetComponent<EnemyX4SmallHomoRed>().moveAngle = angle;
                 break;
             default:
-                enemy = Instantiate(enemyHomoBlue) as GameObject;
+                enemy = Instantiate(enemyHomoBlue);
                 enemy.transform.position = pos;
                 enemy.GetComponent<EnemyX4SmallHomoBlue>().moveAngle = angle;
                 break;
@@ -371,7 +371,7 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             if (counterDestroyMode02 % 4 == 0)
             {
-                var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+                var fadeaway = Instantiate(fadeawayEnemySky);
                 fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
                 fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode02 * 0.03f, 0.8f);
                 fadeaway.GetComponent<Animator>().speed = 2;
@@ -419,7 +419,7 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             if (counterDestroyMode01 % 5 == 0)
             {
-                var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+                var fadeaway = Instantiate(fadeawayEnemySky);
                 fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
                 fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode01 * 0.03f, 0.8f);
                 fadeaway.GetComponent<Animator>().speed = 2;
@@ -435,7 +435,7 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         {
             if (counterDestroyMode01 % 20 == 0)
             {
-                var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+                var fadeaway = Instantiate(fadeawayEnemySky);
                 fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 4.0f - 2.0f) + Vector3.up * ((float)rnd.NextDouble() * 2.0f);
                 fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + counterDestroyMode01 * 0.02f, 1.2f);
                 fadeaway.GetComponent<Animator>().speed = 1.2f;
@@ -449,7 +449,7 @@ public class Enemy14LargeHomoBig : EnemyX4LargeHomoBig
         }
         else if (counterDestroyMode01 == 150)
         {
-            var fadeaway = Instantiate(fadeawayEnemySky) as GameObject;
+            var fadeaway = Instantiate(fadeawayEnemySky);
             fadeaway.transform.position = this.transform.position;
             fadeaway.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
             fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
