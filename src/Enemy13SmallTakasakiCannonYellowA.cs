@@ -41,7 +41,7 @@ public class Enemy13SmallTakasakiCannonYellowA : EnemyX3SmallTakasakiCannonYello
             return;
         }
 
-        if (this.transform.position.y < -2)
+        if (this.transform.position.y < SUPPRESS_POS_BOTTOM)
         {
             return;	//画面外に出たら何もしない
         }
@@ -104,8 +104,8 @@ public class Enemy13SmallTakasakiCannonYellowA : EnemyX3SmallTakasakiCannonYello
     protected void ShootBulletCore(float speed)
     {
         // 大弾
-        Vector3 posBullet1 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle + 16) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle + 16) * Mathf.PI / 180), 0.0f);
-        Vector3 posBullet2 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle - 16) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle - 16) * Mathf.PI / 180), 0.0f);
+        Vector3 posBullet1 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle + CANNON_ANGLE) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle + CANNON_ANGLE) * Mathf.PI / 180), 0.0f);
+        Vector3 posBullet2 = new Vector3(CANNON_LENGTH * Mathf.Cos((bulletAngle - CANNON_ANGLE) * Mathf.PI / 180), CANNON_LENGTH * Mathf.Sin((bulletAngle - CANNON_ANGLE) * Mathf.PI / 180), 0.0f);
 
         GameObject bullet = SaitamaUtil.GetEnemyBullet();
         bullet.transform.position = this.transform.position + posBullet1;
@@ -133,7 +133,7 @@ public class Enemy13SmallTakasakiCannonYellowA : EnemyX3SmallTakasakiCannonYello
     protected override void DestroyMySelf()
     {
         // パーティクル撒き（今回は砲塔壊れないがエフェクトはそのまま）
-        GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround) as GameObject;
+        GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
         // This runs once per call and destroys the object at once, unlike the staged GreenA
         // sequence.
         bomb.transform.position = this.transform.position + (Vector3.down * 1.0f);
