@@ -68,85 +68,85 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 
     protected void AttackWave1Shoot()
     {
-        float angle;
-		int num;
-		GameObject enemyBullet;
-		EnemyBullet component;
-		float angle2;
-		int num2;
-		GameObject enemyBullet2;
-		EnemyBullet component2;
-		float angle3;
-		int num3;
-		GameObject enemyBullet3;
-		EnemyBullet component3;
-		float angle4;
-		int num4;
-		GameObject enemyBullet4;
-		EnemyBullet component4;
+        float volleyAngle;
+		int volleyOffset;
+		GameObject volleyObject;
+		EnemyBullet volleyBullet;
+		float fan12Angle;
+		int fan12Offset;
+		GameObject fan12Object;
+		EnemyBullet fan12Bullet;
+		float fan18Angle;
+		int fan18Offset;
+		GameObject fan18Object;
+		EnemyBullet fan18Bullet;
+		float fan24Angle;
+		int fan24Offset;
+		GameObject fan24Object;
+		EnemyBullet fan24Bullet;
 		// Fires every 4 frames while the counter is at or below the interval. Each volley is a
 		// 17-bullet fan from -40 to +40 degrees, aimed at the angle from getAngle. With interval
 		// 12 this gives volleys at frames 0, 4, 8 and 12.
 		if (this.wave1Counter <= this.wave1Interval && this.wave1Counter % 4 == 0)
 		{
-			angle = SaitamaUtil.getAngle(base.transform.position);
-			for (num = -40; num <= 40; num += 5)
+			volleyAngle = SaitamaUtil.getAngle(base.transform.position);
+			for (volleyOffset = -40; volleyOffset <= 40; volleyOffset += 5)
 			{
-				enemyBullet = SaitamaUtil.GetEnemyBullet();
-				enemyBullet.transform.position = base.transform.position;
-				component = enemyBullet.GetComponent<EnemyBullet>();
-				component.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				component.hitDepth = 0.1f;
-				component.bulletAngle = angle + num;
-				component.verocityScalar = 0.1f;
-				component.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				volleyObject = SaitamaUtil.GetEnemyBullet();
+				volleyObject.transform.position = base.transform.position;
+				volleyBullet = volleyObject.GetComponent<EnemyBullet>();
+				volleyBullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				volleyBullet.hitDepth = 0.1f;
+				volleyBullet.bulletAngle = volleyAngle + volleyOffset;
+				volleyBullet.verocityScalar = 0.1f;
+				volleyBullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
 		}
 		// Frames interval+3, +4 and +5 each fire a 13-bullet fan. The fans get wider (±12, ±18,
 		// ±24 degrees) and slower (0.07, 0.065, 0.06). Each fan is re-aimed when it fires.
 		if (this.wave1Counter == this.wave1Interval + 3)
 		{
-			angle2 = SaitamaUtil.getAngle(base.transform.position);
-			for (num2 = -12; (float)num2 <= 12f; num2 += 2)
+			fan12Angle = SaitamaUtil.getAngle(base.transform.position);
+			for (fan12Offset = -12; (float)fan12Offset <= 12f; fan12Offset += 2)
 			{
-				enemyBullet2 = SaitamaUtil.GetEnemyBullet();
-				enemyBullet2.transform.position = base.transform.position;
-				component2 = enemyBullet2.GetComponent<EnemyBullet>();
-				component2.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				component2.hitDepth = 0.1f;
-				component2.bulletAngle = angle2 + (float)num2;
-				component2.verocityScalar = 0.07f;
-				component2.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				fan12Object = SaitamaUtil.GetEnemyBullet();
+				fan12Object.transform.position = base.transform.position;
+				fan12Bullet = fan12Object.GetComponent<EnemyBullet>();
+				fan12Bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				fan12Bullet.hitDepth = 0.1f;
+				fan12Bullet.bulletAngle = fan12Angle + (float)fan12Offset;
+				fan12Bullet.verocityScalar = 0.07f;
+				fan12Bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
 		}
 		if (this.wave1Counter == this.wave1Interval + 4)
 		{
-			angle3 = SaitamaUtil.getAngle(base.transform.position);
-			for (num3 = -18; (float)num3 <= 18f; num3 += 3)
+			fan18Angle = SaitamaUtil.getAngle(base.transform.position);
+			for (fan18Offset = -18; (float)fan18Offset <= 18f; fan18Offset += 3)
 			{
-				enemyBullet3 = SaitamaUtil.GetEnemyBullet();
-				enemyBullet3.transform.position = base.transform.position;
-				component3 = enemyBullet3.GetComponent<EnemyBullet>();
-				component3.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				component3.hitDepth = 0.1f;
-				component3.bulletAngle = angle3 + (float)num3;
-				component3.verocityScalar = 0.065f;
-				component3.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				fan18Object = SaitamaUtil.GetEnemyBullet();
+				fan18Object.transform.position = base.transform.position;
+				fan18Bullet = fan18Object.GetComponent<EnemyBullet>();
+				fan18Bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				fan18Bullet.hitDepth = 0.1f;
+				fan18Bullet.bulletAngle = fan18Angle + (float)fan18Offset;
+				fan18Bullet.verocityScalar = 0.065f;
+				fan18Bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
 		}
 		if (this.wave1Counter == this.wave1Interval + 5)
 		{
-			angle4 = SaitamaUtil.getAngle(base.transform.position);
-			for (num4 = -24; (float)num4 <= 24f; num4 += 4)
+			fan24Angle = SaitamaUtil.getAngle(base.transform.position);
+			for (fan24Offset = -24; (float)fan24Offset <= 24f; fan24Offset += 4)
 			{
-				enemyBullet4 = SaitamaUtil.GetEnemyBullet();
-				enemyBullet4.transform.position = base.transform.position;
-				component4 = enemyBullet4.GetComponent<EnemyBullet>();
-				component4.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				component4.hitDepth = 0.1f;
-				component4.bulletAngle = angle4 + (float)num4;
-				component4.verocityScalar = 0.06f;
-				component4.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				fan24Object = SaitamaUtil.GetEnemyBullet();
+				fan24Object.transform.position = base.transform.position;
+				fan24Bullet = fan24Object.GetComponent<EnemyBullet>();
+				fan24Bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				fan24Bullet.hitDepth = 0.1f;
+				fan24Bullet.bulletAngle = fan24Angle + (float)fan24Offset;
+				fan24Bullet.verocityScalar = 0.06f;
+				fan24Bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
 		}
     }
@@ -172,76 +172,76 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 
     protected void AttackWave2Shoot()
     {
-        float angle;
-		int num;
-		GameObject enemyBullet;
-		EnemyBullet component;
-		float angle2;
-		int num2;
-		GameObject enemyBullet2;
-		EnemyBullet component2;
+        float ringAngle;
+		int ringOffset;
+		GameObject ringObject;
+		EnemyBullet ringBullet;
+		float mirrorAngle;
+		int mirrorOffset;
+		GameObject mirrorObject;
+		EnemyBullet mirrorBullet;
 		// A 24-bullet ring spaced 15 degrees apart, starting 7 degrees off the aimed angle. The
 		// frame-180 ring starts at 8 degrees and uses the opposite angle change and spin sign, so
 		// the two rings mirror each other.
 		if (this.wave2Counter == 60)
 		{
-			angle = SaitamaUtil.getAngle(base.transform.position);
-			for (num = 7; num <= 360; num += 15)
+			ringAngle = SaitamaUtil.getAngle(base.transform.position);
+			for (ringOffset = 7; ringOffset <= 360; ringOffset += 15)
 			{
-				enemyBullet = SaitamaUtil.GetEnemyBullet();
-				enemyBullet.transform.position = base.transform.position;
-				component = enemyBullet.GetComponent<EnemyBullet>();
-				component.bulletType = EnemyBullet.BULLET_TYPE.REPLICATE04;
-				component.hitDepth = 0.1f;
-				component.bulletAngle = angle + (float)num;
-				component.verocityScalar = 0.1f;
-				component.bulletAngleNewDiff = 150f;
-				component.bulletAngleNewDiffSpeed = -1f;
-				component.verocityScalarNew = 0.03f;
-				component.frameReplicate = 5;
-				component.frameBulletStop = 15;
-				component.frameBulletAccel = 15;
-				component.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
-				component.pictureNew = EnemyBullet.BULLET_PICTURE.LASER_RED;
+				ringObject = SaitamaUtil.GetEnemyBullet();
+				ringObject.transform.position = base.transform.position;
+				ringBullet = ringObject.GetComponent<EnemyBullet>();
+				ringBullet.bulletType = EnemyBullet.BULLET_TYPE.REPLICATE04;
+				ringBullet.hitDepth = 0.1f;
+				ringBullet.bulletAngle = ringAngle + (float)ringOffset;
+				ringBullet.verocityScalar = 0.1f;
+				ringBullet.bulletAngleNewDiff = 150f;
+				ringBullet.bulletAngleNewDiffSpeed = -1f;
+				ringBullet.verocityScalarNew = 0.03f;
+				ringBullet.frameReplicate = 5;
+				ringBullet.frameBulletStop = 15;
+				ringBullet.frameBulletAccel = 15;
+				ringBullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				ringBullet.pictureNew = EnemyBullet.BULLET_PICTURE.LASER_RED;
 			}
 		}
 		if (this.wave2Counter == 180)
 		{
-			angle2 = SaitamaUtil.getAngle(base.transform.position);
-			for (num2 = 8; num2 <= 360; num2 += 15)
+			mirrorAngle = SaitamaUtil.getAngle(base.transform.position);
+			for (mirrorOffset = 8; mirrorOffset <= 360; mirrorOffset += 15)
 			{
-				enemyBullet2 = SaitamaUtil.GetEnemyBullet();
-				enemyBullet2.transform.position = base.transform.position;
-				component2 = enemyBullet2.GetComponent<EnemyBullet>();
-				component2.bulletType = EnemyBullet.BULLET_TYPE.REPLICATE04;
-				component2.hitDepth = 0.1f;
-				component2.bulletAngle = angle2 + (float)num2;
-				component2.verocityScalar = 0.1f;
-				component2.bulletAngleNewDiff = -150f;
-				component2.bulletAngleNewDiffSpeed = 1f;
-				component2.verocityScalarNew = 0.03f;
-				component2.frameReplicate = 5;
-				component2.frameBulletStop = 15;
-				component2.frameBulletAccel = 15;
-				component2.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
-				component2.pictureNew = EnemyBullet.BULLET_PICTURE.LASER_RED;
+				mirrorObject = SaitamaUtil.GetEnemyBullet();
+				mirrorObject.transform.position = base.transform.position;
+				mirrorBullet = mirrorObject.GetComponent<EnemyBullet>();
+				mirrorBullet.bulletType = EnemyBullet.BULLET_TYPE.REPLICATE04;
+				mirrorBullet.hitDepth = 0.1f;
+				mirrorBullet.bulletAngle = mirrorAngle + (float)mirrorOffset;
+				mirrorBullet.verocityScalar = 0.1f;
+				mirrorBullet.bulletAngleNewDiff = -150f;
+				mirrorBullet.bulletAngleNewDiffSpeed = 1f;
+				mirrorBullet.verocityScalarNew = 0.03f;
+				mirrorBullet.frameReplicate = 5;
+				mirrorBullet.frameBulletStop = 15;
+				mirrorBullet.frameBulletAccel = 15;
+				mirrorBullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				mirrorBullet.pictureNew = EnemyBullet.BULLET_PICTURE.LASER_RED;
 			}
 		}
     }
 
     protected override void DestroyMode01()
     {
-        float num;
+        float alpha;
 		GameObject original;
-		GameObject gameObject;
+		GameObject smallBurst;
 		GameObject original2;
-		GameObject gameObject2;
+		GameObject largeBurst;
 		GameObject original3;
-		GameObject gameObject3;
+		GameObject finalBurst;
 		GameObject original4;
-		GameObject gameObject4;
+		GameObject bombItem;
 		GameObject original5;
-		GameObject gameObject5;
+		GameObject lifeItem;
 		// Bullets are cleared on the first destroy frame, before any effects spawn.
 		if (this.counterDestroyMode01 == 0)
 		{
@@ -260,71 +260,71 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		if (this.counterDestroyMode01 <= 30 && this.counterDestroyMode01 % 5 == 0)
 		{
 			original = base.fadeawayEnemySky;
-			gameObject = (GameObject)Object.Instantiate(original);
-			gameObject.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
+			smallBurst = (GameObject)Object.Instantiate(original);
+			smallBurst.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
 			// The effect scale grows with the frame. Frame 30 gives 1 + 30 * 0.03 = 1.9.
-			gameObject.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.03f, 0.8f);
-			gameObject.GetComponent<Animator>().speed = 2f;
-			gameObject.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-			gameObject.GetComponent<FadeawayEnemy>().revengeMax = 5;
-			gameObject.GetComponent<FadeawayEnemy>().revengeInterval = 8;
-			gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-			gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-			gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-			gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.03f, 0.8f);
+			smallBurst.GetComponent<Animator>().speed = 2f;
+			smallBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			smallBurst.GetComponent<FadeawayEnemy>().revengeMax = 5;
+			smallBurst.GetComponent<FadeawayEnemy>().revengeInterval = 8;
+			smallBurst.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+			smallBurst.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+			smallBurst.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+			smallBurst.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo();
 		}
 		else if (this.counterDestroyMode01 <= 120 && this.counterDestroyMode01 % 20 == 0)
 		{
 			original2 = base.fadeawayEnemySky;
-			gameObject2 = (GameObject)Object.Instantiate(original2);
-			gameObject2.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
-			gameObject2.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.02f, 1.2f);
-			gameObject2.GetComponent<Animator>().speed = 1.2f;
-			gameObject2.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-			gameObject2.GetComponent<FadeawayEnemy>().revengeMax = 10;
-			gameObject2.GetComponent<FadeawayEnemy>().revengeInterval = 5;
-			gameObject2.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-			gameObject2.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-			gameObject2.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-			gameObject2.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			largeBurst = (GameObject)Object.Instantiate(original2);
+			largeBurst.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
+			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.02f, 1.2f);
+			largeBurst.GetComponent<Animator>().speed = 1.2f;
+			largeBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			largeBurst.GetComponent<FadeawayEnemy>().revengeMax = 10;
+			largeBurst.GetComponent<FadeawayEnemy>().revengeInterval = 5;
+			largeBurst.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+			largeBurst.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+			largeBurst.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+			largeBurst.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo();
 		}
 		else if (this.counterDestroyMode01 == 150)
 		{
 			original3 = base.fadeawayEnemySky;
-			gameObject3 = (GameObject)Object.Instantiate(original3);
-			gameObject3.transform.position = base.transform.position;
-			gameObject3.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-			gameObject3.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-			gameObject3.GetComponent<FadeawayEnemy>().revengeMax = 15;
-			gameObject3.GetComponent<FadeawayEnemy>().revengeInterval = 1;
-			gameObject3.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-			gameObject3.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-			gameObject3.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-			gameObject3.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+			finalBurst = (GameObject)Object.Instantiate(original3);
+			finalBurst.transform.position = base.transform.position;
+			finalBurst.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+			finalBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			finalBurst.GetComponent<FadeawayEnemy>().revengeMax = 15;
+			finalBurst.GetComponent<FadeawayEnemy>().revengeInterval = 1;
+			finalBurst.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+			finalBurst.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+			finalBurst.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+			finalBurst.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 			GameManagerSe.soundBossDestroy();
 		}
 		if (this.counterDestroyMode01 >= 120 && this.counterDestroyMode01 < 240)
 		{
 			// Alpha falls linearly from 1 at frame 120 to 1/120 at frame 239. The object is
 			// destroyed at frame 240, before the alpha would reach zero.
-			num = (float)(240 - this.counterDestroyMode01) / 120f;
-			this.transformMadam.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, num);
-			this.transformWing.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, num);
-			this.transformEbifurai.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, num);
+			alpha = (float)(240 - this.counterDestroyMode01) / 120f;
+			this.transformMadam.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
+			this.transformWing.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
+			this.transformEbifurai.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
 		}
 		if (this.counterDestroyMode01 == 90)
 		{
 			original4 = base.itemBomb;
-			gameObject4 = (GameObject)Object.Instantiate(original4);
-			gameObject4.transform.position = base.transform.position;
+			bombItem = (GameObject)Object.Instantiate(original4);
+			bombItem.transform.position = base.transform.position;
 		}
 		if (this.counterDestroyMode01 == 120)
 		{
 			original5 = base.itemLife;
-			gameObject5 = (GameObject)Object.Instantiate(original5);
-			gameObject5.transform.position = base.transform.position;
+			lifeItem = (GameObject)Object.Instantiate(original5);
+			lifeItem.transform.position = base.transform.position;
 		}
 		// The stage flag is set before Destroy, on the last frame this method runs.
 		if (this.counterDestroyMode01 == 240)
