@@ -58,11 +58,11 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
     {
         if (this.wave1Counter <= 30)
         {
-            this.transformEbifurai.localEulerAngles = Vector3.forward * (165f - ((float)this.wave1Counter * 7.5f));
+            this.transformEbifurai.localEulerAngles = Vector3.forward * (165f - (this.wave1Counter * 7.5f));
         }
         if (this.wave1Counter > 30 && this.wave1Counter <= 90)
         {
-            this.transformEbifurai.localEulerAngles = Vector3.forward * (-60f - (float)(this.wave1Counter - 30) * 2.25f);
+            this.transformEbifurai.localEulerAngles = Vector3.forward * (-60f - (this.wave1Counter - 30) * 2.25f);
         }
     }
 
@@ -107,14 +107,14 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		if (this.wave1Counter == this.wave1Interval + 3)
 		{
 			fan12Angle = SaitamaUtil.getAngle(base.transform.position);
-			for (fan12Offset = -12; (float)fan12Offset <= 12f; fan12Offset += 2)
+			for (fan12Offset = -12; fan12Offset <= 12f; fan12Offset += 2)
 			{
 				fan12Object = SaitamaUtil.GetEnemyBullet();
 				fan12Object.transform.position = base.transform.position;
 				fan12Bullet = fan12Object.GetComponent<EnemyBullet>();
 				fan12Bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				fan12Bullet.hitDepth = 0.1f;
-				fan12Bullet.bulletAngle = fan12Angle + (float)fan12Offset;
+				fan12Bullet.bulletAngle = fan12Angle + fan12Offset;
 				fan12Bullet.verocityScalar = 0.07f;
 				fan12Bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
@@ -122,14 +122,14 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		if (this.wave1Counter == this.wave1Interval + 4)
 		{
 			fan18Angle = SaitamaUtil.getAngle(base.transform.position);
-			for (fan18Offset = -18; (float)fan18Offset <= 18f; fan18Offset += 3)
+			for (fan18Offset = -18; fan18Offset <= 18f; fan18Offset += 3)
 			{
 				fan18Object = SaitamaUtil.GetEnemyBullet();
 				fan18Object.transform.position = base.transform.position;
 				fan18Bullet = fan18Object.GetComponent<EnemyBullet>();
 				fan18Bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				fan18Bullet.hitDepth = 0.1f;
-				fan18Bullet.bulletAngle = fan18Angle + (float)fan18Offset;
+				fan18Bullet.bulletAngle = fan18Angle + fan18Offset;
 				fan18Bullet.verocityScalar = 0.065f;
 				fan18Bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
@@ -137,14 +137,14 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		if (this.wave1Counter == this.wave1Interval + 5)
 		{
 			fan24Angle = SaitamaUtil.getAngle(base.transform.position);
-			for (fan24Offset = -24; (float)fan24Offset <= 24f; fan24Offset += 4)
+			for (fan24Offset = -24; fan24Offset <= 24f; fan24Offset += 4)
 			{
 				fan24Object = SaitamaUtil.GetEnemyBullet();
 				fan24Object.transform.position = base.transform.position;
 				fan24Bullet = fan24Object.GetComponent<EnemyBullet>();
 				fan24Bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				fan24Bullet.hitDepth = 0.1f;
-				fan24Bullet.bulletAngle = fan24Angle + (float)fan24Offset;
+				fan24Bullet.bulletAngle = fan24Angle + fan24Offset;
 				fan24Bullet.verocityScalar = 0.06f;
 				fan24Bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
@@ -193,7 +193,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 				ringBullet = ringObject.GetComponent<EnemyBullet>();
 				ringBullet.bulletType = EnemyBullet.BULLET_TYPE.REPLICATE04;
 				ringBullet.hitDepth = 0.1f;
-				ringBullet.bulletAngle = ringAngle + (float)ringOffset;
+				ringBullet.bulletAngle = ringAngle + ringOffset;
 				ringBullet.verocityScalar = 0.1f;
 				ringBullet.bulletAngleNewDiff = 150f;
 				ringBullet.bulletAngleNewDiffSpeed = -1f;
@@ -215,7 +215,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 				mirrorBullet = mirrorObject.GetComponent<EnemyBullet>();
 				mirrorBullet.bulletType = EnemyBullet.BULLET_TYPE.REPLICATE04;
 				mirrorBullet.hitDepth = 0.1f;
-				mirrorBullet.bulletAngle = mirrorAngle + (float)mirrorOffset;
+				mirrorBullet.bulletAngle = mirrorAngle + mirrorOffset;
 				mirrorBullet.verocityScalar = 0.1f;
 				mirrorBullet.bulletAngleNewDiff = -150f;
 				mirrorBullet.bulletAngleNewDiffSpeed = 1f;
@@ -260,10 +260,10 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		if (this.counterDestroyMode01 <= 30 && this.counterDestroyMode01 % 5 == 0)
 		{
 			original = base.fadeawayEnemySky;
-			smallBurst = (GameObject)Object.Instantiate(original);
+			smallBurst = Object.Instantiate(original);
 			smallBurst.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
 			// The effect scale grows with the frame. Frame 30 gives 1 + 30 * 0.03 = 1.9.
-			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.03f, 0.8f);
+			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.03f, 0.8f);
 			smallBurst.GetComponent<Animator>().speed = 2f;
 			smallBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			smallBurst.GetComponent<FadeawayEnemy>().revengeMax = 5;
@@ -277,9 +277,9 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		else if (this.counterDestroyMode01 <= 120 && this.counterDestroyMode01 % 20 == 0)
 		{
 			original2 = base.fadeawayEnemySky;
-			largeBurst = (GameObject)Object.Instantiate(original2);
+			largeBurst = Object.Instantiate(original2);
 			largeBurst.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
-			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.02f, 1.2f);
+			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.02f, 1.2f);
 			largeBurst.GetComponent<Animator>().speed = 1.2f;
 			largeBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			largeBurst.GetComponent<FadeawayEnemy>().revengeMax = 10;
@@ -293,7 +293,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		else if (this.counterDestroyMode01 == 150)
 		{
 			original3 = base.fadeawayEnemySky;
-			finalBurst = (GameObject)Object.Instantiate(original3);
+			finalBurst = Object.Instantiate(original3);
 			finalBurst.transform.position = base.transform.position;
 			finalBurst.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
 			finalBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -309,7 +309,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		{
 			// Alpha falls linearly from 1 at frame 120 to 1/120 at frame 239. The object is
 			// destroyed at frame 240, before the alpha would reach zero.
-			alpha = (float)(240 - this.counterDestroyMode01) / 120f;
+			alpha = (240 - this.counterDestroyMode01) / 120f;
 			this.transformMadam.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
 			this.transformWing.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
 			this.transformEbifurai.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
@@ -317,13 +317,13 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		if (this.counterDestroyMode01 == 90)
 		{
 			original4 = base.itemBomb;
-			bombItem = (GameObject)Object.Instantiate(original4);
+			bombItem = Object.Instantiate(original4);
 			bombItem.transform.position = base.transform.position;
 		}
 		if (this.counterDestroyMode01 == 120)
 		{
 			original5 = base.itemLife;
-			lifeItem = (GameObject)Object.Instantiate(original5);
+			lifeItem = Object.Instantiate(original5);
 			lifeItem.transform.position = base.transform.position;
 		}
 		// The stage flag is set before Destroy, on the last frame this method runs.
