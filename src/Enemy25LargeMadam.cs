@@ -232,15 +232,10 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
     protected override void DestroyMode01()
     {
         float alpha;
-		GameObject original;
 		GameObject smallBurst;
-		GameObject original2;
 		GameObject largeBurst;
-		GameObject original3;
 		GameObject finalBurst;
-		GameObject original4;
 		GameObject bombItem;
-		GameObject original5;
 		GameObject lifeItem;
 		// Bullets are cleared on the first destroy frame, before any effects spawn.
 		if (this.counterDestroyMode01 == 0)
@@ -259,8 +254,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		// only reaches frames 40, 60, 80, 100 and 120, since frame 20 is already taken here.
 		if (this.counterDestroyMode01 <= 30 && this.counterDestroyMode01 % 5 == 0)
 		{
-			original = base.fadeawayEnemySky;
-			smallBurst = Object.Instantiate(original);
+			smallBurst = Object.Instantiate(base.fadeawayEnemySky);
 			smallBurst.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
 			// The effect scale grows with the frame. Frame 30 gives 1 + 30 * 0.03 = 1.9.
 			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.03f, 0.8f);
@@ -276,8 +270,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		}
 		else if (this.counterDestroyMode01 <= 120 && this.counterDestroyMode01 % 20 == 0)
 		{
-			original2 = base.fadeawayEnemySky;
-			largeBurst = Object.Instantiate(original2);
+			largeBurst = Object.Instantiate(base.fadeawayEnemySky);
 			largeBurst.transform.position = base.transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
 			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.02f, 1.2f);
 			largeBurst.GetComponent<Animator>().speed = 1.2f;
@@ -292,8 +285,7 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		}
 		else if (this.counterDestroyMode01 == 150)
 		{
-			original3 = base.fadeawayEnemySky;
-			finalBurst = Object.Instantiate(original3);
+			finalBurst = Object.Instantiate(base.fadeawayEnemySky);
 			finalBurst.transform.position = base.transform.position;
 			finalBurst.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
 			finalBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -316,14 +308,12 @@ public class Enemy25LargeMadam : EnemyX5LargeMadam
 		}
 		if (this.counterDestroyMode01 == 90)
 		{
-			original4 = base.itemBomb;
-			bombItem = Object.Instantiate(original4);
+			bombItem = Object.Instantiate(base.itemBomb);
 			bombItem.transform.position = base.transform.position;
 		}
 		if (this.counterDestroyMode01 == 120)
 		{
-			original5 = base.itemLife;
-			lifeItem = Object.Instantiate(original5);
+			lifeItem = Object.Instantiate(base.itemLife);
 			lifeItem.transform.position = base.transform.position;
 		}
 		// The stage flag is set before Destroy, on the last frame this method runs.
