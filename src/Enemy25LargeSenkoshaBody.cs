@@ -11,13 +11,13 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 
     protected override void DestroyMode01()
     {
-        float num;
+        float fadeProgress;
 		GameObject original;
-		GameObject gameObject;
+		GameObject smallBurst;
 		GameObject original2;
-		GameObject gameObject2;
+		GameObject largeBurst;
 		GameObject original3;
-		GameObject gameObject3;
+		GameObject finalBurst;
 		// Frame 0 sets the barrier and clears small enemies, frame 1 clears bullets and frame 2
 		// fades the music. Each step runs on its own frame.
 		if (this.counterDestroyMode01 == 0)
@@ -38,56 +38,56 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		if (this.counterDestroyMode01 <= 120 && this.counterDestroyMode01 % 5 == 0)
 		{
 			original = base.fadeawayEnemySky;
-			gameObject = (GameObject)Object.Instantiate(original);
-			gameObject.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 2f);
-			gameObject.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.03f, 0.8f);
-			gameObject.GetComponent<Animator>().speed = 2f;
-			gameObject.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-			gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-			gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-			gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
-			gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			smallBurst = (GameObject)Object.Instantiate(original);
+			smallBurst.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 2f);
+			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.03f, 0.8f);
+			smallBurst.GetComponent<Animator>().speed = 2f;
+			smallBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			smallBurst.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+			smallBurst.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+			smallBurst.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
+			smallBurst.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo();
 		}
 		else if (this.counterDestroyMode01 <= 240 && this.counterDestroyMode01 % 20 == 0)
 		{
 			original2 = base.fadeawayEnemySky;
-			gameObject2 = (GameObject)Object.Instantiate(original2);
-			gameObject2.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 1f);
-			gameObject2.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.02f, 1.2f);
-			gameObject2.GetComponent<Animator>().speed = 1.2f;
-			gameObject2.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-			gameObject2.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-			gameObject2.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-			gameObject2.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
-			gameObject2.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			largeBurst = (GameObject)Object.Instantiate(original2);
+			largeBurst.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 1f);
+			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.02f, 1.2f);
+			largeBurst.GetComponent<Animator>().speed = 1.2f;
+			largeBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			largeBurst.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+			largeBurst.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+			largeBurst.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
+			largeBurst.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo();
 		}
 		else if (this.counterDestroyMode01 == 290)
 		{
 			original3 = base.fadeawayEnemySky;
-			gameObject3 = (GameObject)Object.Instantiate(original3);
-			gameObject3.transform.position = base.transform.position + Vector3.up * 0.5f;
-			gameObject3.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-			gameObject3.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-			gameObject3.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-			gameObject3.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-			gameObject3.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
-			gameObject3.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+			finalBurst = (GameObject)Object.Instantiate(original3);
+			finalBurst.transform.position = base.transform.position + Vector3.up * 0.5f;
+			finalBurst.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+			finalBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			finalBurst.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+			finalBurst.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+			finalBurst.GetComponent<FadeawayEnemy>().coinRangeMax = 6f;
+			finalBurst.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 			GameManagerSe.soundBossDestroy();
 		}
 		if (this.counterDestroyMode01 >= 240)
 		{
 			// Alpha goes from 1 at frame 240 to 1/120 at frame 359. The object is destroyed at
 			// frame 360.
-			num = (float)(this.counterDestroyMode01 - 240) / 120f;
-			base.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - num);
+			fadeProgress = (float)(this.counterDestroyMode01 - 240) / 120f;
+			base.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - fadeProgress);
 		}
 		if (this.counterDestroyMode01 == 140)
 		{
 			GameObject itemLife = base.itemLife;
-			GameObject gameObject4 = (GameObject)Object.Instantiate(itemLife);
-			gameObject4.transform.position = base.transform.position;
+			GameObject lifeItem = (GameObject)Object.Instantiate(itemLife);
+			lifeItem.transform.position = base.transform.position;
 		}
 		if (this.counterDestroyMode01 == 150)
 		{
@@ -108,9 +108,9 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 
     private void StartNewArea()
     {
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage25B"));
+        GameObject stageManager = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage25B"));
         // Sets a fixed name so the instance does not carry Unity's "(Clone)" suffix.
-        gameObject.name = "GameManagerStage25B";
+        stageManager.name = "GameManagerStage25B";
         GameManagerAudio.PlayStage5B();
     }
 }
