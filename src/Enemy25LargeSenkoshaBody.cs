@@ -38,9 +38,9 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		if (this.counterDestroyMode01 <= 120 && this.counterDestroyMode01 % 5 == 0)
 		{
 			original = base.fadeawayEnemySky;
-			smallBurst = (GameObject)Object.Instantiate(original);
+			smallBurst = Object.Instantiate(original);
 			smallBurst.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 2f);
-			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.03f, 0.8f);
+			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.03f, 0.8f);
 			smallBurst.GetComponent<Animator>().speed = 2f;
 			smallBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			smallBurst.GetComponent<FadeawayEnemy>().coinCountBase = 1;
@@ -52,9 +52,9 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		else if (this.counterDestroyMode01 <= 240 && this.counterDestroyMode01 % 20 == 0)
 		{
 			original2 = base.fadeawayEnemySky;
-			largeBurst = (GameObject)Object.Instantiate(original2);
+			largeBurst = Object.Instantiate(original2);
 			largeBurst.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 1f);
-			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + (float)this.counterDestroyMode01 * 0.02f, 1.2f);
+			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.02f, 1.2f);
 			largeBurst.GetComponent<Animator>().speed = 1.2f;
 			largeBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			largeBurst.GetComponent<FadeawayEnemy>().coinCountBase = 4;
@@ -66,7 +66,7 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		else if (this.counterDestroyMode01 == 290)
 		{
 			original3 = base.fadeawayEnemySky;
-			finalBurst = (GameObject)Object.Instantiate(original3);
+			finalBurst = Object.Instantiate(original3);
 			finalBurst.transform.position = base.transform.position + Vector3.up * 0.5f;
 			finalBurst.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
 			finalBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -80,13 +80,13 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		{
 			// Alpha goes from 1 at frame 240 to 1/120 at frame 359. The object is destroyed at
 			// frame 360.
-			fadeProgress = (float)(this.counterDestroyMode01 - 240) / 120f;
+			fadeProgress = (this.counterDestroyMode01 - 240) / 120f;
 			base.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - fadeProgress);
 		}
 		if (this.counterDestroyMode01 == 140)
 		{
 			GameObject itemLife = base.itemLife;
-			GameObject lifeItem = (GameObject)Object.Instantiate(itemLife);
+			GameObject lifeItem = Object.Instantiate(itemLife);
 			lifeItem.transform.position = base.transform.position;
 		}
 		if (this.counterDestroyMode01 == 150)
