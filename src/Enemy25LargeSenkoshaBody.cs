@@ -12,11 +12,8 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
     protected override void DestroyMode01()
     {
         float fadeProgress;
-		GameObject original;
 		GameObject smallBurst;
-		GameObject original2;
 		GameObject largeBurst;
-		GameObject original3;
 		GameObject finalBurst;
 		// Frame 0 sets the barrier and clears small enemies, frame 1 clears bullets and frame 2
 		// fades the music. Each step runs on its own frame.
@@ -37,8 +34,7 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		// at frames 140 to 240, every 20 frames.
 		if (this.counterDestroyMode01 <= 120 && this.counterDestroyMode01 % 5 == 0)
 		{
-			original = base.fadeawayEnemySky;
-			smallBurst = Object.Instantiate(original);
+			smallBurst = Object.Instantiate(base.fadeawayEnemySky);
 			smallBurst.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 2f);
 			smallBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.03f, 0.8f);
 			smallBurst.GetComponent<Animator>().speed = 2f;
@@ -51,8 +47,7 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		}
 		else if (this.counterDestroyMode01 <= 240 && this.counterDestroyMode01 % 20 == 0)
 		{
-			original2 = base.fadeawayEnemySky;
-			largeBurst = Object.Instantiate(original2);
+			largeBurst = Object.Instantiate(base.fadeawayEnemySky);
 			largeBurst.transform.position = base.transform.position + Vector3.right * ((float)this.rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)this.rnd.NextDouble() * 1f);
 			largeBurst.GetComponent<FadeawayEnemySky>().setParam(1f + this.counterDestroyMode01 * 0.02f, 1.2f);
 			largeBurst.GetComponent<Animator>().speed = 1.2f;
@@ -65,8 +60,7 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		}
 		else if (this.counterDestroyMode01 == 290)
 		{
-			original3 = base.fadeawayEnemySky;
-			finalBurst = Object.Instantiate(original3);
+			finalBurst = Object.Instantiate(base.fadeawayEnemySky);
 			finalBurst.transform.position = base.transform.position + Vector3.up * 0.5f;
 			finalBurst.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
 			finalBurst.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -85,8 +79,7 @@ public class Enemy25LargeSenkoshaBody : EnemyX5LargeSenkoshaBody
 		}
 		if (this.counterDestroyMode01 == 140)
 		{
-			GameObject itemLife = base.itemLife;
-			GameObject lifeItem = Object.Instantiate(itemLife);
+			GameObject lifeItem = Object.Instantiate(base.itemLife);
 			lifeItem.transform.position = base.transform.position;
 		}
 		if (this.counterDestroyMode01 == 150)
