@@ -73,9 +73,9 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 
     protected void AttackWave1Shoot()
     {
-        int num;
+        int angleOffset;
 		GameObject enemyBullet;
-		EnemyBullet component;
+		EnemyBullet bullet;
 		if (this.wave1Counter == 0)
 		{
 			// Picks one random heading per volley, within ±60 degrees of the aim. All four shots
@@ -87,16 +87,16 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 		// (0.1, 0.09, 0.08, 0.07), so the shots bunch into a stream.
 		if (this.wave1Counter <= 6 && this.wave1Counter % 2 == 0)
 		{
-			for (num = -5; num <= 5; num += 5)
+			for (angleOffset = -5; angleOffset <= 5; angleOffset += 5)
 			{
 				enemyBullet = SaitamaUtil.GetEnemyBullet();
 				enemyBullet.transform.position = base.transform.position;
-				component = enemyBullet.GetComponent<EnemyBullet>();
-				component.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				component.hitDepth = 0.1f;
-				component.bulletAngle = this.wave1Angle + (float)num;
-				component.verocityScalar = 0.1f - (float)this.wave1Counter * 0.005f;
-				component.setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+				bullet = enemyBullet.GetComponent<EnemyBullet>();
+				bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				bullet.hitDepth = 0.1f;
+				bullet.bulletAngle = this.wave1Angle + (float)angleOffset;
+				bullet.verocityScalar = 0.1f - (float)this.wave1Counter * 0.005f;
+				bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
 			}
 		}
     }
@@ -130,15 +130,15 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 		GameManagerSe.soundShortBomb();
 		for (int i = 0; i < 360; i += 30)
 		{
-			Vector3 a = new Vector3(Mathf.Cos((float)i * 0.0174532924f) * 0.5f, Mathf.Sin((float)i * 0.0174532924f) * 0.5f, 0f);
+			Vector3 ringOffset = new Vector3(Mathf.Cos((float)i * 0.0174532924f) * 0.5f, Mathf.Sin((float)i * 0.0174532924f) * 0.5f, 0f);
 			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
-			enemyBullet.transform.position = base.transform.position + a;
-			EnemyBullet component = enemyBullet.GetComponent<EnemyBullet>();
-			component.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-			component.hitDepth = 0.1f;
-			component.bulletAngle = angle;
-			component.verocityScalar = 0.07f;
-			component.setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+			enemyBullet.transform.position = base.transform.position + ringOffset;
+			EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
+			bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+			bullet.hitDepth = 0.1f;
+			bullet.bulletAngle = angle;
+			bullet.verocityScalar = 0.07f;
+			bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
 		}
     }
 
@@ -173,28 +173,28 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 			{
 				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
 				enemyBullet.transform.position = base.transform.position;
-				EnemyBullet component = enemyBullet.GetComponent<EnemyBullet>();
-				component.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				component.hitDepth = 0.1f;
-				component.bulletAngle = (float)i;
-				component.verocityScalar = Enemy25LargeMarimo.SPEED_MOVE_WAVE1;
-				component.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
+				bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				bullet.hitDepth = 0.1f;
+				bullet.bulletAngle = (float)i;
+				bullet.verocityScalar = Enemy25LargeMarimo.SPEED_MOVE_WAVE1;
+				bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
 		}
 		else
 		{
 			for (int j = 0; j < 360; j += 20)
 			{
-				GameObject enemyBullet2 = SaitamaUtil.GetEnemyBullet();
-				enemyBullet2.transform.position = base.transform.position;
-				EnemyBullet component2 = enemyBullet2.GetComponent<EnemyBullet>();
-				component2.bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
-				component2.hitDepth = 0.1f;
-				component2.bulletAngle = (float)j;
-				component2.verocityScalar = 0.08f;
-				component2.verocityScalarNew = 0.1f;
-				component2.frameBulletStop = 20;
-				component2.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+				enemyBullet.transform.position = base.transform.position;
+				EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
+				bullet.bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+				bullet.hitDepth = 0.1f;
+				bullet.bulletAngle = (float)j;
+				bullet.verocityScalar = 0.08f;
+				bullet.verocityScalarNew = 0.1f;
+				bullet.frameBulletStop = 20;
+				bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
 		}
     }
@@ -231,20 +231,20 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
     {
         GameManagerSe.soundShortBomb();
 		// Random heading between 195 and 345 degrees.
-		float num = (float)this.rnd.NextDouble() * 150f + 195f;
+		float heading = (float)this.rnd.NextDouble() * 150f + 195f;
 		GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = base.transform.position;
-		EnemyBullet component = enemyBullet.GetComponent<EnemyBullet>();
-		component.bulletType = EnemyBullet.BULLET_TYPE.ARAMAKI01;
-		component.hitDepth = 0.1f;
-		component.bulletAngle = num;
-		component.verocityScalar = 0.1f;
-		component.frameBulletStop = 0;
-		component.frameBulletAccel = 30;
-		component.frameReplicate = frameReplicate;
-		component.verocityScalarNew = 0.03f;
-		component.setBulletPicture(EnemyBullet.BULLET_PICTURE.ARAMAKI);
-		component.pictureNew = EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE;
+		EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
+		bullet.bulletType = EnemyBullet.BULLET_TYPE.ARAMAKI01;
+		bullet.hitDepth = 0.1f;
+		bullet.bulletAngle = heading;
+		bullet.verocityScalar = 0.1f;
+		bullet.frameBulletStop = 0;
+		bullet.frameBulletAccel = 30;
+		bullet.frameReplicate = frameReplicate;
+		bullet.verocityScalarNew = 0.03f;
+		bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.ARAMAKI);
+		bullet.pictureNew = EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE;
     }
 
     protected override void AttackWave5()
@@ -269,15 +269,15 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
     {
         GameManagerSe.soundShortBomb();
 		// Random heading between -70 and 250 degrees.
-		float num = (float)this.rnd.NextDouble() * 320f - 70f;
+		float heading = (float)this.rnd.NextDouble() * 320f - 70f;
 		GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = base.transform.position;
-		EnemyBullet component = enemyBullet.GetComponent<EnemyBullet>();
-		component.bulletType = EnemyBullet.BULLET_TYPE.ARAMAKI03;
-		component.hitDepth = 0.1f;
-		component.bulletAngle = num;
-		component.verocityScalar = Enemy25LargeMarimo.SPEED_MOVE_WAVE1;
-		component.setBulletPicture(EnemyBullet.BULLET_PICTURE.ARAMAKI);
+		EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
+		bullet.bulletType = EnemyBullet.BULLET_TYPE.ARAMAKI03;
+		bullet.hitDepth = 0.1f;
+		bullet.bulletAngle = heading;
+		bullet.verocityScalar = Enemy25LargeMarimo.SPEED_MOVE_WAVE1;
+		bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.ARAMAKI);
     }
 
     protected override void AttackWave6()
@@ -334,12 +334,12 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 		}
 		GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
 		enemyBullet.transform.position = base.transform.position;
-		EnemyBullet component = enemyBullet.GetComponent<EnemyBullet>();
-		component.bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
-		component.hitDepth = 0.1f;
-		component.gravity = 0.04f;
-		component.speedParabolaX = (float)this.rnd.NextDouble() * 0.04f - 0.02f;
-		component.speedParabolaY = 0.04f;
-		component.setBulletPicture(picture);
+		EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
+		bullet.bulletType = EnemyBullet.BULLET_TYPE.PARABOLA;
+		bullet.hitDepth = 0.1f;
+		bullet.gravity = 0.04f;
+		bullet.speedParabolaX = (float)this.rnd.NextDouble() * 0.04f - 0.02f;
+		bullet.speedParabolaY = 0.04f;
+		bullet.setBulletPicture(picture);
     }
 }
