@@ -94,8 +94,8 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 				bullet = enemyBullet.GetComponent<EnemyBullet>();
 				bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				bullet.hitDepth = 0.1f;
-				bullet.bulletAngle = this.wave1Angle + (float)angleOffset;
-				bullet.verocityScalar = 0.1f - (float)this.wave1Counter * 0.005f;
+				bullet.bulletAngle = this.wave1Angle + angleOffset;
+				bullet.verocityScalar = 0.1f - this.wave1Counter * 0.005f;
 				bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
 			}
 		}
@@ -130,7 +130,7 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 		GameManagerSe.soundShortBomb();
 		for (int i = 0; i < 360; i += 30)
 		{
-			Vector3 ringOffset = new Vector3(Mathf.Cos((float)i * 0.0174532924f) * 0.5f, Mathf.Sin((float)i * 0.0174532924f) * 0.5f, 0f);
+			Vector3 ringOffset = new Vector3(Mathf.Cos(i * 0.0174532924f) * 0.5f, Mathf.Sin(i * 0.0174532924f) * 0.5f, 0f);
 			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
 			enemyBullet.transform.position = base.transform.position + ringOffset;
 			EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
@@ -176,7 +176,7 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 				EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
 				bullet.bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				bullet.hitDepth = 0.1f;
-				bullet.bulletAngle = (float)i;
+				bullet.bulletAngle = i;
 				bullet.verocityScalar = Enemy25LargeMarimo.SPEED_MOVE_WAVE1;
 				bullet.setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 			}
@@ -190,7 +190,7 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
 				EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
 				bullet.bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
 				bullet.hitDepth = 0.1f;
-				bullet.bulletAngle = (float)j;
+				bullet.bulletAngle = j;
 				bullet.verocityScalar = 0.08f;
 				bullet.verocityScalarNew = 0.1f;
 				bullet.frameBulletStop = 20;
