@@ -124,13 +124,13 @@ public class Enemy25LargeMarimo : EnemyX5LargeMarimo
     protected void AttackWave2Shoot()
     {
         // All 12 bullets share this one heading and start 0.5 units out on a circle. The ring
-        // travels as a whole rather than spreading. The 0.0174532924 factor below converts degrees
+        // travels as a whole rather than spreading. The Mathf.Deg2Rad factor below converts degrees
         // to radians.
         float angle = SaitamaUtil.getAngle(base.transform.position) + (float)this.rnd.NextDouble() * 140f - 70f;
 		GameManagerSe.soundShortBomb();
 		for (int i = 0; i < 360; i += 30)
 		{
-			Vector3 ringOffset = new Vector3(Mathf.Cos(i * 0.0174532924f) * 0.5f, Mathf.Sin(i * 0.0174532924f) * 0.5f, 0f);
+			Vector3 ringOffset = new Vector3(Mathf.Cos(i * Mathf.Deg2Rad) * 0.5f, Mathf.Sin(i * Mathf.Deg2Rad) * 0.5f, 0f);
 			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
 			enemyBullet.transform.position = base.transform.position + ringOffset;
 			EnemyBullet bullet = enemyBullet.GetComponent<EnemyBullet>();
