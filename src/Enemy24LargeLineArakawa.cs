@@ -34,8 +34,8 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
         if (bulletCounter1 <= 25 && bulletCounter1 % 5 == 0)
         {
             GameManagerSe.soundShortBomb();
-            var num = Random.Range(0, 2);
-            if (num == 0)
+            var ringType = Random.Range(0, 2);
+            if (ringType == 0)
             {
                 for (var i = 0; i < 360; i += 15)
                 {
@@ -53,15 +53,15 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
             {
                 for (var j = 0; j < 360; j += 15)
                 {
-                    var enemyBullet2 = SaitamaUtil.GetEnemyBullet();
-                    enemyBullet2.transform.position = transform.position + SHOOT_POS1;
-                    enemyBullet2.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
-                    enemyBullet2.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                    enemyBullet2.GetComponent<EnemyBullet>().bulletAngle = j;
-                    enemyBullet2.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                    enemyBullet2.GetComponent<EnemyBullet>().verocityScalarNew = 0.1f;
-                    enemyBullet2.GetComponent<EnemyBullet>().frameBulletStop = 20;
-                    enemyBullet2.GetComponent<EnemyBullet>().setBulletPicture(
+                    var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = transform.position + SHOOT_POS1;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = j;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalarNew = 0.1f;
+                    enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 20;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(
                         EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
                 }
             }
@@ -73,8 +73,8 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
 
     protected override void AttackWave2()
     {
-        var num = 1;
-        var vector = Vector3.one;
+        var spinSign = 1;
+        var shootPos = Vector3.one;
         // Cycles pick the muzzle and spin direction in a fixed order; from cycle 13 on the default
         // case always applies.
         switch (bulletWave2)
@@ -82,26 +82,26 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
             case 0:
             case 2:
             case 6:
-                num = 1;
-                vector = SHOOT_POS2;
+                spinSign = 1;
+                shootPos = SHOOT_POS2;
                 break;
             case 1:
             case 3:
             case 5:
             case 9:
-                num = -1;
-                vector = SHOOT_POS3;
+                spinSign = -1;
+                shootPos = SHOOT_POS3;
                 break;
             case 4:
             case 8:
             case 10:
             case 12:
-                num = 1;
-                vector = SHOOT_POS4;
+                spinSign = 1;
+                shootPos = SHOOT_POS4;
                 break;
             default:
-                num = -1;
-                vector = SHOOT_POS5;
+                spinSign = -1;
+                shootPos = SHOOT_POS5;
                 break;
         }
 
@@ -112,10 +112,10 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
             for (var i = 0f; i < 360f; i += 45f)
             {
                 var enemyBullet = SaitamaUtil.GetEnemyBullet();
-                enemyBullet.transform.position = transform.position + vector;
+                enemyBullet.transform.position = transform.position + shootPos;
                 enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
                 enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = (i + bulletCounter2 * 1.5f) * num;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = (i + bulletCounter2 * 1.5f) * spinSign;
                 enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
                 enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 30;
                 enemyBullet.GetComponent<EnemyBullet>().frameBulletStopDuration = 42;
@@ -128,14 +128,14 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
             // counter shift of 32 makes its turn start 3 degrees back.
             for (var j = 22.5f; j < 360f; j += 45f)
             {
-                var enemyBullet2 = SaitamaUtil.GetEnemyBullet();
-                enemyBullet2.transform.position = transform.position + vector;
-                enemyBullet2.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                enemyBullet2.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                enemyBullet2.GetComponent<EnemyBullet>().bulletAngle =
-                    (j + (bulletCounter2 - 32) * 1.5f) * num;
-                enemyBullet2.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                enemyBullet2.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+                var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = transform.position + shootPos;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle =
+                    (j + (bulletCounter2 - 32) * 1.5f) * spinSign;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
             }
         }
 
@@ -176,23 +176,23 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
         EnemyBullet.BULLET_PICTURE color)
     {
         // Brings the aim, less 270, into -180..180 so its size scales the spread; e.g. angle 0 at
-        // counter 60 gives -300, then 60, so num2 is 1/3.
-        var num = angle - counter * angleRatio - 270f;
+        // counter 60 gives -300, then 60, so tiltRatio is 1/3.
+        var relativeAngle = angle - counter * angleRatio - 270f;
 
-        while (num < -180f) num += 360f;
+        while (relativeAngle < -180f) relativeAngle += 360f;
 
-        var num2 = Mathf.Abs(num / 180f);
+        var tiltRatio = Mathf.Abs(relativeAngle / 180f);
         for (var i = 0; i <= 4; i++)
         {
-            // Each of the 5 bullets waits longer before moving; with num2 of 1/3 the step is 9
+            // Each of the 5 bullets waits longer before moving; with tiltRatio of 1/3 the step is 9
             // frames, so 0, 9, 18, 27, 36.
-            var frameBulletStopDuration = (int) (2f + num2 * 22f) * i;
-            var angle2 = (3f - num2 * 4f) * i;
+            var frameBulletStopDuration = (int) (2f + tiltRatio * 22f) * i;
+            var angleOffset = (3f - tiltRatio * 4f) * i;
             var enemyBullet = SaitamaUtil.GetEnemyBullet();
             enemyBullet.transform.position = transform.position + SHOOT_POS1;
             enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
             enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + angle2;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + angleOffset;
             enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
             enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
             enemyBullet.GetComponent<EnemyBullet>().frameBulletStopDuration = frameBulletStopDuration;
@@ -203,22 +203,22 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
     private void ShootBullet03Unit02(int counter, float angle, float angleRatio,
         EnemyBullet.BULLET_PICTURE color)
     {
-        var num = angle - counter * angleRatio - 270f;
+        var relativeAngle = angle - counter * angleRatio - 270f;
 
-        while (num < -180f) num += 360f;
+        while (relativeAngle < -180f) relativeAngle += 360f;
 
-        var num2 = Mathf.Abs(num / 180f);
+        var tiltRatio = Mathf.Abs(relativeAngle / 180f);
         for (var i = 0; i <= 3; i++)
         {
-            // Mirror of Unit01 with 4 bullets: delay steps shrink and angle steps grow as num2
+            // Mirror of Unit01 with 4 bullets: delay steps shrink and angle steps grow as tiltRatio
             // rises.
-            var frameBulletStopDuration = (int) (24f - 22f * num2) * i;
-            var angle2 = (-0.1f + num2 * 4f) * i;
+            var frameBulletStopDuration = (int) (24f - 22f * tiltRatio) * i;
+            var angleOffset = (-0.1f + tiltRatio * 4f) * i;
             var enemyBullet = SaitamaUtil.GetEnemyBullet();
             enemyBullet.transform.position = transform.position + SHOOT_POS1;
             enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.STOP;
             enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + angle2;
+            enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle - counter * angleRatio + angleOffset;
             enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
             enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
             enemyBullet.GetComponent<EnemyBullet>().frameBulletStopDuration = frameBulletStopDuration;
@@ -228,39 +228,39 @@ public class Enemy24LargeLineArakawa : EnemyX4LargeLineArakawa
 
     protected override GameObject GenerateFadeAway()
     {
-        var gameObject = Instantiate(fadeawayEnemySky);
+        var effect = Instantiate(fadeawayEnemySky);
         // Small explosions scatter within 2.5 units left or right and 1 unit up or down of the
         // boss.
-        gameObject.transform.position = transform.position + Vector3.right * ((float) rnd.NextDouble() * 5f - 2.5f) +
+        effect.transform.position = transform.position + Vector3.right * ((float) rnd.NextDouble() * 5f - 2.5f) +
                                         Vector3.up * ((float) rnd.NextDouble() * 2f - 1f);
-        gameObject.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 3;
-        gameObject.GetComponent<FadeawayEnemy>().revengeInterval = 5;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
-        return gameObject;
+        effect.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 3;
+        effect.GetComponent<FadeawayEnemy>().revengeInterval = 5;
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        return effect;
     }
 
     protected override GameObject GenerateFadeAwayLarge()
     {
-        var gameObject = Instantiate(fadeawayEnemySky);
-        gameObject.transform.position = transform.position + SHOOT_POS1;
-        gameObject.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 15;
-        gameObject.GetComponent<FadeawayEnemy>().revengeInterval = 2;
-        gameObject.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
-        return gameObject;
+        var effect = Instantiate(fadeawayEnemySky);
+        effect.transform.position = transform.position + SHOOT_POS1;
+        effect.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 15;
+        effect.GetComponent<FadeawayEnemy>().revengeInterval = 2;
+        effect.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1.5f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+        return effect;
     }
 
     protected override void GenerateItemLife()
     {
-        var gameObject = Instantiate(itemLife);
-        gameObject.transform.position = transform.position + SHOOT_POS1;
+        var lifeItem = Instantiate(itemLife);
+        lifeItem.transform.position = transform.position + SHOOT_POS1;
     }
 }
