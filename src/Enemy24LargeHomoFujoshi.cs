@@ -59,14 +59,14 @@ public class Enemy24LargeHomoFujoshi : EnemyX4LargeHomoFujoshi
         // volley from the second emitter.
         if (wave1Counter <= 30 && wave1Counter % 3 == 0)
         {
-            var angle = SaitamaUtil.getAngle(rndTransform2.position);
-            for (var angle2 = -40; angle2 <= 40; angle2 += 20)
+            var aimAngle = SaitamaUtil.getAngle(rndTransform2.position);
+            for (var angleOffset = -40; angleOffset <= 40; angleOffset += 20)
             {
                 var enemyBullet = SaitamaUtil.GetEnemyBullet();
                 enemyBullet.transform.position = rndTransform2.position;
                 enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
                 enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle + angle2;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = aimAngle + angleOffset;
                 enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.15f;
                 enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
                 enemyBullet.GetComponent<EnemyBullet>().frameBulletAccel = 60;
@@ -78,17 +78,17 @@ public class Enemy24LargeHomoFujoshi : EnemyX4LargeHomoFujoshi
         // the angle fixed on frame 0.
         if (wave1Counter < 60 && wave1Counter % 8 == 0)
         {
-            for (var angle3 = -70; angle3 <= 70; angle3 += 70)
+            for (var angleOffset = -70; angleOffset <= 70; angleOffset += 70)
             {
-                var enemyBullet2 = SaitamaUtil.GetEnemyBullet();
-                enemyBullet2.transform.position = rndTransform1.position;
-                enemyBullet2.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-                enemyBullet2.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                enemyBullet2.GetComponent<EnemyBullet>().bulletAngle = wave1Angle + angle3;
-                enemyBullet2.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                enemyBullet2.GetComponent<EnemyBullet>().frameBulletStop = 0;
-                enemyBullet2.GetComponent<EnemyBullet>().frameBulletAccel = 30;
-                enemyBullet2.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+                var enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = rndTransform1.position;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = wave1Angle + angleOffset;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 0;
+                enemyBullet.GetComponent<EnemyBullet>().frameBulletAccel = 30;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
             }
         }
 
@@ -332,10 +332,10 @@ public class Enemy24LargeHomoFujoshi : EnemyX4LargeHomoFujoshi
         var x = (float) (rnd.NextDouble() - 0.5) * 5.6f;
         var y = (float) (rnd.NextDouble() - 0.5) * 2f + 3f;
         var angle = (float) rnd.NextDouble() * 360f;
-        var gameObject = Instantiate(enemy24HomoShadow);
-        gameObject.transform.position = new Vector3(x, y, 0f);
-        gameObject.GetComponent<Enemy24SmallHomoShadow>().bulletAngle = angle;
-        gameObject.GetComponent<Enemy24SmallHomoShadow>().shotDirectoin =
+        var shadow = Instantiate(enemy24HomoShadow);
+        shadow.transform.position = new Vector3(x, y, 0f);
+        shadow.GetComponent<Enemy24SmallHomoShadow>().bulletAngle = angle;
+        shadow.GetComponent<Enemy24SmallHomoShadow>().shotDirectoin =
             Enemy24SmallHomoShadow.SHOT_DIRECTION.LEFT;
     }
 
@@ -344,10 +344,10 @@ public class Enemy24LargeHomoFujoshi : EnemyX4LargeHomoFujoshi
         var x = (float) (rnd.NextDouble() - 0.5) * 5.6f;
         var y = (float) (rnd.NextDouble() - 0.5) * 2f + 3f;
         var angle = (float) rnd.NextDouble() * 360f;
-        var gameObject = Instantiate(enemy24HomoShadow);
-        gameObject.transform.position = new Vector3(x, y, 0f);
-        gameObject.GetComponent<Enemy24SmallHomoShadow>().bulletAngle = angle;
-        gameObject.GetComponent<Enemy24SmallHomoShadow>().shotDirectoin =
+        var shadow = Instantiate(enemy24HomoShadow);
+        shadow.transform.position = new Vector3(x, y, 0f);
+        shadow.GetComponent<Enemy24SmallHomoShadow>().bulletAngle = angle;
+        shadow.GetComponent<Enemy24SmallHomoShadow>().shotDirectoin =
             Enemy24SmallHomoShadow.SHOT_DIRECTION.RIGHT;
     }
 
@@ -385,19 +385,19 @@ public class Enemy24LargeHomoFujoshi : EnemyX4LargeHomoFujoshi
 
     private void AttackWave5Left(float angle, float shootAngle)
     {
-        var gameObject = Instantiate(enemy24HomoWange);
-        gameObject.GetComponent<Enemy24SmallHomoWange>().angle = angle;
-        gameObject.GetComponent<Enemy24SmallHomoWange>().shootAngle = shootAngle;
-        gameObject.GetComponent<Enemy24SmallHomoWange>().rotateDirection =
+        var wange = Instantiate(enemy24HomoWange);
+        wange.GetComponent<Enemy24SmallHomoWange>().angle = angle;
+        wange.GetComponent<Enemy24SmallHomoWange>().shootAngle = shootAngle;
+        wange.GetComponent<Enemy24SmallHomoWange>().rotateDirection =
             Enemy24SmallHomoWange.ROTATE_DIRECTION.LEFT;
     }
 
     private void AttackWave5Right(float angle, float shootAngle)
     {
-        var gameObject = Instantiate(enemy24HomoWange);
-        gameObject.GetComponent<Enemy24SmallHomoWange>().angle = angle;
-        gameObject.GetComponent<Enemy24SmallHomoWange>().shootAngle = shootAngle;
-        gameObject.GetComponent<Enemy24SmallHomoWange>().rotateDirection =
+        var wange = Instantiate(enemy24HomoWange);
+        wange.GetComponent<Enemy24SmallHomoWange>().angle = angle;
+        wange.GetComponent<Enemy24SmallHomoWange>().shootAngle = shootAngle;
+        wange.GetComponent<Enemy24SmallHomoWange>().rotateDirection =
             Enemy24SmallHomoWange.ROTATE_DIRECTION.RIGHT;
     }
 
