@@ -81,49 +81,49 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
             // counter 58 it is about 15.48.
             wave1Angle += 15f + wave1Counter/600f * 5;
 
-            GameObject gameObject01 = SaitamaUtil.GetEnemyBullet();
-            gameObject01.transform.position = transform.position + POS_CENTER;
-            gameObject01.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-            gameObject01.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-            gameObject01.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
-            gameObject01.GetComponent<EnemyBullet>().verocityScalar = 0.058f;
-            gameObject01.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+            GameObject slowBullet = SaitamaUtil.GetEnemyBullet();
+            slowBullet.transform.position = transform.position + POS_CENTER;
+            slowBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+            slowBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+            slowBullet.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
+            slowBullet.GetComponent<EnemyBullet>().verocityScalar = 0.058f;
+            slowBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
 
-            GameObject gameObject02 = SaitamaUtil.GetEnemyBullet();
-            gameObject02.transform.position = transform.position + POS_CENTER;
-            gameObject02.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-            gameObject02.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-            gameObject02.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
-            gameObject02.GetComponent<EnemyBullet>().verocityScalar = 0.062f;
-            gameObject02.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+            GameObject fastBullet = SaitamaUtil.GetEnemyBullet();
+            fastBullet.transform.position = transform.position + POS_CENTER;
+            fastBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+            fastBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+            fastBullet.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
+            fastBullet.GetComponent<EnemyBullet>().verocityScalar = 0.062f;
+            fastBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
 
             // During the first 7 loops, counters 0 to 40 of each 60-frame loop fire splitting
             // bullets. After that, plain bullets only.
             if ((wave1Loop >= 7) || (wave1Counter % 60) > 40)
             {
 
-                GameObject gameObject03 = SaitamaUtil.GetEnemyBullet();
-                gameObject03.transform.position = transform.position + POS_CENTER;
-                gameObject03.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                gameObject03.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                gameObject03.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
-                gameObject03.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
-                gameObject03.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+                GameObject plainBullet = SaitamaUtil.GetEnemyBullet();
+                plainBullet.transform.position = transform.position + POS_CENTER;
+                plainBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                plainBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                plainBullet.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
+                plainBullet.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
+                plainBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
             }
             else
             {
-                GameObject gameObject04 = SaitamaUtil.GetEnemyBullet();
-                gameObject04.transform.position = transform.position + POS_CENTER;
-                gameObject04.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.REPLICATE01;
-                gameObject04.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                gameObject04.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
-                gameObject04.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
-                gameObject04.GetComponent<EnemyBullet>().verocityScalarNew = 0.2f;
-                gameObject04.GetComponent<EnemyBullet>().frameReplicate = 20;
-                gameObject04.GetComponent<EnemyBullet>().frameBulletStop = 40;
-                gameObject04.GetComponent<EnemyBullet>().frameBulletAccel = 30;
-                gameObject04.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
-                gameObject04.GetComponent<EnemyBullet>().pictureNew = EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE;
+                GameObject splitBullet = SaitamaUtil.GetEnemyBullet();
+                splitBullet.transform.position = transform.position + POS_CENTER;
+                splitBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.REPLICATE01;
+                splitBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                splitBullet.GetComponent<EnemyBullet>().bulletAngle = wave1Angle;
+                splitBullet.GetComponent<EnemyBullet>().verocityScalar = 0.06f;
+                splitBullet.GetComponent<EnemyBullet>().verocityScalarNew = 0.2f;
+                splitBullet.GetComponent<EnemyBullet>().frameReplicate = 20;
+                splitBullet.GetComponent<EnemyBullet>().frameBulletStop = 40;
+                splitBullet.GetComponent<EnemyBullet>().frameBulletAccel = 30;
+                splitBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
+                splitBullet.GetComponent<EnemyBullet>().pictureNew = EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE;
             }
         }
 
@@ -155,14 +155,14 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
             {
                 for (int j = -45; j <= 45; j += 45)
                 {
-                    Vector3 gameObjectPos = transform.position + POS_RIGHT;
-                    GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-                    gameObject.transform.position = new Vector3(gameObjectPos.x + Mathf.Sin(i * Mathf.PI / 180f) * 0.2f, gameObjectPos.y + Mathf.Cos(i * Mathf.PI / 180f) * 0.2f, 0f);
-                    gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                    gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                    gameObject.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(gameObjectPos) + j;
-                    gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-                    gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+                    Vector3 shootPos = transform.position + POS_RIGHT;
+                    GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = new Vector3(shootPos.x + Mathf.Sin(i * Mathf.PI / 180f) * 0.2f, shootPos.y + Mathf.Cos(i * Mathf.PI / 180f) * 0.2f, 0f);
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(shootPos) + j;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
                 }
             }
 
@@ -171,14 +171,14 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
             {
                 for (int j = -45; j <= 45; j += 45)
                 {
-                    Vector3 gameObjectPos = transform.position + POS_LEFT;
-                    GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-                    gameObject.transform.position = new Vector3(gameObjectPos.x + Mathf.Sin(i * Mathf.PI / 180f) * 0.2f, gameObjectPos.y + Mathf.Cos(i * Mathf.PI / 180f) * 0.2f, 0f);
-                    gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                    gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                    gameObject.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(gameObjectPos) + j;
-                    gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-                    gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+                    Vector3 shootPos = transform.position + POS_LEFT;
+                    GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+                    enemyBullet.transform.position = new Vector3(shootPos.x + Mathf.Sin(i * Mathf.PI / 180f) * 0.2f, shootPos.y + Mathf.Cos(i * Mathf.PI / 180f) * 0.2f, 0f);
+                    enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                    enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                    enemyBullet.GetComponent<EnemyBullet>().bulletAngle = SaitamaUtil.getAngle(shootPos) + j;
+                    enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+                    enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
                 }
             }
         }
@@ -189,39 +189,39 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
     /// </summary>
     override protected void AttackWave3()
     {
-        GameObject gameObject01 = SaitamaUtil.GetEnemyBullet();
-        gameObject01.transform.position = transform.position + POS_RIGHT;
-        gameObject01.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-        gameObject01.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+        GameObject rightSlowBullet = SaitamaUtil.GetEnemyBullet();
+        rightSlowBullet.transform.position = transform.position + POS_RIGHT;
+        rightSlowBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+        rightSlowBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
         // Each call fires four bullets in random directions, two from each side point, every frame
         // this wave runs.
-        gameObject01.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(-100, 101);
-        gameObject01.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-        gameObject01.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+        rightSlowBullet.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(-100, 101);
+        rightSlowBullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+        rightSlowBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 
-        GameObject gameObject02 = SaitamaUtil.GetEnemyBullet();
-        gameObject02.transform.position = transform.position + POS_RIGHT;
-        gameObject02.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-        gameObject02.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-        gameObject02.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(-70, 181);
-        gameObject02.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
-        gameObject02.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+        GameObject rightFastBullet = SaitamaUtil.GetEnemyBullet();
+        rightFastBullet.transform.position = transform.position + POS_RIGHT;
+        rightFastBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+        rightFastBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+        rightFastBullet.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(-70, 181);
+        rightFastBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+        rightFastBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 
-        GameObject gameObject03 = SaitamaUtil.GetEnemyBullet();
-        gameObject03.transform.position = transform.position + POS_LEFT;
-        gameObject03.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-        gameObject03.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-        gameObject03.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(0, 281);
-        gameObject03.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-        gameObject03.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+        GameObject leftSlowBullet = SaitamaUtil.GetEnemyBullet();
+        leftSlowBullet.transform.position = transform.position + POS_LEFT;
+        leftSlowBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+        leftSlowBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+        leftSlowBullet.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(0, 281);
+        leftSlowBullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+        leftSlowBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 
-        GameObject gameObject04 = SaitamaUtil.GetEnemyBullet();
-        gameObject04.transform.position = transform.position + POS_LEFT;
-        gameObject04.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-        gameObject04.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-        gameObject04.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(0, 251);
-        gameObject04.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
-        gameObject04.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+        GameObject leftFastBullet = SaitamaUtil.GetEnemyBullet();
+        leftFastBullet.transform.position = transform.position + POS_LEFT;
+        leftFastBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+        leftFastBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+        leftFastBullet.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(0, 251);
+        leftFastBullet.GetComponent<EnemyBullet>().verocityScalar = 0.04f;
+        leftFastBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 
     }
     /// <summary>
@@ -273,13 +273,13 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
             // 4方向に
             foreach (float factorSmall in new float[] { -30, -10, 10, 30 })
             {
-                GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-                gameObject.transform.position = transform.position + POS_CENTER;
-                gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                gameObject.GetComponent<EnemyBullet>().bulletAngle = angle + factorLarge + factorSmall;
-                gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+                GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = transform.position + POS_CENTER;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle + factorLarge + factorSmall;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
             }
         }
     }
@@ -293,13 +293,13 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
             // 5方向に
             foreach (float factorSmall in new float[] { -40, -20, 0, 20, 40 })
             {
-                GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-                gameObject.transform.position = transform.position + POS_CENTER;
-                gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                gameObject.GetComponent<EnemyBullet>().bulletAngle = angle + factorLarge + factorSmall;
-                gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-                gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+                GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = transform.position + POS_CENTER;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = angle + factorLarge + factorSmall;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
             }
         }
     }
