@@ -67,7 +67,7 @@ public class Enemy22LargeLineMusashino : EnemyX2LargeLineMusashino
         }
 
         // One full sway takes 360 frames, since each frame advances one degree.
-        transform.position = new Vector3(Mathf.Sin((float)stgFrameCount * Mathf.Deg2Rad) * armX,
+        transform.position = new Vector3(Mathf.Sin(stgFrameCount * Mathf.Deg2Rad) * armX,
         4.02f,0);
     }
     /// <summary>
