@@ -42,32 +42,32 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		
 		//弾の乱れ打ち緩め（青色）
 		if ((bulletCounter01 <= 60) && (bulletCounter01 % 5 == 1)) {
-			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight + (bulletCounter01 * (float)0.1f));
-			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight - (bulletCounter01 * (float)0.1f));
+			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight + (bulletCounter01 * 0.1f));
+			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight - (bulletCounter01 * 0.1f));
 		}
 		if ((bulletCounter01 <= 60) && (bulletCounter01 % 5 == 2)) {
-			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft + (bulletCounter01 * (float)0.1f));
-			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft - (bulletCounter01 * (float)0.1f));
+			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft + (bulletCounter01 * 0.1f));
+			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft - (bulletCounter01 * 0.1f));
 		}
 		
 		//弾の乱れ打ち急め（赤色）
 		if ((bulletCounter01 >= 10) && (bulletCounter01 < 60) && (bulletCounter01 % 10 == 0)) {
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + ((bulletCounter01 - 10) * (float)1.6f));
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + ((bulletCounter01 - 10) * (float)1.6f));
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - ((bulletCounter01 - 10) * (float)1.6f));
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - ((bulletCounter01 - 10) * (float)1.6f));
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + ((bulletCounter01 - 10) * 1.6f));
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + ((bulletCounter01 - 10) * 1.6f));
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - ((bulletCounter01 - 10) * 1.6f));
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - ((bulletCounter01 - 10) * 1.6f));
 		}
 		if ((bulletCounter01 >= 20) && (bulletCounter01 < 60) && (bulletCounter01 % 10 == 0)) {
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + ((bulletCounter01 - 20) * (float)1.2f));
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + ((bulletCounter01 - 20) * (float)1.2f));
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - ((bulletCounter01 - 20) * (float)1.2f));
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - ((bulletCounter01 - 20) * (float)1.2f));
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + ((bulletCounter01 - 20) * 1.2f));
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + ((bulletCounter01 - 20) * 1.2f));
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - ((bulletCounter01 - 20) * 1.2f));
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - ((bulletCounter01 - 20) * 1.2f));
 		}
 		if ((bulletCounter01 >= 30) && (bulletCounter01 < 60) && (bulletCounter01 % 10 == 0)) {
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + ((bulletCounter01 - 30) * (float)0.8f));
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + ((bulletCounter01 - 30) * (float)0.8f));
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - ((bulletCounter01 - 30) * (float)0.8f));
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - ((bulletCounter01 - 30) * (float)0.8f));
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + ((bulletCounter01 - 30) * 0.8f));
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + ((bulletCounter01 - 30) * 0.8f));
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - ((bulletCounter01 - 30) * 0.8f));
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - ((bulletCounter01 - 30) * 0.8f));
 		}
 		
 		//攻撃ループ処理
@@ -207,7 +207,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		// Seven gold-coin bursts play, one every five frames from frame 0 to frame 30.
 		if ((destroyCounterSmall <= 30) && (destroyCounterSmall % 5 == 0)) {
 			GameObject fadeawayEnemyX;
-			fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+			fadeawayEnemyX = Instantiate(fadeawayEnemySky);
 			fadeawayEnemyX.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2 - 1) + Vector3.down * ((float)rnd.NextDouble() * 0.5f);
 			// The scale uses destroyCounter, not destroyCounterSmall.
 			fadeawayEnemyX.GetComponent<FadeawayEnemySky>().setParam(1 + destroyCounter * 0.03f, 0.8f);
@@ -237,7 +237,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		// frames 30 and 40.
 		if (this.destroyCounter < 20 && this.destroyCounter % 5 == 0) {
 			GameObject fadeawayEnemyX;
-			fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemyDust);
+			fadeawayEnemyX = Instantiate(fadeawayEnemyDust);
 			fadeawayEnemyX.transform.position = this.transform.position + Vector3.right * Random.Range(-1.5f, 1.5f) + Vector3.up * Random.Range(-0.5f, 0.5f);
 			fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinCountBase = 1;
 			fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinRangeMin = (float)2.0;
@@ -249,7 +249,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		}
 		if (this.destroyCounter == 30 || this.destroyCounter == 40) {
 			GameObject fadeawayEnemyX;
-			fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+			fadeawayEnemyX = Instantiate(fadeawayEnemySky);
 			fadeawayEnemyX.transform.position = this.transform.position + Vector3.right * Random.Range(-1.5f, 1.5f) + Vector3.up * Random.Range(-0.5f, 0.5f);
 			fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinCountBase = 2;
 			fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinRangeMin = (float)2.0;
@@ -262,7 +262,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		//最大時に破壊エフェクト
 		if (this.destroyCounter == 55) {
 			GameObject fadeawayEnemyX;
-			fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+			fadeawayEnemyX = Instantiate(fadeawayEnemySky);
 			fadeawayEnemyX.transform.position = this.transform.position;
 			fadeawayEnemyX.GetComponent<FadeawayEnemySky>().setParam(3f, 1.2f);
 			fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinCountBase = 3;
@@ -276,7 +276,7 @@ public class Enemy15SmallYamada : EnemyX5SmallYamada {
 		//ボンボン生成オブジェクトを作る
 		if (this.destroyCounter == 58) {
 			GameObject itemBombObject;
-			itemBombObject = (GameObject)Instantiate(itemBomb);
+			itemBombObject = Instantiate(itemBomb);
 			itemBombObject.transform.position = this.transform.position;
 		}
 		
