@@ -31,7 +31,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 		}
 			if ((this.destroyCounter < 20) && (this.destroyCounter % 5 == 0)) {
 				GameObject fadeawayEnemyX;
-				fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemyDust);
+				fadeawayEnemyX = Instantiate(fadeawayEnemyDust);
 				// Each burst lands 1.4 to 2.8 units above its half and within ±0.2 units sideways,
 				// and one burst plays for each half.
 				fadeawayEnemyX.transform.position = DetteiuLeft.transform.position + Vector3.right * ((float)rnd.NextDouble() * (float)0.4 - (float)0.2) + Vector3.up * ((float)rnd.NextDouble() * (float)1.4 + (float)1.4);
@@ -42,7 +42,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinRangeMax = (float)5.0;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 				
-				fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemyDust);
+				fadeawayEnemyX = Instantiate(fadeawayEnemyDust);
 				fadeawayEnemyX.transform.position = DetteiuRight.transform.position + Vector3.right * ((float)rnd.NextDouble() * (float)0.4 - (float)0.2) + Vector3.up * ((float)rnd.NextDouble() * (float)1.4 + (float)1.4);
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeMax = 2;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeInterval = 5;
@@ -56,7 +56,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 			}
 			if ((this.destroyCounter == 30) || (this.destroyCounter == 40)) {
 				GameObject fadeawayEnemyX;
-				fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+				fadeawayEnemyX = Instantiate(fadeawayEnemySky);
 				fadeawayEnemyX.transform.position = DetteiuLeft.transform.position + Vector3.right * ((float)rnd.NextDouble() * (float)0.4 - (float)0.2) + Vector3.up * ((float)rnd.NextDouble() * (float)1.4 + (float)1.4);
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeMax = 3;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeInterval = 5;
@@ -65,7 +65,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinRangeMax = (float)5.0;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 				
-				fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+				fadeawayEnemyX = Instantiate(fadeawayEnemySky);
 				fadeawayEnemyX.transform.position = DetteiuRight.transform.position + Vector3.right * ((float)rnd.NextDouble() * (float)0.4 - (float)0.2) + Vector3.up * ((float)rnd.NextDouble() * (float)1.4 + (float)1.4);
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeMax = 3;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeInterval = 5;
@@ -80,7 +80,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 			//最大時に破壊エフェクト
 			if (this.destroyCounter == 55) {
 				GameObject fadeawayEnemyX;
-				fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+				fadeawayEnemyX = Instantiate(fadeawayEnemySky);
                 // The final explosions sit 2.8 units above each half, at the same height as
                 // POS_SHOOT in the hit class.
                 fadeawayEnemyX.transform.position = DetteiuLeft.transform.position + Vector3.up * 2.8f;
@@ -92,7 +92,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinRangeMax = (float)5.0;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 				
-				fadeawayEnemyX = (GameObject)Instantiate(fadeawayEnemySky);
+				fadeawayEnemyX = Instantiate(fadeawayEnemySky);
                 fadeawayEnemyX.transform.position = DetteiuRight.transform.position + Vector3.up * 2.8f;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeMax = 8;
 				fadeawayEnemyX.GetComponent<FadeawayEnemy>().revengeInterval = 1;
@@ -108,7 +108,7 @@ public class Enemy25LargeDetteiu : EnemyX5LargeDetteiu {
 			//ボンボン生成オブジェクトを作る
 			if (this.destroyCounter == 58) {
 				GameObject itemBombObject;
-				itemBombObject = (GameObject)Instantiate(itemBomb);
+				itemBombObject = Instantiate(itemBomb);
 			
 				// The bomb item drops over the half on the opposite side from the player: the left
 				// half when the player's x is 0 or more.
