@@ -274,24 +274,24 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         if (this.destroyCounterSmall <= 30 && this.destroyCounterSmall % 5 == 0) {
 
             // 敵の爆発
-            GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemySky);
+            GameObject effect = GameObject.Instantiate(this.fadeawayEnemySky);
             // Explosions every 5 frames up to counter 30, spread ±1 unit sideways and up to 0.5
             // down.
-            gameObject.transform.position = this.transform.position
+            effect.transform.position = this.transform.position
                 + Vector3.right * ((float) this.rnd.NextDouble() * 2f - 1f)
                 + Vector3.down * ((float) this.rnd.NextDouble() * 0.5f);
 
             // 爆発の補正
-            gameObject.GetComponent<FadeawayEnemySky>().setParam(1.0f + this.destroyCounter * 0.03f, 0.8f);
+            effect.GetComponent<FadeawayEnemySky>().setParam(1.0f + this.destroyCounter * 0.03f, 0.8f);
             // Scale grows with destroyCounter, not destroyCounterSmall; the two are separate
             // counters.
-            gameObject.GetComponent<Animator>().speed = 2.0f;
-            gameObject.GetComponent<FadeawayEnemy>().revengeMax = 4;
-            gameObject.GetComponent<FadeawayEnemy>().revengeInterval = 5;
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            effect.GetComponent<Animator>().speed = 2.0f;
+            effect.GetComponent<FadeawayEnemy>().revengeMax = 4;
+            effect.GetComponent<FadeawayEnemy>().revengeInterval = 5;
+            effect.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
+            effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             // サウンドエフェクト
             GameManagerSe.soundPoyo();
@@ -302,9 +302,9 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         if (this.destroyCounter <= 60) {
             // Red fades from 0.67 to 0 while blue rises from 0 to 0.67 over 60 frames; at counter
             // 30 both are 0.335.
-            float val01 = (float) (60 - this.destroyCounterSmall) / 60f * 0.67f;
-            float val02 = (float) this.destroyCounterSmall / 60f * 0.67f;
-            this.GetComponent<SpriteRenderer>().color = new Color(val01, 0f, val02, 1f);
+            float red = (float) (60 - this.destroyCounterSmall) / 60f * 0.67f;
+            float blue = (float) this.destroyCounterSmall / 60f * 0.67f;
+            this.GetComponent<SpriteRenderer>().color = new Color(red, 0f, blue, 1f);
         }
 
         // ----- ----- ----- -----
@@ -325,15 +325,15 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         if (this.destroyCounter < 20 && this.destroyCounter % 5 == 0) {
 
             // Small dust bursts on counters 0, 5, 10 and 15.
-            GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemyDust);
-            gameObject.transform.position = this.transform.position
+            GameObject effect = GameObject.Instantiate(this.fadeawayEnemyDust);
+            effect.transform.position = this.transform.position
                 + Vector3.right * Random.Range(-1.5f, 1.5f)
                 + Vector3.up * Random.Range(-0.5f, 0.5f);
 
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            effect.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
+            effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             // サウンドエフェクト
             GameManagerSe.soundPoyo();
@@ -343,15 +343,15 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         // Two larger sky bursts at 30 and 40, then the big finale at 55.
         if (this.destroyCounter == 30 || this.destroyCounter == 40) {
 
-            GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemySky);
-            gameObject.transform.position = this.transform.position
+            GameObject effect = GameObject.Instantiate(this.fadeawayEnemySky);
+            effect.transform.position = this.transform.position
                 + Vector3.right * Random.Range(-1.5f, 1.5f)
                 + Vector3.up * Random.Range(-0.5f, 0.5f);
 
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            effect.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
+            effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             // サウンドエフェクト
             GameManagerSe.soundPoyo();
@@ -360,15 +360,15 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
 
         if (this.destroyCounter == 55) {
 
-            GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemySky);
-            gameObject.transform.position = this.transform.position;
+            GameObject effect = GameObject.Instantiate(this.fadeawayEnemySky);
+            effect.transform.position = this.transform.position;
 
             // Scale 3.0 for the final burst, with the boss-destroy sound.
-            gameObject.GetComponent<FadeawayEnemySky>().setParam(3.0f, 1.2f);
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            effect.GetComponent<FadeawayEnemySky>().setParam(3.0f, 1.2f);
+            effect.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMin = 2.00f;
+            effect.GetComponent<FadeawayEnemy>().coinRangeMax = 5.00f;
+            effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             // サウンドエフェクト
             GameManagerSe.soundBossDestroy();
@@ -378,8 +378,8 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         if (this.destroyCounter == 58) {
 
             // Bomb item drops at counter 58, two frames before the object is destroyed.
-            GameObject gameObject = GameObject.Instantiate(this.itemBomb);
-            gameObject.transform.position = this.transform.position;
+            GameObject bombItem = GameObject.Instantiate(this.itemBomb);
+            bombItem.transform.position = this.transform.position;
 
         }
 
