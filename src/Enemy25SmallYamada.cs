@@ -302,8 +302,8 @@ public class Enemy25SmallYamada : EnemyX5SmallYamada {
         if (this.destroyCounter <= 60) {
             // Red fades from 0.67 to 0 while blue rises from 0 to 0.67 over 60 frames; at counter
             // 30 both are 0.335.
-            float red = (float) (60 - this.destroyCounterSmall) / 60f * 0.67f;
-            float blue = (float) this.destroyCounterSmall / 60f * 0.67f;
+            float red = (60 - this.destroyCounterSmall) / 60f * 0.67f;
+            float blue = this.destroyCounterSmall / 60f * 0.67f;
             this.GetComponent<SpriteRenderer>().color = new Color(red, 0f, blue, 1f);
         }
 
