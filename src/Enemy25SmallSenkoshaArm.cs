@@ -318,19 +318,19 @@ public class Enemy25SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
         // ----- ----- ----- -----
 
         // 敵の爆発
-        GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemySky);
+        GameObject effect = GameObject.Instantiate(this.fadeawayEnemySky);
         // Explosion spawns at the arm tip, not at the arm's centre.
-        gameObject.transform.position = this.posShoot;
+        effect.transform.position = this.posShoot;
 
         // 爆発の補正
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 10;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 10;
         // revengeInterval 1 with revengeMax 10: the densest revenge setting in these files,
         // dropping gold coins.
-        gameObject.GetComponent<FadeawayEnemy>().revengeInterval = 1;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1.00f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4.00f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+        effect.GetComponent<FadeawayEnemy>().revengeInterval = 1;
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1.00f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 4.00f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
         // サウンドエフェクト
         GameManagerSe.soundPoyo();
