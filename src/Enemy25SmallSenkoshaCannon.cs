@@ -60,17 +60,17 @@ public class Enemy25SmallSenkoshaCannon : EnemyX5SmallSenkoshaCannon {
         // ----- ----- ----- -----
 
         // 敵の爆発
-        GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemyDust);
-        gameObject.transform.position = this.transform.position;
+        GameObject effect = GameObject.Instantiate(this.fadeawayEnemyDust);
+        effect.transform.position = this.transform.position;
 
         // 爆発の補正
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 10;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 10;
         // Revenge shots every 2 frames, up to 10, with silver coins.
-        gameObject.GetComponent<FadeawayEnemy>().revengeInterval = 2;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1.00f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4.00f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        effect.GetComponent<FadeawayEnemy>().revengeInterval = 2;
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1.00f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 4.00f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
         // サウンドエフェクト
         GameManagerSe.soundPoyo();
