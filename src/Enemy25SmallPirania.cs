@@ -86,18 +86,18 @@ public class Enemy25SmallPirania : EnemyX5SmallPirania {
         // ----- ----- ----- -----
 
         // 敵の爆発
-        GameObject gameObject = GameObject.Instantiate(this.fadeawayEnemyDust);
+        GameObject effect = GameObject.Instantiate(this.fadeawayEnemyDust);
         // Dust burst at the enemy's own position; its settings below decide the revenge shots and
         // the silver coin spread.
-        gameObject.transform.position = this.transform.position;
+        effect.transform.position = this.transform.position;
 
         // 爆発の補正
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 3;
-        gameObject.GetComponent<FadeawayEnemy>().revengeVerocity = 0.02f;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1.00f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4.00f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 3;
+        effect.GetComponent<FadeawayEnemy>().revengeVerocity = 0.02f;
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1.00f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 4.00f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
         // サウンドエフェクト
         GameManagerSe.soundPoyo();
