@@ -16,24 +16,24 @@ public class Enemy15SmallMoukoneeyo : EnemyX5SmallMoukoneeyo {
 	/// ShootBullet call.
 	/// </summary>
 	protected override void ShootBullet () {
-		GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-		gameObject.transform.position = transform.position + POS_SHOOT;
-		gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-		gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-		gameObject.GetComponent<EnemyBullet> ().bulletAngle = rnd.Next (0, 360);
-		gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.03f;
-		gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.NEEDLE_RED);
+		GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+		enemyBullet.transform.position = transform.position + POS_SHOOT;
+		enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+		enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+		enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = rnd.Next (0, 360);
+		enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.03f;
+		enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.NEEDLE_RED);
 	}
 
 	protected override void DestroyMySelf () {
-		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemySky);
-		gameObject.transform.position = transform.position;
+		GameObject effect = Instantiate (fadeawayEnemySky);
+		effect.transform.position = transform.position;
 		// Parented to the background so the drop scrolls with the scenery.
-		gameObject.transform.parent = BackGroundManager.instance.transform;
-		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+		effect.transform.parent = BackGroundManager.instance.transform;
+		effect.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 		GameManagerSe.soundPoyo ();
 		// Clearing the enemy bullets on screen gives a pause after this gold-dropping enemy is
 		// killed.
