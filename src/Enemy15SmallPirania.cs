@@ -34,23 +34,23 @@ public class Enemy15SmallPirania : EnemyX5SmallPirania {
 			// -30 to 30.
 			float angle = SaitamaUtil.getAngle (this.transform.position) + rnd.Next (0, 61) - 30;
 		
-			GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-			gameObject.transform.position = transform.position;
-			gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-			gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-			gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle;
-			gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.02f;
-			gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
+			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+			enemyBullet.transform.position = transform.position;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+			enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle;
+			enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.02f;
+			enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.MOKOMOKO_RED);
 		}
 	}
 
 	protected override void DestroyMySelf () {
-		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-		gameObject.transform.position = transform.position;
-		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+		GameObject effect = Instantiate (fadeawayEnemyDust);
+		effect.transform.position = transform.position;
+		effect.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 		GameManagerSe.soundPoyo ();
 
 		Destroy (this.gameObject);
