@@ -15,29 +15,29 @@ public class Enemy15SmallSenkoshaCannon : EnemyX5SmallSenkoshaCannon {
 		if (stgFrameCount % 70 <= 40 && stgFrameCount % 8 == 0) {
 			float angle = SaitamaUtil.getAngle (transform.position);
 
-			GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
+			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
 			// The bullet appears 2 units below the cannon's position.
-			gameObject.transform.position = transform.position + Vector3.down * 2f;
+			enemyBullet.transform.position = transform.position + Vector3.down * 2f;
 
-			gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-			gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-			gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle;
-			gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
-			gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+			enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle;
+			enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
+			enemyBullet.GetComponent<EnemyBullet> ().frameBulletStop = 0;
 			// The acceleration frame count reuses ENEMY_LIFE, so changing the life also changes
 			// this timing (currently 30).
-			gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = ENEMY_LIFE;
-			gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+			enemyBullet.GetComponent<EnemyBullet> ().frameBulletAccel = ENEMY_LIFE;
+			enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
 		}
 	}
 
 	protected override void DestoryMySelf() {
-		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-		gameObject.transform.position = transform.position;
-		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 3;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+		GameObject effect = Instantiate (fadeawayEnemyDust);
+		effect.transform.position = transform.position;
+		effect.GetComponent<FadeawayEnemy> ().coinCountBase = 3;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 		GameManagerSe.soundPoyo ();
 
 		Destroy (this.gameObject);
