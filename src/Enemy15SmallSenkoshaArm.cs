@@ -22,15 +22,15 @@ public class Enemy15SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
 		if (bulletCounter == 0) {
 			// The muzzle is 0.8 units out along the arm's local x axis, found from its z rotation.
 			posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
-			GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-			gameObject.transform.position = posShoot;
-			gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.HUGE;
-			gameObject.GetComponent<EnemyBullet> ().hitDepth = 1.2f;
-			gameObject.GetComponent<EnemyBullet> ().bulletAngle = SaitamaUtil.getAngle (posShoot);
-			gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
-			gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
-			gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = 60;
-			gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.HUGE_SAITAME);
+			GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+			enemyBullet.transform.position = posShoot;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.HUGE;
+			enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 1.2f;
+			enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = SaitamaUtil.getAngle (posShoot);
+			enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
+			enemyBullet.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+			enemyBullet.GetComponent<EnemyBullet> ().frameBulletAccel = 60;
+			enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.HUGE_SAITAME);
 		}
 
 		bulletCounter++;
@@ -47,15 +47,15 @@ public class Enemy15SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
 			posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
 
 			for (int i = 0; i < 360; i += 30) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = posShoot;
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalarNew = 0.05f;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 20;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = posShoot;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalarNew = 0.05f;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletStop = 20;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
 			}
 
 
@@ -76,13 +76,13 @@ public class Enemy15SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
 
 			float angle = transform.eulerAngles.z;
 			for (int i = 0; i < 360; i += 120) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = posShoot;
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.NEEDLE_BLUE);
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = posShoot;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.05f;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.NEEDLE_BLUE);
 			}
 
 		}
@@ -104,15 +104,15 @@ public class Enemy15SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
 		// Five fans at counter 1, 5, 9, 13 and 17, each with five lasers from -70 to 70 degrees.
 		if (bulletCounter % 4 == 1 && bulletCounter <= 17) {
 			for (int i = -70; i <= 70; i += 35) {
-				GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-				gameObject.transform.position = posShoot;
-				gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
-				gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
-				gameObject.GetComponent<EnemyBullet> ().bulletAngle = angleAim + i;
-				gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
-				gameObject.GetComponent<EnemyBullet> ().frameBulletStop = 0;
-				gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+				enemyBullet.transform.position = posShoot;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.ACCELL;
+				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
+				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angleAim + i;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletAccel = 30;
+				enemyBullet.GetComponent<EnemyBullet> ().frameBulletStop = 0;
+				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
 
 
 			}
@@ -128,12 +128,12 @@ public class Enemy15SmallSenkoshaArm : EnemyX5SmallSenkoshaArm {
 		// The drop appears at the arm tip rather than at its pivot.
 		posShoot = transform.position + new Vector3 (Mathf.Cos (transform.eulerAngles.z * Mathf.Deg2Rad), Mathf.Sin (transform.eulerAngles.z * Mathf.Deg2Rad), 0f) * 0.8f;
 
-		GameObject gameObject = (GameObject)Instantiate (fadeawayEnemySky);
-		gameObject.transform.position = posShoot;
-		gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
-		gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+		GameObject effect = Instantiate (fadeawayEnemySky);
+		effect.transform.position = posShoot;
+		effect.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1f;
+		effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 4f;
+		effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 		GameManagerSe.soundPoyo ();
 
 		Destroy (this.gameObject);
