@@ -63,23 +63,23 @@ public class Enemy15SmallMiso : EnemyX5SmallMiso {
 	}
 		
 	protected void ShootBlueBullet (float angle) {
-		GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-		gameObject.transform.position = transform.position;
-		gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-		gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-		gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle;
-		gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.04f;
-		gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+		GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+		enemyBullet.transform.position = transform.position;
+		enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+		enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+		enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle;
+		enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.04f;
+		enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 	}
 
 	protected void ShootBlueRed (float angle) {
-		GameObject gameObject = SaitamaUtil.GetEnemyBullet ();
-		gameObject.transform.position = transform.position;
-		gameObject.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-		gameObject.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
-		gameObject.GetComponent<EnemyBullet> ().bulletAngle = angle;
-		gameObject.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
-		gameObject.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
+		GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
+		enemyBullet.transform.position = transform.position;
+		enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+		enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.12f;
+		enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = angle;
+		enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = 0.06f;
+		enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.LASER_RED);
 	}
 
 	/// <summary>
@@ -93,31 +93,31 @@ public class Enemy15SmallMiso : EnemyX5SmallMiso {
 
 		if (destroyCounter == 1) {
 			GameManagerSe.soundPoyo ();
-			GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-			gameObject.transform.position = transform.position + Vector3.down * 0.5f + Vector3.right * 1f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1.5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
-			gameObject = (GameObject)Instantiate (fadeawayEnemyDust);
-			gameObject.transform.position = transform.position + Vector3.down * 0.5f + Vector3.left * 1f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1.5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			GameObject effect = Instantiate (fadeawayEnemyDust);
+			effect.transform.position = transform.position + Vector3.down * 0.5f + Vector3.right * 1f;
+			effect.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
+			effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1.5f;
+			effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 5f;
+			effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			effect = Instantiate (fadeawayEnemyDust);
+			effect.transform.position = transform.position + Vector3.down * 0.5f + Vector3.left * 1f;
+			effect.GetComponent<FadeawayEnemy> ().coinCountBase = 2;
+			effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1.5f;
+			effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 5f;
+			effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 		}
 
 		if (destroyCounter == 8) {
 			GameManagerSe.soundPoyo ();
-			GameObject gameObject = (GameObject)Instantiate (fadeawayEnemyGround);
-			gameObject.transform.position = transform.position;
+			GameObject effect = Instantiate (fadeawayEnemyGround);
+			effect.transform.position = transform.position;
 			// The drop is parented to the background so it scrolls with the ground rather than
 			// staying fixed on screen.
-			gameObject.transform.parent = BackGroundManager.instance.transform;
-			gameObject.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMin = 1.5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinRangeMax = 5f;
-			gameObject.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			effect.transform.parent = BackGroundManager.instance.transform;
+			effect.GetComponent<FadeawayEnemy> ().coinCountBase = 4;
+			effect.GetComponent<FadeawayEnemy> ().coinRangeMin = 1.5f;
+			effect.GetComponent<FadeawayEnemy> ().coinRangeMax = 5f;
+			effect.GetComponent<FadeawayEnemy> ().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 		}
 
 		if (destroyCounter == 9) {
