@@ -44,13 +44,13 @@ public class Enemy22SmallCarBlue : EnemyX2SmallCarBlue
             // Fires three lasers at bulletAngle -5, 0 and +5 degrees.
             for (int factor = -5; factor <= 5; factor += 5)
             {
-                GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-                gameObject.transform.position = transform.position;
-                gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-                gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                gameObject.GetComponent<EnemyBullet>().bulletAngle = bulletAngle + factor;
-                gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
-                gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_BLUE);
+                GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = transform.position;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = bulletAngle + factor;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_BLUE);
             }
         }
     }
@@ -58,16 +58,16 @@ public class Enemy22SmallCarBlue : EnemyX2SmallCarBlue
     override protected void DestroyMySelf()
     {
         // 水中に潜る
-        GameObject gameObject = Instantiate(fadeawayEnemyGround);
-        gameObject.transform.position = transform.position;
+        GameObject effect = Instantiate(fadeawayEnemyGround);
+        effect.transform.position = transform.position;
         // The dive effect is parented to the background, so it scrolls with the ground rather than
         // staying put on screen.
-        gameObject.transform.parent = BackGroundManager.instance.transform;
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 3;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+        effect.transform.parent = BackGroundManager.instance.transform;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 3;
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
         GameManagerSe.soundPoyo();
 
         // 自身を破壊
