@@ -35,15 +35,15 @@ public class Enemy22SmallCarRed : EnemyX2SmallCarRed
             // Each ring is 12 bullets, 30 degrees apart.
             for (int factor = 0; factor < 360; factor += 30)
             {
-                GameObject gameObject = SaitamaUtil.GetEnemyBullet();
-                gameObject.transform.position = transform.position;
-                gameObject.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
-                gameObject.GetComponent<EnemyBullet>().hitDepth = 0.1f;
-                gameObject.GetComponent<EnemyBullet>().bulletAngle = factor;
-                gameObject.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
-                gameObject.GetComponent<EnemyBullet>().verocityScalarNew = 0.05f;
-                gameObject.GetComponent<EnemyBullet>().frameBulletStop = 20;
-                gameObject.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
+                GameObject enemyBullet = SaitamaUtil.GetEnemyBullet();
+                enemyBullet.transform.position = transform.position;
+                enemyBullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+                enemyBullet.GetComponent<EnemyBullet>().hitDepth = 0.1f;
+                enemyBullet.GetComponent<EnemyBullet>().bulletAngle = factor;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalar = 0.05f;
+                enemyBullet.GetComponent<EnemyBullet>().verocityScalarNew = 0.05f;
+                enemyBullet.GetComponent<EnemyBullet>().frameBulletStop = 20;
+                enemyBullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED);
 
             }
         }
@@ -59,18 +59,18 @@ public class Enemy22SmallCarRed : EnemyX2SmallCarRed
     override protected void DestroyMySelf()
     {
         // 水中へ潜る
-        GameObject gameObject = Instantiate(fadeawayEnemyGround);
-        gameObject.transform.position = transform.position;
-        gameObject.transform.parent = BackGroundManager.instance.transform;
-        gameObject.GetComponent<FadeawayEnemy>().revengeMax = 3;
-        gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-        gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-        gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+        GameObject effect = Instantiate(fadeawayEnemyGround);
+        effect.transform.position = transform.position;
+        effect.transform.parent = BackGroundManager.instance.transform;
+        effect.GetComponent<FadeawayEnemy>().revengeMax = 3;
+        effect.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+        effect.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+        effect.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
         GameManagerSe.soundPoyo();
         // サイボクを出す
-        GameObject gameObject2 = Instantiate(enemySaitama);
-        gameObject2.transform.position = transform.position;
+        GameObject enemySaitamaObj = Instantiate(enemySaitama);
+        enemySaitamaObj.transform.position = transform.position;
         // 自身を破壊
         Destroy(this.gameObject);
     }
