@@ -257,7 +257,7 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 
 			float verocityY = SPEED_MOVE_STRAIGHT;
 			if( frameCountMove <= 10 ){
-				verocityY = SPEED_MOVE_STRAIGHT * (float)frameCountMove / 10f;
+				verocityY = SPEED_MOVE_STRAIGHT * frameCountMove / 10f;
 			}
 			transform.position += Vector3.down * verocityY * 2;
 		}
@@ -292,10 +292,10 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 	protected void MoveDownHorizon(){
 		float ratio = 1.0f;		// 減速率
 		if( frameCountMove < 20 ){
-			ratio = (float)frameCountMove / 20f;
+			ratio = frameCountMove / 20f;
 		}
 		if( frameCountMove > 60 ){
-			ratio = (float)(80 - frameCountMove) / 20f;
+			ratio = (80 - frameCountMove) / 20f;
 		}
 
 		if( moveState == MOVE_STATE.DOWN2_RIGHT ){
@@ -320,7 +320,7 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 
 			float verocityY = SPEED_MOVE_STRAIGHT;
 			if( frameCountMove <= 10 ){
-				verocityY = SPEED_MOVE_STRAIGHT * (float)frameCountMove / 10f;
+				verocityY = SPEED_MOVE_STRAIGHT * frameCountMove / 10f;
 			}
 			transform.position += Vector3.up * verocityY * 2;
 		}
@@ -392,7 +392,7 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 	}
 	// 引数は設置する位置、および縦方向のベース速度
 	protected void AttackWave1Unit(Vector3 posShoot,float velocityY){
-		GameObject gObj = GameObject.Instantiate(enemy23Konnyaku) as GameObject;
+		GameObject gObj = GameObject.Instantiate(enemy23Konnyaku);
 		gObj.transform.position = this.transform.position + posShoot;
 		gObj.GetComponent<Enemy23SmallKonnyaku>().velocityY = velocityY;
 	}
@@ -409,7 +409,7 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 				gObj.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				gObj.GetComponent<EnemyBullet>().hitDepth = 0.1f;
 				// The ring turns 0.8 degrees per counter step.
-				gObj.GetComponent<EnemyBullet>().bulletAngle = (float)wave2Counter * 0.8f + angle;
+				gObj.GetComponent<EnemyBullet>().bulletAngle = wave2Counter * 0.8f + angle;
 				gObj.GetComponent<EnemyBullet>().verocityScalar = this.wave2Verocity;	// 難易度はじめ設定
 				gObj.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.SHIMONITA_MINI);
 			}
@@ -455,12 +455,12 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 		// 赤ごぼう出現
 		if( wave4Counter==0 ){
 			// 赤ごぼう（右）を出現
-			this.enemy23ShimonitaRedRight = (GameObject.Instantiate(enemy23ShimonitaRed) as GameObject);
+			this.enemy23ShimonitaRedRight = GameObject.Instantiate(enemy23ShimonitaRed);
 			// Parented to the boss so the helpers follow its movement.
 			this.enemy23ShimonitaRedRight.transform.parent = transform;
 			this.enemy23ShimonitaRedRight.transform.localPosition = new Vector3(1.5f,0.3f,0);
 			// 赤ごぼう（左）を出現
-			this.enemy23ShimonitaRedLeft = (GameObject.Instantiate(enemy23ShimonitaRed) as GameObject);
+			this.enemy23ShimonitaRedLeft = GameObject.Instantiate(enemy23ShimonitaRed);
 			this.enemy23ShimonitaRedLeft.transform.parent = transform;
 			this.enemy23ShimonitaRedLeft.transform.localPosition = new Vector3(-1.5f,0.3f,0);
 			// Turned 180 degrees about Y so the left helper mirrors the right one.
@@ -486,11 +486,11 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 		// 赤ごぼう出現
 		if( wave5Counter==0 ){
 			// 赤ごぼう（右）を出現
-			this.enemy23ShimonitaRedRight = (GameObject.Instantiate(enemy23ShimonitaRed) as GameObject);
+			this.enemy23ShimonitaRedRight = GameObject.Instantiate(enemy23ShimonitaRed);
 			this.enemy23ShimonitaRedRight.transform.parent = transform;
 			this.enemy23ShimonitaRedRight.transform.localPosition = new Vector3(1.5f,0.3f,0);
 			// 赤ごぼう（左）を出現
-			this.enemy23ShimonitaRedLeft = (GameObject.Instantiate(enemy23ShimonitaRed) as GameObject);
+			this.enemy23ShimonitaRedLeft = GameObject.Instantiate(enemy23ShimonitaRed);
 			this.enemy23ShimonitaRedLeft.transform.parent = transform;
 			this.enemy23ShimonitaRedLeft.transform.localPosition = new Vector3(-1.5f,0.3f,0);
 			this.enemy23ShimonitaRedLeft.transform.localEulerAngles = new Vector3(0,180,0);
@@ -520,13 +520,13 @@ public class Enemy23LargeKencho : EnemyX3LargeKencho {
 			moveState = MOVE_STATE.WINDER;
 		}
 		if( wave6Counter == 2 ){
-			GameObject gObj = GameObject.Instantiate(enemyX3SaitamaChargeWinder) as GameObject;
+			GameObject gObj = GameObject.Instantiate(enemyX3SaitamaChargeWinder);
 			gObj.transform.position = this.transform.position + POS_WINDER_LEFT;
 			gObj.transform.parent = this.transform;
 			// The charge effect lives 1.5 seconds, covering the gap before the first shot at
 			// counter 60.
 			Destroy(gObj.gameObject,1.5f);	// チャージが1.5Sのため
-			gObj = GameObject.Instantiate(enemyX3SaitamaChargeWinder) as GameObject;
+			gObj = GameObject.Instantiate(enemyX3SaitamaChargeWinder);
 			gObj.transform.position = this.transform.position + POS_WINDER_RIGHT;
 			gObj.transform.parent = this.transform;
 			Destroy(gObj.gameObject,1.5f);
