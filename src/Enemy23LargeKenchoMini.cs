@@ -53,7 +53,7 @@ public class Enemy23LargeKenchoMini : EnemyX3LargeKenchoMini {
 	protected override void DestroyMySelf(){
 
 		// 目覚めタイプ
-		GameObject gObj = (GameObject.Instantiate(fadeawayEnemySky)) as GameObject;
+		GameObject gObj = GameObject.Instantiate(fadeawayEnemySky);
 		gObj.transform.position = this.transform.position;
 		gObj.GetComponent<FadeawayEnemySky>().setParam(3.0f,1.5f);
 		// Tuning passed to the fade object, which handles the revenge shots and the silver coin
