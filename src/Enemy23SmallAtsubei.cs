@@ -18,7 +18,7 @@ public class Enemy23SmallAtsubei : EnemyX3SmallAtsubei {
 		// 弾攻撃
 		ShootBullet ();
 
-		GameObject gObj = (GameObject.Instantiate(fadeawayEnemyDust)) as GameObject;	// ちょっと軽めフェード
+		GameObject gObj = GameObject.Instantiate(fadeawayEnemyDust);	// ちょっと軽めフェード
 		gObj.transform.position = this.transform.position;
 		gObj.GetComponent<FadeawayEnemy>().revengeMax = 2;
 		gObj.GetComponent<FadeawayEnemy>().revengeInterval =1;
