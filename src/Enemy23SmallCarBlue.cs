@@ -59,7 +59,7 @@ public class Enemy23SmallCarBlue : EnemyX2SmallCarBlue {
 	protected override void DestroyMySelf(){
 
 		// シルバーナンバー：普通の小さい奴
-		GameObject gObj = (GameObject.Instantiate(fadeawayEnemyDust)) as GameObject;	// ちょっと軽めフェード
+		GameObject gObj = GameObject.Instantiate(fadeawayEnemyDust);	// ちょっと軽めフェード
 		gObj.transform.position = this.transform.position;
 		gObj.GetComponent<FadeawayEnemy>().revengeMax = 2;
 		gObj.GetComponent<FadeawayEnemy>().revengeInterval =1;
@@ -70,7 +70,7 @@ public class Enemy23SmallCarBlue : EnemyX2SmallCarBlue {
 
 		// A second fade, this one parented to the background so it moves with it. It drops its own
 		// silver coins.
-		gObj = (GameObject.Instantiate(fadeawayEnemyGround)) as GameObject;
+		gObj = GameObject.Instantiate(fadeawayEnemyGround);
 		gObj.transform.position = this.transform.position;
 		gObj.transform.parent = BackGroundManager.instance.transform;
 		gObj.GetComponent<FadeawayEnemy>().coinCountBase =1;
