@@ -126,7 +126,7 @@ public class Enemy24LargeHomoBig : EnemyX4LargeHomoBig
 			// player's direction.
 			for (float angleChange = 0; angleChange <= 300; angleChange += 60)
 			{
-				GameObject bullet = (GameObject)Instantiate(enemyHomoBullet);
+				GameObject bullet = Instantiate(enemyHomoBullet);
 				bullet.transform.position = transform.position;
 				bullet.GetComponent<EnemyX4SmallHomoBullet>().moveAngle = angleMine + angleChange;
 			}
@@ -298,25 +298,25 @@ public class Enemy24LargeHomoBig : EnemyX4LargeHomoBig
 	protected override void AttackWave5()
 	{
 		GameObject enemy;
-		enemy = (GameObject)Instantiate(enemyHomoBit);
+		enemy = Instantiate(enemyHomoBit);
 		enemy.transform.position = new Vector3(-2.5f, 4.0f, 0.0f);
 		enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_DOWN;
 		enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.0f;
 		enemy.GetComponent<SpriteRenderer>().sortingOrder = 71;
 
-		enemy = (GameObject)Instantiate(enemyHomoBit);
+		enemy = Instantiate(enemyHomoBit);
 		enemy.transform.position = new Vector3(-1f, 4.0f, 0.0f);
 		enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_LEFT;
 		enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.0f;
 		enemy.GetComponent<SpriteRenderer>().sortingOrder = 72;
 
-		enemy = (GameObject)Instantiate(enemyHomoBit);
+		enemy = Instantiate(enemyHomoBit);
 		enemy.transform.position = new Vector3(1f, 4.0f, 0.0f);
 		enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_RIGHT;
 		enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.3f;
 		enemy.GetComponent<SpriteRenderer>().sortingOrder = 73;
 
-		enemy = (GameObject)Instantiate(enemyHomoBit);
+		enemy = Instantiate(enemyHomoBit);
 		enemy.transform.position = new Vector3(2.5f, 4.0f, 0.0f);
 		enemy.GetComponent<EnemyX4SmallHomoBit>().moveDirection = EnemyX4SmallHomoBit.MOVE_DIRECTION.MOVE_DOWN;
 		enemy.GetComponent<EnemyX4SmallHomoBit>().timeShootStart = 1.8f;
@@ -379,12 +379,12 @@ public class Enemy24LargeHomoBig : EnemyX4LargeHomoBig
 		{
 			case 0:
 			case 1:
-				enemy = (GameObject)Instantiate(enemyHomoRed);
+				enemy = Instantiate(enemyHomoRed);
 				enemy.transform.position = pos;
 				enemy.GetComponent<EnemyX4SmallHomoRed>().moveAngle = angle;
 				break;
 			default:
-				enemy = (GameObject)Instantiate(enemyHomoBlue);
+				enemy = Instantiate(enemyHomoBlue);
 				enemy.transform.position = pos;
 				enemy.GetComponent<EnemyX4SmallHomoBlue>().moveAngle = angle;
 				break;
