@@ -77,14 +77,14 @@ public class Enemy26LargeKite : EnemyX6LargeKite
         {
             // The right cannon is made at counter 0 and the left at 240. Each is made again only
             // if it has been destroyed, and they are parented so they move with the kite.
-            enemyCannonRight = Instantiate(enemyGokabo) as GameObject;
+            enemyCannonRight = Instantiate(enemyGokabo);
             enemyCannonRight.transform.parent = transform;
             enemyCannonRight.transform.localPosition = new Vector3(2.0f, 1.0f, 0.0f);
             enemyCannonRight.transform.localEulerAngles = Vector3.forward * 270f;
         }
         if (wave1Counter == 240 && enemyCannonLeft == null)
         {
-            enemyCannonLeft = Instantiate(enemyGokabo) as GameObject;
+            enemyCannonLeft = Instantiate(enemyGokabo);
             enemyCannonLeft.transform.parent = transform;
             enemyCannonLeft.transform.localPosition = new Vector3(-2.0f, 1.0f, 0.0f);
             enemyCannonLeft.transform.localEulerAngles = Vector3.forward * 270f;
@@ -206,7 +206,7 @@ public class Enemy26LargeKite : EnemyX6LargeKite
 
     protected void AttackWave3Shoot(Vector3 pos, EnemyX6SmallKiteString.TYPE_ATTACK attack)
     {
-        GameObject obj = Instantiate(enemyKiteSring) as GameObject;
+        GameObject obj = Instantiate(enemyKiteSring);
         obj.transform.position = pos;
         obj.GetComponent<EnemyX6SmallKiteString>().typeAttack = attack;
     }
@@ -222,11 +222,11 @@ public class Enemy26LargeKite : EnemyX6LargeKite
 
         wave4Counter++;
 
-        GameObject obj = Instantiate(enemyShimonitaGun) as GameObject;
+        GameObject obj = Instantiate(enemyShimonitaGun);
         obj.transform.position = Vector3.up * 8.0f;
         obj.GetComponent<EnemyX6ShimonitaGun>().statePos = EnemyX6ShimonitaGun.STATE_POS.BOTTOM;
 
-        obj = Instantiate(enemyShimonitaGun) as GameObject;
+        obj = Instantiate(enemyShimonitaGun);
         // The guns are spaced 8.5 apart vertically. One is given the BOTTOM role and the other
         // TOP.
         obj.transform.position = Vector3.up * 16.5f;
