@@ -87,41 +87,41 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
     /// </summary>
     protected override void GenerateUkitaBit()
     {
-        enemyUkitaBits[0]=Instantiate(enemyUkitaBit) as GameObject;
+        enemyUkitaBits[0]=Instantiate(enemyUkitaBit);
         enemyUkitaBits[0].transform.position=gameObject.transform.position;
         enemyUkitaBits[0].transform.parent=gameObject.transform;
         enemyUkitaBits[0].GetComponent<EnemyX6SmallUkitaBit>().moveAngle=0f;
         enemyUkitaBits[0].GetComponent<EnemyX6SmallUkitaBit>().shotDirection = EnemyX6SmallUkitaBit.SHOT_DIRECTION.RIGHT;
         enemyUkitaBits[0].GetComponent<EnemyX6SmallUkitaBit>().countLoadBalance = 0;
-        enemyUkitaBits[1]=Instantiate(enemyUkitaBit) as GameObject;
+        enemyUkitaBits[1]=Instantiate(enemyUkitaBit);
 		enemyUkitaBits[1].transform.position=gameObject.transform.position;
         enemyUkitaBits[1].transform.parent = gameObject.transform;
         enemyUkitaBits[1].GetComponent<EnemyX6SmallUkitaBit>().moveAngle =60f;
         enemyUkitaBits[1].GetComponent<EnemyX6SmallUkitaBit>().shotDirection = EnemyX6SmallUkitaBit.SHOT_DIRECTION.LEFT;
         enemyUkitaBits[1].GetComponent<EnemyX6SmallUkitaBit>().countLoadBalance = 1;
 
-        enemyUkitaBits[2] = Instantiate(enemyUkitaBit) as GameObject;
+        enemyUkitaBits[2] = Instantiate(enemyUkitaBit);
 		enemyUkitaBits[2].transform.position=gameObject.transform.position;
         enemyUkitaBits[2].transform.parent = gameObject.transform;
         enemyUkitaBits[2].GetComponent<EnemyX6SmallUkitaBit>().moveAngle = 120f;
         enemyUkitaBits[2].GetComponent<EnemyX6SmallUkitaBit>().shotDirection = EnemyX6SmallUkitaBit.SHOT_DIRECTION.RIGHT;
         enemyUkitaBits[2].GetComponent<EnemyX6SmallUkitaBit>().countLoadBalance = 2;
 
-        enemyUkitaBits[3] = Instantiate(enemyUkitaBit) as GameObject;
+        enemyUkitaBits[3] = Instantiate(enemyUkitaBit);
 		enemyUkitaBits[3].transform.position=gameObject.transform.position;
         enemyUkitaBits[3].transform.parent = gameObject.transform;
         enemyUkitaBits[3].GetComponent<EnemyX6SmallUkitaBit>().moveAngle = 180f;
         enemyUkitaBits[3].GetComponent<EnemyX6SmallUkitaBit>().shotDirection = EnemyX6SmallUkitaBit.SHOT_DIRECTION.LEFT;
         enemyUkitaBits[3].GetComponent<EnemyX6SmallUkitaBit>().countLoadBalance = 3;
 
-        enemyUkitaBits[4] = Instantiate(enemyUkitaBit) as GameObject;
+        enemyUkitaBits[4] = Instantiate(enemyUkitaBit);
 		enemyUkitaBits[4].transform.position=gameObject.transform.position;
         enemyUkitaBits[4].transform.parent = gameObject.transform;
         enemyUkitaBits[4].GetComponent<EnemyX6SmallUkitaBit>().moveAngle = 240f;
         enemyUkitaBits[4].GetComponent<EnemyX6SmallUkitaBit>().shotDirection = EnemyX6SmallUkitaBit.SHOT_DIRECTION.RIGHT;
         enemyUkitaBits[4].GetComponent<EnemyX6SmallUkitaBit>().countLoadBalance = 4;
 
-        enemyUkitaBits[5] = Instantiate(enemyUkitaBit) as GameObject;
+        enemyUkitaBits[5] = Instantiate(enemyUkitaBit);
 		enemyUkitaBits[5].transform.position=gameObject.transform.position;
         enemyUkitaBits[5].transform.parent = gameObject.transform;
         enemyUkitaBits[5].GetComponent<EnemyX6SmallUkitaBit>().moveAngle = 300f;
@@ -191,7 +191,7 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
 
         if (wave3Counter == 0)
         {
-            GameObject saitamaCircle = Instantiate(enemySaitamaCircle) as GameObject;
+            GameObject saitamaCircle = Instantiate(enemySaitamaCircle);
             saitamaCircle.transform.position = gameObject.transform.position;
             saitamaCircle.GetComponent<EnemyX6SmallSaitamaCircle>().angle = enemyUkitaBits[0].GetComponent<EnemyX6SmallUkitaBit>().moveAngle;
             saitamaCircle.GetComponent<EnemyX6SmallSaitamaCircle>().modeMove = EnemyX6SmallSaitamaCircle.MODE_MOVE.RIGHT;
@@ -200,7 +200,7 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
 
         if (wave3Counter == 90)
         {
-            GameObject saitamaCircle = Instantiate(enemySaitamaCircle) as GameObject;
+            GameObject saitamaCircle = Instantiate(enemySaitamaCircle);
             saitamaCircle.transform.position = gameObject.transform.position;
             saitamaCircle.GetComponent<EnemyX6SmallSaitamaCircle>().angle = enemyUkitaBits[0].GetComponent<EnemyX6SmallUkitaBit>().moveAngle ; 
             saitamaCircle.GetComponent<EnemyX6SmallSaitamaCircle>().modeMove = EnemyX6SmallSaitamaCircle.MODE_MOVE.LEFT;
@@ -229,7 +229,7 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
             //まんなか砲台
             float angle = SaitamaUtil.getAngle(gameObject.transform.position);
             enemyUkitaLaserAngle.transform.localEulerAngles = new Vector3(0f, 0f, angle);
-            GameObject laser = Instantiate(enemyGoboLaser) as GameObject;
+            GameObject laser = Instantiate(enemyGoboLaser);
             laser.transform.parent = enemyUkitaLaserAngle.transform;
             // The laser is pushed 6.2 along the rotated local x axis and turned 90°, so it lies
             // along the aim direction.
@@ -238,7 +238,7 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
             //子分砲台
             foreach (GameObject bit in enemyUkitaBits)
             {
-                laser = Instantiate(enemyGoboLaser) as GameObject;
+                laser = Instantiate(enemyGoboLaser);
                 // Rotating child 0 of each bit aims its laser. This needs every bit to have at
                 // least one child.
                 bit.transform.GetChild(0).transform.localEulerAngles = new Vector3(0f, 0f, angle);
@@ -395,7 +395,7 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
         //チャージ中
         if (waveCannonCounter == 0)
         {
-            GameObject lockPlayer = Instantiate(enemyLockPlayer) as GameObject;
+            GameObject lockPlayer = Instantiate(enemyLockPlayer);
             // With no player the marker goes to the same fixed point used as the aim fallback on
             // frame 30.
             if(PlayerManager.instance!=null)
@@ -497,7 +497,7 @@ public class Enemy26LargeUkita : EnemyX6LargeUkita
         //チャージ中
         if (waveCannonCounter == 0)
         {
-            GameObject lockPlayer = Instantiate(enemyLockPlayer) as GameObject;
+            GameObject lockPlayer = Instantiate(enemyLockPlayer);
             if (PlayerManager.instance != null)
             {
                 //プレイヤーが生存→プレイヤーロック
