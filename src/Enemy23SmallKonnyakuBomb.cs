@@ -29,7 +29,7 @@ public class Enemy23SmallKonnyakuBomb : EnemyX3SmallKonnyakuBomb
 		float HIT_RADIUS = 0f;
 		if (stgFrameCount <= 60) {
 			// Radius grows from 0 to 0.4 over frames 0..60; after frame 70 it stays 0.
-			HIT_RADIUS = ((float)stgFrameCount / 60f) * 0.4f;
+			HIT_RADIUS = (stgFrameCount / 60f) * 0.4f;
 		} else if (stgFrameCount <= 70) {
 			HIT_RADIUS = 1f - ((70 - stgFrameCount) / 10f) * 0.4f;
 		}
