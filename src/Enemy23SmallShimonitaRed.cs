@@ -19,12 +19,12 @@ public class Enemy23SmallShimonitaRed : EnemyX3SmallShimonitaRed
 		// inscale
 		if (stgFrameCount <= 40) {
 			// Scale rises from 0 to 1.6 over the first 40 frames.
-			float scale = ((float)stgFrameCount / 40f) * 1.6f;
+			float scale = (stgFrameCount / 40f) * 1.6f;
 			this.transform.localScale = Vector3.one * scale;
 		}
 		if (flagDestroy) {
 			// Shrinks from 1.6 to 0 over 30 frames, then the object is destroyed.
-			float scale = 1.6f - (float)counterDestroy / 30f * 1.6f;
+			float scale = 1.6f - counterDestroy / 30f * 1.6f;
 			this.transform.localScale = Vector3.one * scale;
 			counterDestroy++;
 		}
