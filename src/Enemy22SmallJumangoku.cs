@@ -93,7 +93,7 @@ public class Enemy22SmallJumangoku : EnemyX2SmallJumangoku {
     /// frame 10 alpha is 0.5.
     /// </summary>
     protected override void DestoryMySelf() {
-        float alpha = 1 - (float)destroyCounter / 20f;
+        float alpha = 1 - destroyCounter / 20f;
         sprite01.color = new Color(1f, 1f, 1f, alpha);
         sprite02.color = new Color(1f, 1f, 1f, alpha);
         sprite03.color = new Color(1f, 1f, 1f, alpha);
