@@ -96,17 +96,17 @@ public class Enemy21LargeKing : EnemyX1LargeKing {
 			float bverocityScalar = WAVE2_BULLET_VEROCITY_INIT + WAVE2_BULLET_VEROCITY_ADD * wave2Counter;
 			// Sweeps back and forth between 0 and 280 degrees: counter*4 wraps at 560 and values
 			// past 280 fold back, e.g. counter 100 gives 400, folded to 160.
-			float bAngle = (float)((wave2Counter * 4) % (WAVE2_BULLET_MAX_ANGLE * 2));
+			float bAngle = (wave2Counter * 4) % (WAVE2_BULLET_MAX_ANGLE * 2);
 			if (bAngle > WAVE2_BULLET_MAX_ANGLE) {
 				bAngle = WAVE2_BULLET_MAX_ANGLE * 2 - bAngle;
 			}
 			// The second and third streams are offset by a third and two thirds of the 560 cycle,
 			// so three sweeps run apart from each other.
-			float bAngle02 = (float)(((float)wave2Counter + WAVE2_BULLET_MAX_ANGLE * 2 / 6) * 4 % (WAVE2_BULLET_MAX_ANGLE * 2));
+			float bAngle02 = (wave2Counter + WAVE2_BULLET_MAX_ANGLE * 2 / 6) * 4 % (WAVE2_BULLET_MAX_ANGLE * 2);
 			if (bAngle02 > WAVE2_BULLET_MAX_ANGLE) {
 				bAngle02 = WAVE2_BULLET_MAX_ANGLE * 2 - bAngle02;
 			}
-			float bAngle03 = (float)(((float)wave2Counter + WAVE2_BULLET_MAX_ANGLE * 4 / 6) * 4 % (WAVE2_BULLET_MAX_ANGLE * 2));
+			float bAngle03 = (wave2Counter + WAVE2_BULLET_MAX_ANGLE * 4 / 6) * 4 % (WAVE2_BULLET_MAX_ANGLE * 2);
 			if (bAngle03 > WAVE2_BULLET_MAX_ANGLE) {
 				bAngle03 = WAVE2_BULLET_MAX_ANGLE * 2 - bAngle03;
 			}
