@@ -26,7 +26,7 @@ public class Enemy21SmallCarBlue : EnemyX1SmallCarBlue {
 			if (SUPPRESS_RANGE > playerDistane) {
 				return;
 			}
-			if (this.transform.position.y < -2f) {
+			if (this.transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 
