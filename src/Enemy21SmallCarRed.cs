@@ -30,7 +30,7 @@ public class Enemy21SmallCarRed : EnemyX1SmallCarRed {
 			if (SUPPRESS_RANGE > playerDistane) {
 				return;
 			}
-			if (this.transform.position.y < -2f) {
+			if (this.transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 
