@@ -24,7 +24,7 @@ public class Enemy21SmallSupporter : EnemyX1SmallSupporter {
 			if (SUPPRESS_RANGE > playerDistane) {
 				return;
 			}
-			if (this.transform.position.y < -2f) {
+			if (this.transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 
