@@ -32,7 +32,7 @@ public class Enemy21SmallVanilla : EnemyX1SmallVanilla {
 		if (this.transform.position.y > 5f) {
 			return;
 		}
-		if (this.transform.position.y < -2f) {
+		if (this.transform.position.y < SUPPRESS_POS) {
 			return;
 		}
 		// Aims at frame 120, then fires five bullets per frame at frames 121 to 149; the cycle is
