@@ -35,7 +35,7 @@ public class Enemy22SmallCarBlue : EnemyX2SmallCarBlue
                 // プレイヤーが近いときは撃ち返さない
                 return;
             }
-            if (transform.position.y < -2)
+            if (transform.position.y < SUPPRESS_POS)
             {
                 // 画面端では弾を撃たない
                 return;
