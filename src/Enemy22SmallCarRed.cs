@@ -27,7 +27,7 @@ public class Enemy22SmallCarRed : EnemyX2SmallCarRed
             {
                 return;
             }
-            if (transform.position.y < -2)
+            if (transform.position.y < SUPPRESS_POS)
             {
                 return;
             }
