@@ -39,7 +39,7 @@ public class Enemy23SmallCarBlue : EnemyX2SmallCarBlue {
 			}
 			
 			/// 画面下では抑制する
-			if(transform.position.y<-2.0f){
+			if(transform.position.y<SUPPRESS_POS){
 				return ;
 			}
 
