@@ -28,7 +28,7 @@ public class Enemy23SmallCarRed : EnemyX2SmallCarRed
 				return;
 			}
 			// No ring once the car is below y = -2.
-			if (this.transform.position.y < -2f) {
+			if (this.transform.position.y < SUPPRESS_POS) {
 				return;
 			}
 			//
