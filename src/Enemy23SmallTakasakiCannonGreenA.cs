@@ -18,10 +18,10 @@ public class Enemy23SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
 	protected override void ShootBullet ()
 	{
 		// 中止判定
-		if (this.transform.position.y > 5f) {
+		if (this.transform.position.y > SUPPRESS_POS_TOP) {
 			return;
 		}
-		if (this.transform.position.y < -2f) {
+		if (this.transform.position.y < SUPPRESS_POS_BOTTOM) {
 			return;
 		}
 		//
