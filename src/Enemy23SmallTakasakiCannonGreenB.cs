@@ -20,10 +20,10 @@ public class Enemy23SmallTakasakiCannonGreenB : EnemyX3SmallTakasakiCannonGreenB
 	protected override void ShootBullet ()
 	{
 		// 中止判定
-		if (this.transform.position.y > 5f) {
+		if (this.transform.position.y > SUPPRESS_POS_TOP) {
 			return;
 		}
-		if (this.transform.position.y < -2f) {
+		if (this.transform.position.y < SUPPRESS_POS_BOTTOM) {
 			return;
 		}
 		// Unlike the A cannon this uses stgFrameCount, so the pattern keeps rotating while out of
