@@ -22,7 +22,7 @@ public class Enemy23SmallTakasakiCannonYellowB : EnemyX3SmallTakasakiCannonYello
 		if (this.transform.position.y > SUPPRESS_POS_TOP) {
 			return;
 		}
-		if (this.transform.position.y < -2f) {
+		if (this.transform.position.y < SUPPRESS_POS_BOTTOM) {
 			return;
 		}
 		//
