@@ -28,7 +28,7 @@ public class Enemy24SmallHomoWalk : EnemyX4SmallHomoWalk
 			// No shot when the player is within SUPPRESS_RANGE or the enemy is at or below y = -2.
 			if (SUPPRESS_RANGE < distance)
 			{
-				if (transform.position.y > -2)
+				if (transform.position.y > SUPPRESS_POS)
 				{
 					// Aimed at the player with a random spread of plus or minus 25 degrees.
 					float aimAngle = SaitamaUtil.getAngle (transform.position) + (float)rnd.NextDouble () * 50-25;
