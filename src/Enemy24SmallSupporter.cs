@@ -25,7 +25,7 @@ public class Enemy24SmallSupporter : EnemyX4SmallSupporter
             {
                 return;
             }
-            if (transform.position.y < -1)
+            if (transform.position.y < SUPPRESS_POS)
             {
                 return;
             }
