@@ -27,7 +27,7 @@ public class Enemy24SmallVanilla : EnemyX1SmallVanilla {
         // No firing near the top or bottom of the field; the counter does not advance there, so
         // the cycle pauses rather than resets.
         if (gameObject.transform.position.y > 4.5f) return;
-        if (gameObject.transform.position.y < -2f) return;
+        if (gameObject.transform.position.y < SUPPRESS_POS) return;
 
         if (bulletCounter == 0)
         {
