@@ -50,8 +50,8 @@ public class EnemySaitamaBonusFadeaway : MonoBehaviourEx
         // Decelerates 0.0005 per frame but never below 0.02; a start of 0.06 reaches the floor
         // after 80 frames.
         this.velocity = Mathf.Max(this.velocity - VELOCITY_MINUS, VELOCITY_MIN);
-        // 0.017453292 is the degrees-to-radians factor, since angle is given in degrees.
-        transform.position += new Vector3(this.velocity * Mathf.Cos(this.angle * 0.017453292f), this.velocity * Mathf.Sin(this.angle * 0.017453292f), 0.0f);
+        // Mathf.Deg2Rad is the degrees-to-radians factor, since angle is given in degrees.
+        transform.position += new Vector3(this.velocity * Mathf.Cos(this.angle * Mathf.Deg2Rad), this.velocity * Mathf.Sin(this.angle * Mathf.Deg2Rad), 0.0f);
     }
 
     private void StgFixedUpdateChangeColor()
