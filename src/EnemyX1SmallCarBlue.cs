@@ -33,10 +33,10 @@ public abstract class EnemyX1SmallCarBlue : EnemySmall
 
     protected void StartCalcSpeed()
     {
-        // 0.017453292 is π/180, converting degrees to radians. The velocity is a fixed amount per
+        // Mathf.Deg2Rad is π/180, converting degrees to radians. The velocity is a fixed amount per
         // frame.
-        moveSpeedX = Mathf.Cos(0.017453292f * base.transform.eulerAngles.z) * moveSpeed;
-        moveSpeedY = Mathf.Sin(0.017453292f * base.transform.eulerAngles.z) * moveSpeed;
+        moveSpeedX = Mathf.Cos(Mathf.Deg2Rad * base.transform.eulerAngles.z) * moveSpeed;
+        moveSpeedY = Mathf.Sin(Mathf.Deg2Rad * base.transform.eulerAngles.z) * moveSpeed;
     }
 
     public override void StgFixedUpdate()
