@@ -53,13 +53,13 @@ public abstract class EnemyX1SmallCarBlue : EnemySmall
 
     private void ChangeCannonAngle()
     {
-        float num = SaitamaUtil.getAngle(base.transform.position);
+        float targetAngle = SaitamaUtil.getAngle(base.transform.position);
         // The difference is brought into the range 0-360. Below 180 means the target lies
         // counter-clockwise, so the cannon turns by +1 degree per frame.
-        float num2 = num - bulletAngle;
-        while (num2 < 0f)
+        float angleDiff = targetAngle - bulletAngle;
+        while (angleDiff < 0f)
         {
-            num2 += 360f;
+            angleDiff += 360f;
         }
         while (bulletAngle < 0f)
         {
@@ -69,7 +69,7 @@ public abstract class EnemyX1SmallCarBlue : EnemySmall
         {
             bulletAngle -= 360f;
         }
-        if (num2 < 180f)
+        if (angleDiff < 180f)
         {
             bulletAngle += SPEED_BULLET_ROTATE;
         }
