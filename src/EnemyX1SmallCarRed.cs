@@ -41,13 +41,13 @@ public abstract class EnemyX1SmallCarRed : EnemySmall
 
     private void changeCannonAngle()
     {
-        float num = SaitamaUtil.getAngle(base.transform.position);
+        float targetAngle = SaitamaUtil.getAngle(base.transform.position);
         // The difference is brought into the range 0-360, and the cannon turns toward whichever
         // side is shorter.
-        float num2 = num - bulletAngle;
-        while (num2 < 0f)
+        float angleDiff = targetAngle - bulletAngle;
+        while (angleDiff < 0f)
         {
-            num2 += 360f;
+            angleDiff += 360f;
         }
         while (bulletAngle < 0)
         {
@@ -57,7 +57,7 @@ public abstract class EnemyX1SmallCarRed : EnemySmall
         {
             bulletAngle -= 360;
         }
-        if (num2 < 180f)
+        if (angleDiff < 180f)
         {
             bulletAngle += bulletRotateSpeed;
         }
@@ -73,14 +73,14 @@ public abstract class EnemyX1SmallCarRed : EnemySmall
         if (stgFrameCount <= 72)
         {
             // 2 units per second along the body's z heading.
-            Vector3 b = new Vector3(2f * Time.deltaTime * Mathf.Cos(base.transform.eulerAngles.z * Mathf.PI / 180f), 2f * Time.deltaTime * Mathf.Sin(base.transform.eulerAngles.z * Mathf.PI / 180f));
+            Vector3 moveStep = new Vector3(2f * Time.deltaTime * Mathf.Cos(base.transform.eulerAngles.z * Mathf.PI / 180f), 2f * Time.deltaTime * Mathf.Sin(base.transform.eulerAngles.z * Mathf.PI / 180f));
             if (stgFrameCount < 60)
             {
-                base.transform.position += b;
+                base.transform.position += moveStep;
             }
             if (stgFrameCount >= 60)
             {
-                base.transform.position += b * 0.3f;
+                base.transform.position += moveStep * 0.3f;
             }
         }
     }
