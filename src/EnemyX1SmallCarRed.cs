@@ -73,7 +73,7 @@ public abstract class EnemyX1SmallCarRed : EnemySmall
         if (stgFrameCount <= 72)
         {
             // 2 units per second along the body's z heading.
-            Vector3 moveStep = new Vector3(2f * Time.deltaTime * Mathf.Cos(base.transform.eulerAngles.z * Mathf.PI / 180f), 2f * Time.deltaTime * Mathf.Sin(base.transform.eulerAngles.z * Mathf.PI / 180f));
+            Vector3 moveStep = new Vector3(MOVE_SPEED * Time.deltaTime * Mathf.Cos(base.transform.eulerAngles.z * Mathf.PI / 180f), MOVE_SPEED * Time.deltaTime * Mathf.Sin(base.transform.eulerAngles.z * Mathf.PI / 180f));
             if (stgFrameCount < 60)
             {
                 base.transform.position += moveStep;
