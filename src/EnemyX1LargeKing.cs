@@ -190,13 +190,13 @@ public abstract class EnemyX1LargeKing : EnemyLarge
         // ±0.5 in y.
         if (counterDestroyMode02 <= 60 && counterDestroyMode02 % 5 == 0)
         {
-            GameObject gameObject = Instantiate(fadeawayEnemySky);
-            gameObject.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            gameObject.GetComponent<Animator>().speed = 2f;
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
             GameManagerSe.soundPoyo();
         }
         if (counterDestroyMode02 == 90)
@@ -229,47 +229,47 @@ public abstract class EnemyX1LargeKing : EnemyLarge
         // at 150, a fade from 120 to 240, and destruction at 240.
         if (counterDestroyMode01 <= 30 && counterDestroyMode01 % 5 == 0)
         {
-            GameObject gameObject = Instantiate(fadeawayEnemySky);
-            gameObject.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            gameObject.GetComponent<Animator>().speed = 2f;
-            gameObject.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            gameObject.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            gameObject.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            gameObject.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundPoyo();
         }
         else if (counterDestroyMode01 <= 120 && counterDestroyMode01 % 20 == 0)
         {
-            GameObject gameObject2 = Instantiate(fadeawayEnemySky);
-            gameObject2.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            gameObject2.GetComponent<Animator>().speed = 1.2f;
-            gameObject2.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            gameObject2.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            gameObject2.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            gameObject2.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            gameObject2.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 1.2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundPoyo();
         }
         else if (counterDestroyMode01 == 150)
         {
-            GameObject gameObject3 = Instantiate(fadeawayEnemySky);
-            gameObject3.transform.position = transform.position;
-            gameObject3.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-            gameObject3.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            gameObject3.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            gameObject3.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            gameObject3.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            gameObject3.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundBossDestroy();
         }
         if (counterDestroyMode01 >= 120 && counterDestroyMode01 < 240)
         {
             // Alpha falls linearly from 1 at frame 120, through 0.5 at 180, to near 0 at frame
             // 239.
-            float a = (240 - counterDestroyMode01) / 120f;
-            spriteMode01.color = new Color(1f, 1f, 1f, a);
-            spriteMode02.color = new Color(1f, 1f, 1f, a);
+            float alpha = (240 - counterDestroyMode01) / 120f;
+            spriteMode01.color = new Color(1f, 1f, 1f, alpha);
+            spriteMode02.color = new Color(1f, 1f, 1f, alpha);
         }
         if (counterDestroyMode01 == 240)
         {
@@ -281,10 +281,10 @@ public abstract class EnemyX1LargeKing : EnemyLarge
 
     protected void GenerateSaitamaBonus()
     {
-        GameObject gameObject = Instantiate(enemySaitamaBonus);
+        GameObject saitamaBonus = Instantiate(enemySaitamaBonus);
         // The bonus is parented to the boss so that it follows the boss's movement.
-        gameObject.transform.parent = transform;
-        gameObject.transform.position = transform.position + Vector3.down * 0.5f;
+        saitamaBonus.transform.parent = transform;
+        saitamaBonus.transform.position = transform.position + Vector3.down * 0.5f;
     }
 
     protected abstract void AttackWave1();
