@@ -150,7 +150,7 @@ public abstract class EnemyX1LargeKing : EnemyLarge
     {
         // Stops moving at y = 4 or below. It does not snap to POS_Y_CENTER, so the final y may
         // overshoot by up to one step.
-        if (transform.position.y > 4f)
+        if (transform.position.y > POS_Y_CENTER)
         {
             transform.position += Vector3.down * 0.035f;
         }
