@@ -44,12 +44,12 @@ public abstract class EnemyX1SmallSaiboku : EnemySmall
         {
             if (base.transform.position.y > stopPos)
             {
-                base.transform.position += Vector3.down * 0.017f;
+                base.transform.position += Vector3.down * SPEED;
             }
         }
         if (stgFrameCount > 480)
         {
-            base.transform.position += Vector3.up * 0.017f;
+            base.transform.position += Vector3.up * SPEED;
         }
     }
 
