@@ -31,7 +31,7 @@ public abstract class EnemyX1SmallSupporter : EnemySmall
 
     private void MoveEnemy()
     {
-        base.transform.position += Vector3.down * 0.004f;
+        base.transform.position += Vector3.down * SPEED;
     }
 
     private void checkScrollOut()
