@@ -45,7 +45,7 @@ public abstract class EnemyX4SmallSupporter : EnemySmall
 	/// </summary>
 	private void MoveEnemy()
 	{
-		base.transform.position += Vector3.down * 0.005f;
+		base.transform.position += Vector3.down * SPEED;
 	}
 
 	private void checkScrollOut()
