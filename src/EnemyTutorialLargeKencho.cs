@@ -144,7 +144,7 @@ public class EnemyTutorialLargeKencho : EnemyLarge
         // Eases over 60 frames: at frame 0 the boss is 5 units right at y 2.0; at frame 60 it is
         // at x 0.2, y 3.7.
         float ratio = Mathf.Min(stgFrameCount / 60.0f ,1.0f);
-        transform.position = new Vector3(INIT_POS_CENTER_X + Mathf.Cos(ratio * Mathf.PI / 2) * 5.0f, 2.0f + Mathf.Sin(ratio* Mathf.PI / 2) * INIT_LENGTH_Y,0);
+        transform.position = new Vector3(INIT_POS_CENTER_X + Mathf.Cos(ratio * Mathf.PI / 2) * INIT_LENGTH_X, INIT_POS_CENTER_Y + Mathf.Sin(ratio* Mathf.PI / 2) * INIT_LENGTH_Y,0);
     }
 
     protected void MoveAway()
