@@ -690,17 +690,17 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 		// Each tenth hit drops a gold coin when damage was possible, otherwise a silver coin and a
 		// no-damage effect.
 		countDamage++;
-		if (countDamage >= 10)
+		if (countDamage >= COUNT_GENERATE_COIN)
 		{
 			if (!PlayerManager.isBarriered && !this.isBarriered && enemyRemainLife > 0)
 			{
-				countDamage -= 10;
+				countDamage -= COUNT_GENERATE_COIN;
 				GenerateCoinGold(collision.transform.position);
 				SaitamaUtil.GetPlayerBulletFadeAway(collision.transform.position);
 			}
 			else
 			{
-				countDamage -= 10;
+				countDamage -= COUNT_GENERATE_COIN;
 				GenerateCoinSilver(collision.transform.position);
 				var tmpEffect = SaitamaUtil.GetPlayerBulletFadeAway(collision.transform.position);
 				tmpEffect.GetComponent<PlayerBulletFedeAway>().typeAnimation = PlayerBulletFedeAway.TYPE_ANIMATION.NO_DAMAGE;
