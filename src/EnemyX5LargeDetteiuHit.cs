@@ -157,16 +157,16 @@ public abstract class EnemyX5LargeDetteiuHit : EnemyLarge
         countDamage++;
         // Every tenth hit drops a coin and subtracts 10, so extra hits carry over; a gold coin
         // while damage counts, silver with the no-damage effect otherwise.
-        if (countDamage >= 10)
+        if (countDamage >= COUNT_GENERATE_COIN)
         {
             if (!isBarriered && EnemyX5LargeDetteiu.instance.enemyRemainLife > 0)
             {
-                countDamage -= 10;
+                countDamage -= COUNT_GENERATE_COIN;
                 GenerateCoinGold(collision.transform.position);
                 SaitamaUtil.GetPlayerBulletFadeAway(collision.transform.position);
             }
             else{
-                countDamage -= 10;
+                countDamage -= COUNT_GENERATE_COIN;
                 GenerateCoinSilver(collision.transform.position);
                 GameObject bulletFA = SaitamaUtil.GetPlayerBulletFadeAway(collision.transform.position);
                 bulletFA.GetComponent<PlayerBulletFedeAway>().typeAnimation = PlayerBulletFedeAway.TYPE_ANIMATION.NO_DAMAGE;
