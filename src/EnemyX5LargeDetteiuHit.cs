@@ -120,7 +120,7 @@ public abstract class EnemyX5LargeDetteiuHit : EnemyLarge
                 break;
 
             case EnemyX5LargeDetteiuHit.STATE_MOVE.AWAY:
-                base.transform.position += Vector3.up * 0.060f;
+                base.transform.position += Vector3.up * MOVE_SPEED;
                 break;
         }
     }
