@@ -87,7 +87,7 @@ public abstract class EnemyX5LargeDetteiuHit : EnemyLarge
                 // of full speed at frame 30.
                 if (counterFlyDown <= 60)
                 {
-                    moveScale = (float)counterFlyDown / 60f;
+                    moveScale = counterFlyDown / 60f;
                     counterFlyDown++;
                 }else{
                     // Speed is scaled by the remaining distance plus 0.1, so the part slows near
