@@ -128,7 +128,7 @@ public class EnemyTutorialLargeKing01 : EnemyLarge
         // 爆発エフェクト
         if (counterDestroyMode01 <= 30 && counterDestroyMode01 % 5 == 0)
         {
-            GameObject go = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject go = GameObject.Instantiate(fadeawayEnemySky);
             // Random offset of ±1 horizontally and ±0.5 vertically around the boss.
             go.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) +
                 Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
@@ -142,7 +142,7 @@ public class EnemyTutorialLargeKing01 : EnemyLarge
         }
         else if (counterDestroyMode01 <= 120 && counterDestroyMode01 % 20 == 0)
         {
-            GameObject go = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject go = GameObject.Instantiate(fadeawayEnemySky);
             go.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) +
                 Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
             go.GetComponent<Animator>().speed = 1.2f;
@@ -155,7 +155,7 @@ public class EnemyTutorialLargeKing01 : EnemyLarge
         }
         else if (counterDestroyMode01 == 150)
         {
-            GameObject fadeaway = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject fadeaway = GameObject.Instantiate(fadeawayEnemySky);
             fadeaway.transform.position = this.transform.position;
             fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
             fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -169,7 +169,7 @@ public class EnemyTutorialLargeKing01 : EnemyLarge
         {
             // The fade runs over frames 120 to 239. Alpha is 240 - 120 over 120, which is 1.0 at
             // frame 120, and 1/120 at frame 239.
-            float alpha = (float)(240 - counterDestroyMode01) / 120f;
+            float alpha = (240 - counterDestroyMode01) / 120f;
             spriteMode01.color = new Color(1f, 1f, 1f, alpha);
             spriteMode02.color = new Color(1f, 1f, 1f, alpha);
         }
