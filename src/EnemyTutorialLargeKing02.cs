@@ -135,7 +135,7 @@ public class EnemyTutorialLargeKing02 : EnemyLarge
         // 爆発エフェクト
         if (counterDestroyMode01 <= 30 && counterDestroyMode01 % 5 == 0)
         {
-            GameObject go = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject go = GameObject.Instantiate(fadeawayEnemySky);
             go.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) +
                 Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
             go.GetComponent<Animator>().speed = 2f;
@@ -148,7 +148,7 @@ public class EnemyTutorialLargeKing02 : EnemyLarge
         }
         else if (counterDestroyMode01 <= 120 && counterDestroyMode01 % 20 == 0)
         {
-            GameObject go = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject go = GameObject.Instantiate(fadeawayEnemySky);
             go.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) +
                 Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
             go.GetComponent<Animator>().speed = 1.2f;
@@ -161,7 +161,7 @@ public class EnemyTutorialLargeKing02 : EnemyLarge
         }
         else if (counterDestroyMode01 == 150)
         {
-            GameObject fadeaway = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject fadeaway = GameObject.Instantiate(fadeawayEnemySky);
             fadeaway.transform.position = this.transform.position;
             fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
             fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
@@ -175,7 +175,7 @@ public class EnemyTutorialLargeKing02 : EnemyLarge
         {
             // Alpha goes from 1.0 at frame 120 down to 1/120 at frame 239. The object is destroyed
             // at 240.
-            float alpha = (float)(240 - counterDestroyMode01) / 120f;
+            float alpha = (240 - counterDestroyMode01) / 120f;
             spriteMode01.color = new Color(1f, 1f, 1f, alpha);
             spriteMode02.color = new Color(1f, 1f, 1f, alpha);
         }
