@@ -139,7 +139,7 @@ public class EnemyTutorialLargeLineMusashino01 : EnemySmall {
         // frame 30.
         if (destroyCounter <= 30 && destroyCounter % 5 == 0)
         {
-            GameObject go = Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject go = Instantiate(fadeawayEnemySky);
             // Unity's float Random.Range gives an offset within ±2 horizontally and ±1 vertically.
             go.transform.position = transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
             go.GetComponent<FadeawayEnemySky>().setParam(1f + (destroyCounter * 0.03f), 0.8f);
@@ -149,7 +149,7 @@ public class EnemyTutorialLargeLineMusashino01 : EnemySmall {
         }
         else if (destroyCounter <= 120 && destroyCounter % 20 == 0)
         {
-            GameObject go = Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject go = Instantiate(fadeawayEnemySky);
             go.transform.position = transform.position + Vector3.right * Random.Range(-2f, 2f) + Vector3.up * Random.Range(-1f, 1f);
             go.GetComponent<FadeawayEnemySky>().setParam(1f + (destroyCounter * 0.02f), 1.2f);
             go.GetComponent<Animator>().speed = 1.2f;
@@ -158,7 +158,7 @@ public class EnemyTutorialLargeLineMusashino01 : EnemySmall {
         }
         else if (destroyCounter == 150)
         {
-            GameObject fadeaway = GameObject.Instantiate(fadeawayEnemySky) as GameObject;
+            GameObject fadeaway = GameObject.Instantiate(fadeawayEnemySky);
             fadeaway.transform.position = this.transform.position;
             fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
             fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
