@@ -68,7 +68,7 @@ public class EnemyTutorialSmallSaiboku02 : EnemyX1SmallSaiboku
     //自滅攻撃
     protected override void DestroyMySelf()
     {
-        GameObject destroy = (GameObject)Instantiate(fadeawayEnemyDust);
+        GameObject destroy = Instantiate(fadeawayEnemyDust);
         destroy.transform.position = transform.position + new Vector3(0, 0.3f, 0);
         destroy.GetComponent<FadeawayEnemy>().coinCountBase = 2;
         destroy.GetComponent<FadeawayEnemy>().coinRangeMin = 2;
