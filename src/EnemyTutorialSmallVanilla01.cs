@@ -114,7 +114,7 @@ public class EnemyTutorialSmallVanilla01 : EnemySmall
             for (int i = 0; i < 5; i++)
             {
                 // Spread is aim ±12 degrees: a random value in [0, 24) minus 12.
-                float bulletAngle = aimAngle + (float)(((float)rnd.NextDouble() * 24) - RANDOM_RANGE_ANGLE);
+                float bulletAngle = aimAngle + (((float)rnd.NextDouble() * 24) - RANDOM_RANGE_ANGLE);
                 // Speed grows through the burst, for example at counter 121: 121/150*0.04 ≈ 0.032,
                 // plus a random amount in [-0.005, 0.005).
                 float bulletSpeed = ((float)bulletCounter/150 * 0.04f) + ((float)(rnd.NextDouble() * 0.01f)) - RANDOM_RANGE_SPEED;
@@ -158,7 +158,7 @@ public class EnemyTutorialSmallVanilla01 : EnemySmall
         // when alpha is 0.
         destroyCounter++;
 
-        GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1.0f - (float)(destroyCounter) * 0.05f);
+        GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1.0f - destroyCounter * 0.05f);
 
         if (destroyCounter == 1)
         {
@@ -199,7 +199,7 @@ public class EnemyTutorialSmallVanilla01 : EnemySmall
     //破壊演出生成
     protected void GenerateFadeout(Vector3 pos)
     {
-        GameObject destroy = (GameObject)Instantiate(fadeawayEnemyGround);
+        GameObject destroy = Instantiate(fadeawayEnemyGround);
         // The offset and the random vertical jitter of ±0.5 follow the car's rotation.
         destroy.transform.position = transform.position + Quaternion.Euler(transform.eulerAngles) * pos + Quaternion.Euler(transform.eulerAngles) * Vector3.up * (float)(rnd.NextDouble() * 1.0f - 0.5f);
         // Parented to the background so the explosion scrolls with the ground rather than staying
