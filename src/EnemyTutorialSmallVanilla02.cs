@@ -116,7 +116,7 @@ public class EnemyTutorialSmallVanilla02 : EnemySmall
             MoveAnimation();
             for (int i = 0; i < 5; i++)
             {
-                float bulletAngle = aimAngle + (float)(((float)rnd.NextDouble() * 24) - RANDOM_RANGE_ANGLE);
+                float bulletAngle = aimAngle + (((float)rnd.NextDouble() * 24) - RANDOM_RANGE_ANGLE);
                 // Speed grows through the burst: about 0.032 at counter 121 to 0.040 at 149, plus
                 // random ±0.005.
                 float bulletSpeed = ((float)bulletCounter / 150 * 0.04f) + ((float)(rnd.NextDouble() * 0.01f)) - RANDOM_RANGE_SPEED;
@@ -157,7 +157,7 @@ public class EnemyTutorialSmallVanilla02 : EnemySmall
         // One step a frame after death: the car fades by 0.05 a frame and is removed at frame 20.
         destroyCounter++;
 
-        GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1.0f - (float)(destroyCounter) * 0.05f);
+        GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1.0f - destroyCounter * 0.05f);
 
         if (destroyCounter == 1)
         {
@@ -206,7 +206,7 @@ public class EnemyTutorialSmallVanilla02 : EnemySmall
     //破壊演出生成
     protected void GenerateFadeout(Vector3 pos)
     {
-        GameObject destroy = (GameObject)Instantiate(fadeawayEnemyGround);
+        GameObject destroy = Instantiate(fadeawayEnemyGround);
         // The offset and the random vertical jitter of ±0.5 follow the car's rotation.
         destroy.transform.position = transform.position + Quaternion.Euler(transform.eulerAngles) * pos + Quaternion.Euler(transform.eulerAngles) * Vector3.up * (float)(rnd.NextDouble() * 1.0f - 0.5f);
         // Parented to the background so the explosion scrolls with the ground.
