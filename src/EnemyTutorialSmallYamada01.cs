@@ -238,7 +238,7 @@ public class EnemyTutorialSmallYamada01 : EnemyX3SmallYamada
         if (destroyCounter < 20 && destroyCounter % 5 == 0)
         {
 
-            GameObject destroy = (GameObject)Instantiate(fadeawayEnemyDust);
+            GameObject destroy = Instantiate(fadeawayEnemyDust);
             destroy.transform.position = transform.position + Vector3.right * (float)(rnd.NextDouble() * 3.0f - 1.5f) + Vector3.up * (float)(rnd.NextDouble() * 1.0f - 0.5f);
             destroy.GetComponent<FadeawayEnemy>().revengeMax = 3;
             destroy.GetComponent<FadeawayEnemy>().coinCountBase = 1;
@@ -252,7 +252,7 @@ public class EnemyTutorialSmallYamada01 : EnemyX3SmallYamada
         if (destroyCounter == 30 || destroyCounter == 40)
         {
 
-            GameObject destroy = (GameObject)Instantiate(fadeawayEnemySky);
+            GameObject destroy = Instantiate(fadeawayEnemySky);
             destroy.transform.position = transform.position + Vector3.right * (float)(rnd.NextDouble() * 3.0f - 1.5f) + Vector3.up * (float)(rnd.NextDouble() * 1.0f - 0.5f);
             destroy.GetComponent<FadeawayEnemy>().revengeMax = 5;
             destroy.GetComponent<FadeawayEnemy>().coinCountBase = 2;
@@ -267,7 +267,7 @@ public class EnemyTutorialSmallYamada01 : EnemyX3SmallYamada
         if (destroyCounter == 55)
         {
 
-            GameObject destroy = (GameObject)Instantiate(fadeawayEnemySky);
+            GameObject destroy = Instantiate(fadeawayEnemySky);
             destroy.transform.position = transform.position;
             destroy.GetComponent<FadeawayEnemySky>().setParam(3.0f, 1.2f);
             destroy.GetComponent<FadeawayEnemy>().revengeMax = 15;
