@@ -50,7 +50,7 @@ public abstract class EnemyX4SmallHomoRed : EnemySmall {
 
 	protected void DestroyMySelf(){
 		Destroy(gameObject);
-		GameObject fadeaway = Instantiate(fadeawayEnemyDust) as GameObject; 
+		GameObject fadeaway = Instantiate(fadeawayEnemyDust); 
 		fadeaway.transform.position = transform.position;
 	}
 }
