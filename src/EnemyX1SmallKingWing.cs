@@ -16,12 +16,12 @@ public abstract class EnemyX1SmallKingWing : EnemySmall
         if (stgFrameCount < 45)
         {
             // Scale ramps linearly from 0 to 1 over 45 frames.
-            base.transform.localScale = Vector3.one * (float)stgFrameCount / 45f;
+            base.transform.localScale = Vector3.one * stgFrameCount / 45f;
         }
         if (stgFrameCount >= 45)
         {
             // Width oscillates between 0.75 and 1.25 with a 180-frame period.
-            base.transform.localScale = new Vector3(1f + Mathf.Cos((float)stgFrameCount * 2f * (Mathf.PI / 180f)) * 0.25f, 1f, 1f);
+            base.transform.localScale = new Vector3(1f + Mathf.Cos(stgFrameCount * 2f * (Mathf.PI / 180f)) * 0.25f, 1f, 1f);
         }
         if (enemyRemainLife <= 0)
         {
