@@ -111,7 +111,7 @@ abstract public class EnemyX3LargeKencho : EnemyLarge
 	/// </summary>
 	protected void MoveEncount()
 	{
-		float posRatio = Mathf.Min((float)stgFrameCount / (float)ONE_FRAME_60, 1.0f);
+		float posRatio = Mathf.Min((float)stgFrameCount / ONE_FRAME_60, 1.0f);
 		this.transform.position = new Vector3(INIT_POS_CENTER_X + Mathf.Cos(posRatio * Mathf.PI / 2f) * INIT_LENGTH_X, INIT_POS_CENTER_Y + Mathf.Sin(posRatio * Mathf.PI / 2f) * INIT_LENGTH_Y, 0f);
 	}
 	protected void MoveAway()
