@@ -137,23 +137,23 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		// degrees apart, and the bursts are offset by -30, 0 and +30 degrees.
 		if (bulletCounter02 >= 1 && bulletCounter02 <= 31 && bulletCounter02 % 5 == 1)
 		{
-			for (int j = 0; j < 360; j += 120)
+			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 16) * 0.3f + (float)j - 30f);
+				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 16) * 0.3f + (float)spokeAngle - 30f);
 			}
 		}
 		if (bulletCounter02 >= 61 && bulletCounter02 <= 91 && bulletCounter02 % 5 == 1)
 		{
-			for (int k = 0; k < 360; k += 120)
+			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 76) * 0.3f + (float)k);
+				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 76) * 0.3f + (float)spokeAngle);
 			}
 		}
 		if (bulletCounter02 >= 121 && bulletCounter02 <= 151 && bulletCounter02 % 5 == 1)
 		{
-			for (int l = 0; l < 360; l += 120)
+			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 136) * 0.3f + (float)l + 30f);
+				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 136) * 0.3f + (float)spokeAngle + 30f);
 			}
 		}
 		if (bulletCounter02 == 180)
@@ -163,23 +163,23 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		// The second half subtracts the offset, so these bursts sweep the other way.
 		if (bulletCounter02 >= 181 && bulletCounter02 <= 211 && bulletCounter02 % 5 == 1)
 		{
-			for (int m = 0; m < 360; m += 120)
+			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 196) * 0.3f + (float)m + 30f);
+				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 196) * 0.3f + (float)spokeAngle + 30f);
 			}
 		}
 		if (bulletCounter02 >= 241 && bulletCounter02 <= 271 && bulletCounter02 % 5 == 1)
 		{
-			for (int n = 0; n < 360; n += 120)
+			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 256) * 0.3f + (float)n);
+				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 256) * 0.3f + (float)spokeAngle);
 			}
 		}
 		if (bulletCounter02 >= 301 && bulletCounter02 <= 331 && bulletCounter02 % 5 == 1)
 		{
-			for (int num = 0; num < 360; num += 120)
+			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 316) * 0.3f + (float)num - 30f);
+				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 316) * 0.3f + (float)spokeAngle - 30f);
 			}
 		}
 		bulletCounter02++;
@@ -222,23 +222,23 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		// to 1 unit and a downward offset of up to 0.5.
 		if (destroyCounterSmall <= 30 && destroyCounterSmall % 5 == 0)
 		{
-			GameObject obj = Object.Instantiate(fadeawayEnemySky);
-			obj.transform.position = base.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)rnd.NextDouble() * 0.5f);
-			obj.GetComponent<FadeawayEnemySky>().setParam(1f + destroyCounter * 0.03f, 0.8f);
-			obj.GetComponent<Animator>().speed = 2f;
-			obj.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-			obj.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-			obj.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
-			obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+			GameObject fadeaway = Object.Instantiate(fadeawayEnemySky);
+			fadeaway.transform.position = base.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.down * ((float)rnd.NextDouble() * 0.5f);
+			fadeaway.GetComponent<FadeawayEnemySky>().setParam(1f + destroyCounter * 0.03f, 0.8f);
+			fadeaway.GetComponent<Animator>().speed = 2f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 			GameManagerSe.soundPoyo();
 		}
 		if (destroyCounter <= 60)
 		{
 			// This cross-fades the color over 60 frames: frame 0 gives (0.67, 0, 0) and frame 60
 			// gives (0, 0, 0.67).
-			float num = (float)(60 - destroyCounterSmall) / 60f * 0.67f;
-			float num2 = (float)destroyCounterSmall / 60f * 0.67f;
-			base.GetComponent<SpriteRenderer>().color = new Color(num, 0f, num2, 1f);
+			float red = (float)(60 - destroyCounterSmall) / 60f * 0.67f;
+			float blue = (float)destroyCounterSmall / 60f * 0.67f;
+			base.GetComponent<SpriteRenderer>().color = new Color(red, 0f, blue, 1f);
 		}
 		destroyCounterSmall++;
 	}
@@ -249,33 +249,33 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		// and the large final burst on frame 55.
 		if (destroyCounter < 20 && destroyCounter % 5 == 0)
 		{
-			GameObject obj = Object.Instantiate(fadeawayEnemyDust);
-			obj.transform.position = base.transform.position + Vector3.right * Random.Range(-1.5f, 1.5f) + Vector3.up * Random.Range(-0.5f, 0.5f);
-			obj.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-			obj.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-			obj.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
-			obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			GameObject fadeaway = Object.Instantiate(fadeawayEnemyDust);
+			fadeaway.transform.position = base.transform.position + Vector3.right * Random.Range(-1.5f, 1.5f) + Vector3.up * Random.Range(-0.5f, 0.5f);
+			fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo();
 		}
 		if (destroyCounter == 30 || destroyCounter == 40)
 		{
-			GameObject obj2 = Object.Instantiate(fadeawayEnemySky);
-			obj2.transform.position = base.transform.position + Vector3.right * Random.Range(-1.5f, 1.5f) + Vector3.up * Random.Range(-0.5f, 0.5f);
-			obj2.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-			obj2.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-			obj2.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
-			obj2.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+			GameObject fadeaway = Object.Instantiate(fadeawayEnemySky);
+			fadeaway.transform.position = base.transform.position + Vector3.right * Random.Range(-1.5f, 1.5f) + Vector3.up * Random.Range(-0.5f, 0.5f);
+			fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 			GameManagerSe.soundPoyo();
 		}
 		if (destroyCounter == 55)
 		{
-			GameObject obj3 = Object.Instantiate(fadeawayEnemySky);
-			obj3.transform.position = base.transform.position;
-			obj3.GetComponent<FadeawayEnemySky>().setParam(3f, 1.2f);
-			obj3.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-			obj3.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
-			obj3.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
-			obj3.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+			GameObject fadeaway = Object.Instantiate(fadeawayEnemySky);
+			fadeaway.transform.position = base.transform.position;
+			fadeaway.GetComponent<FadeawayEnemySky>().setParam(3f, 1.2f);
+			fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 2f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 5f;
+			fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 			GameManagerSe.soundBossDestroy();
 		}
 		// The object is destroyed on frame 60, so this block runs once.
