@@ -43,37 +43,37 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		// and minus 5.6 degrees.
 		if (bulletCounter01 <= 60 && bulletCounter01 % 5 == 1)
 		{
-			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight + (float)bulletCounter01 * 0.1f);
-			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight - (float)bulletCounter01 * 0.1f);
+			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight + bulletCounter01 * 0.1f);
+			ShootBulletWave1BlueBullet(enemyArmRight.transform.position, angleAimRight - bulletCounter01 * 0.1f);
 		}
 		if (bulletCounter01 <= 60 && bulletCounter01 % 5 == 2)
 		{
-			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft + (float)bulletCounter01 * 0.1f);
-			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft - (float)bulletCounter01 * 0.1f);
+			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft + bulletCounter01 * 0.1f);
+			ShootBulletWave1BlueBullet(enemyArmLeft.transform.position, angleAimLeft - bulletCounter01 * 0.1f);
 		}
 		// There are three red rings, starting at frames 10, 20 and 30 and firing every 10 frames
 		// until frame 50. Each ring has its own step, so at frame 50 the offsets are 64 (40*1.6),
 		// 36 (30*1.2) and 16 (20*0.8) degrees.
 		if (bulletCounter01 >= 10 && bulletCounter01 < 60 && bulletCounter01 % 10 == 0)
 		{
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + (float)(bulletCounter01 - 10) * 1.6f);
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + (float)(bulletCounter01 - 10) * 1.6f);
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - (float)(bulletCounter01 - 10) * 1.6f);
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - (float)(bulletCounter01 - 10) * 1.6f);
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + (bulletCounter01 - 10) * 1.6f);
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + (bulletCounter01 - 10) * 1.6f);
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - (bulletCounter01 - 10) * 1.6f);
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - (bulletCounter01 - 10) * 1.6f);
 		}
 		if (bulletCounter01 >= 20 && bulletCounter01 < 60 && bulletCounter01 % 10 == 0)
 		{
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + (float)(bulletCounter01 - 20) * 1.2f);
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + (float)(bulletCounter01 - 20) * 1.2f);
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - (float)(bulletCounter01 - 20) * 1.2f);
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - (float)(bulletCounter01 - 20) * 1.2f);
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + (bulletCounter01 - 20) * 1.2f);
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + (bulletCounter01 - 20) * 1.2f);
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - (bulletCounter01 - 20) * 1.2f);
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - (bulletCounter01 - 20) * 1.2f);
 		}
 		if (bulletCounter01 >= 30 && bulletCounter01 < 60 && bulletCounter01 % 10 == 0)
 		{
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + (float)(bulletCounter01 - 30) * 0.8f);
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + (float)(bulletCounter01 - 30) * 0.8f);
-			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - (float)(bulletCounter01 - 30) * 0.8f);
-			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - (float)(bulletCounter01 - 30) * 0.8f);
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight + (bulletCounter01 - 30) * 0.8f);
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft + (bulletCounter01 - 30) * 0.8f);
+			ShootBulletWave1RedBullet(enemyArmRight.transform.position, angleAimRight - (bulletCounter01 - 30) * 0.8f);
+			ShootBulletWave1RedBullet(enemyArmLeft.transform.position, angleAimLeft - (bulletCounter01 - 30) * 0.8f);
 		}
 		bulletCounter01++;
 		// Frames 60 to 119 fire nothing, which leaves a pause before the next aim.
@@ -122,8 +122,8 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		{
 			if (bulletCounter02 % 9 == 0)
 			{
-				ShootBulletWave2BlueBullet(enemyArmRight.transform.position, angleAimRight - (float)bulletCounter02 * 2f + (float)i, 0.06f);
-				ShootBulletWave2BlueBullet(enemyArmLeft.transform.position, angleAimLeft + (float)bulletCounter02 * 2f + (float)i, 0.06f);
+				ShootBulletWave2BlueBullet(enemyArmRight.transform.position, angleAimRight - bulletCounter02 * 2f + i, 0.06f);
+				ShootBulletWave2BlueBullet(enemyArmLeft.transform.position, angleAimLeft + bulletCounter02 * 2f + i, 0.06f);
 			}
 		}
 		// The center aim is taken at frames 0 and 180. The first three bursts share one aim and
@@ -139,21 +139,21 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		{
 			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 16) * 0.3f + (float)spokeAngle - 30f);
+				ShootBulletWave2BlueRed(angleAimCenter + (bulletCounter02 - 16) * 0.3f + spokeAngle - 30f);
 			}
 		}
 		if (bulletCounter02 >= 61 && bulletCounter02 <= 91 && bulletCounter02 % 5 == 1)
 		{
 			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 76) * 0.3f + (float)spokeAngle);
+				ShootBulletWave2BlueRed(angleAimCenter + (bulletCounter02 - 76) * 0.3f + spokeAngle);
 			}
 		}
 		if (bulletCounter02 >= 121 && bulletCounter02 <= 151 && bulletCounter02 % 5 == 1)
 		{
 			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter + (float)(bulletCounter02 - 136) * 0.3f + (float)spokeAngle + 30f);
+				ShootBulletWave2BlueRed(angleAimCenter + (bulletCounter02 - 136) * 0.3f + spokeAngle + 30f);
 			}
 		}
 		if (bulletCounter02 == 180)
@@ -165,21 +165,21 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		{
 			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 196) * 0.3f + (float)spokeAngle + 30f);
+				ShootBulletWave2BlueRed(angleAimCenter - (bulletCounter02 - 196) * 0.3f + spokeAngle + 30f);
 			}
 		}
 		if (bulletCounter02 >= 241 && bulletCounter02 <= 271 && bulletCounter02 % 5 == 1)
 		{
 			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 256) * 0.3f + (float)spokeAngle);
+				ShootBulletWave2BlueRed(angleAimCenter - (bulletCounter02 - 256) * 0.3f + spokeAngle);
 			}
 		}
 		if (bulletCounter02 >= 301 && bulletCounter02 <= 331 && bulletCounter02 % 5 == 1)
 		{
 			for (int spokeAngle = 0; spokeAngle < 360; spokeAngle += 120)
 			{
-				ShootBulletWave2BlueRed(angleAimCenter - (float)(bulletCounter02 - 316) * 0.3f + (float)spokeAngle - 30f);
+				ShootBulletWave2BlueRed(angleAimCenter - (bulletCounter02 - 316) * 0.3f + spokeAngle - 30f);
 			}
 		}
 		bulletCounter02++;
@@ -236,8 +236,8 @@ public class EnemyTutorialSmallYamada02 : EnemyX5SmallYamada
 		{
 			// This cross-fades the color over 60 frames: frame 0 gives (0.67, 0, 0) and frame 60
 			// gives (0, 0, 0.67).
-			float red = (float)(60 - destroyCounterSmall) / 60f * 0.67f;
-			float blue = (float)destroyCounterSmall / 60f * 0.67f;
+			float red = (60 - destroyCounterSmall) / 60f * 0.67f;
+			float blue = destroyCounterSmall / 60f * 0.67f;
 			base.GetComponent<SpriteRenderer>().color = new Color(red, 0f, blue, 1f);
 		}
 		destroyCounterSmall++;
