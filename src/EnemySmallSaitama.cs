@@ -82,11 +82,11 @@ public class EnemySmallSaitama : EnemySmall
         {
             this.GetComponent<Animator>().SetTrigger("isDamaged");
 
-            GameObject obj = UnityEngine.Object.Instantiate<GameObject>(saitamaCount);
-            obj.transform.position = this.transform.position + Vector3.up * 0.2f;
+            GameObject countDisplay = UnityEngine.Object.Instantiate<GameObject>(saitamaCount);
+            countDisplay.transform.position = this.transform.position + Vector3.up * 0.2f;
             // The sprite index is stopCount - 1, so the first stop uses suffix "00". stopCount is
             // incremented before this runs.
-            obj.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Images/EnemySmall/Saitama/enemySaitamaCount" + (stopCount - 1).ToString("00"));
+            countDisplay.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Images/EnemySmall/Saitama/enemySaitamaCount" + (stopCount - 1).ToString("00"));
 
             GameManagerSe.soundPoyo(stopCount);
         }
