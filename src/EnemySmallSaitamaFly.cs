@@ -108,9 +108,9 @@ public class EnemySmallSaitamaFly : EnemySmall
 
             stopCount++;
 
-            GameObject obj = UnityEngine.Object.Instantiate<GameObject>(saitamaCount);
-            obj.transform.position = this.transform.position + Vector3.up * 0.2f;
-            obj.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Images/EnemySmall/Saitama/enemySaitamaCount" + (stopCount - 1).ToString("00"));
+            GameObject countDisplay = UnityEngine.Object.Instantiate<GameObject>(saitamaCount);
+            countDisplay.transform.position = this.transform.position + Vector3.up * 0.2f;
+            countDisplay.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Images/EnemySmall/Saitama/enemySaitamaCount" + (stopCount - 1).ToString("00"));
 
             GameManagerSe.soundPoyo(stopCount);
         }
