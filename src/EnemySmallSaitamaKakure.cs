@@ -39,8 +39,8 @@ public class EnemySmallSaitamaKakure : EnemySmall
 	/// The spawned enemy inherits only the position.
 	/// </summary>
 	protected void DestroyMySelf(){
-        GameObject obj = UnityEngine.Object.Instantiate<GameObject>(enemySaitama);
-        obj.transform.position = this.transform.position;
+        GameObject saitama = UnityEngine.Object.Instantiate<GameObject>(enemySaitama);
+        saitama.transform.position = this.transform.position;
 
         Destroy(this.gameObject);
     }
