@@ -151,34 +151,34 @@ public abstract class EnemyX2LargeLineMusashino : EnemyLarge {
         // Explosions come every 5 frames up to frame 30, then every 20 frames up to 120, then one
         // large one at frame 150. The else-if makes each frame spawn at most one.
         if (counterDestroyMode01 <= 30 && counterDestroyMode01 % 5 == 0) {
-            GameObject obj = Instantiate<GameObject>(fadeawayEnemySky);
-            obj.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            obj.GetComponent<Animator>().speed = 2f;
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate<GameObject>(fadeawayEnemySky);
+            fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundPoyo();
         } else if (counterDestroyMode01 <= 2 * 60 && counterDestroyMode01 % 20 == 0) {
-            GameObject obj = Instantiate<GameObject>(fadeawayEnemySky);
-            obj.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            obj.GetComponent<Animator>().speed = 1.2f;
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate<GameObject>(fadeawayEnemySky);
+            fadeaway.transform.position = this.transform.position + Vector3.right * ((float)rnd.NextDouble() * 2f - 1f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 1.2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundPoyo();
         } else if (counterDestroyMode01 == 2.5f * 60) {
-            GameObject obj = Instantiate<GameObject>(fadeawayEnemySky);
-            obj.transform.position = this.transform.position;
-            obj.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate<GameObject>(fadeawayEnemySky);
+            fadeaway.transform.position = this.transform.position;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
             GameManagerSe.soundBossDestroy();
         }
         if (counterDestroyMode01 >= 2f * 60 && counterDestroyMode01 < 4f * 60) {
@@ -198,8 +198,8 @@ public abstract class EnemyX2LargeLineMusashino : EnemyLarge {
         counterDestroyMode01++;
     }
     protected void GenerateSaitamaBonus() {
-        GameObject obj = Instantiate(enemySaitamaBonus);
-        obj.transform.parent = this.transform;
-        obj.transform.position = this.transform.position + Vector3.down * 1f;
+        GameObject saitamaBonus = Instantiate(enemySaitamaBonus);
+        saitamaBonus.transform.parent = this.transform;
+        saitamaBonus.transform.position = this.transform.position + Vector3.down * 1f;
     }
 }
