@@ -255,37 +255,37 @@ public abstract class EnemyX5LargeMarimo : EnemyLarge
 
         if (counterDestroyMode03 <= 30 && counterDestroyMode03 % 5 == 0)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            obj.GetComponent<Animator>().speed = 2f;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }else if (counterDestroyMode03 <= 80 && counterDestroyMode03 % 20 == 0)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            obj.GetComponent<Animator>().speed = 1.2f;
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 1.2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }else if (counterDestroyMode03 == 100)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position;
-            obj.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             GameManagerSe.soundBossDestroy();
         }
@@ -326,37 +326,37 @@ public abstract class EnemyX5LargeMarimo : EnemyLarge
 
         if (counterDestroyMode02 <= 30 && counterDestroyMode02 % 5 == 0)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            obj.GetComponent<Animator>().speed = 2f;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }else if (counterDestroyMode02 <= 80 && counterDestroyMode02 % 20 == 0)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
-            obj.GetComponent<Animator>().speed = 1.2f;
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * ((float)rnd.NextDouble() * 1f - 0.5f) + Vector3.up * ((float)rnd.NextDouble() * 1f - 0.5f);
+            fadeaway.GetComponent<Animator>().speed = 1.2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }else if (counterDestroyMode02 == 100)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position;
-            obj.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             GameManagerSe.soundBossDestroy();
         }
@@ -394,38 +394,38 @@ public abstract class EnemyX5LargeMarimo : EnemyLarge
 
         if (counterDestroyMode01 <= 30 && counterDestroyMode01 % 5 == 0)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position + Vector3.right * UnityEngine.Random.Range(-2f, 2f) + Vector3.up * UnityEngine.Random.Range(-1f, 1f);
-            obj.GetComponent<Animator>().speed = 2f;
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * UnityEngine.Random.Range(-2f, 2f) + Vector3.up * UnityEngine.Random.Range(-1f, 1f);
+            fadeaway.GetComponent<Animator>().speed = 2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             GameManagerSe.soundPoyo();
         }else if (counterDestroyMode01 <= 120 && counterDestroyMode01 % 20 == 0)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position + Vector3.right * UnityEngine.Random.Range(-2f, 2f) + Vector3.up * UnityEngine.Random.Range(-1f, 1f);
-            obj.GetComponent<Animator>().speed = 1.2f;
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position + Vector3.right * UnityEngine.Random.Range(-2f, 2f) + Vector3.up * UnityEngine.Random.Range(-1f, 1f);
+            fadeaway.GetComponent<Animator>().speed = 1.2f;
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             GameManagerSe.soundPoyo();
         }else if (counterDestroyMode01 == 150)
         {
-            GameObject obj = Instantiate(fadeawayEnemySky);
-            obj.transform.position = transform.position;
-            obj.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
-            obj.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
-            obj.GetComponent<FadeawayEnemy>().coinCountBase = 4;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            obj.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            obj.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeaway = Instantiate(fadeawayEnemySky);
+            fadeaway.transform.position = transform.position;
+            fadeaway.GetComponent<FadeawayEnemySky>().setParam(6f, 1.5f);
+            fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+            fadeaway.GetComponent<FadeawayEnemy>().coinCountBase = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeaway.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeaway.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             GameManagerSe.soundBossDestroy();
         }
@@ -450,9 +450,9 @@ public abstract class EnemyX5LargeMarimo : EnemyLarge
 
     protected void GenerateSaitamaBonus()
     {
-        GameObject obj = Instantiate(enemySaitamaBonus);
+        GameObject saitamaBonus = Instantiate(enemySaitamaBonus);
         // Parented to the boss so the bonus moves with it; it appears 1.2 units below.
-        obj.transform.parent = transform;
-        obj.transform.position = transform.position + Vector3.down * 1.2f;
+        saitamaBonus.transform.parent = transform;
+        saitamaBonus.transform.position = transform.position + Vector3.down * 1.2f;
     }
 }
