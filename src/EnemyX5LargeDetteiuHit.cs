@@ -87,7 +87,7 @@ public abstract class EnemyX5LargeDetteiuHit : EnemyLarge
                 // of full speed at frame 30.
                 if (counterFlyDown <= 60)
                 {
-                    moveScale = (float)counterFlyDown / 60f;
+                    moveScale = counterFlyDown / 60f;
                     counterFlyDown++;
                 }else{
                     // Speed is scaled by the remaining distance plus 0.1, so the part slows near
@@ -120,7 +120,7 @@ public abstract class EnemyX5LargeDetteiuHit : EnemyLarge
                 break;
 
             case EnemyX5LargeDetteiuHit.STATE_MOVE.AWAY:
-                base.transform.position += Vector3.up * 0.060f;
+                base.transform.position += Vector3.up * MOVE_SPEED;
                 break;
         }
     }
@@ -157,16 +157,16 @@ public abstract class EnemyX5LargeDetteiuHit : EnemyLarge
         countDamage++;
         // Every tenth hit drops a coin and subtracts 10, so extra hits carry over; a gold coin
         // while damage counts, silver with the no-damage effect otherwise.
-        if (countDamage >= 10)
+        if (countDamage >= COUNT_GENERATE_COIN)
         {
             if (!isBarriered && EnemyX5LargeDetteiu.instance.enemyRemainLife > 0)
             {
-                countDamage -= 10;
+                countDamage -= COUNT_GENERATE_COIN;
                 GenerateCoinGold(collision.transform.position);
                 SaitamaUtil.GetPlayerBulletFadeAway(collision.transform.position);
             }
             else{
-                countDamage -= 10;
+                countDamage -= COUNT_GENERATE_COIN;
                 GenerateCoinSilver(collision.transform.position);
                 GameObject bulletFA = SaitamaUtil.GetPlayerBulletFadeAway(collision.transform.position);
                 bulletFA.GetComponent<PlayerBulletFedeAway>().typeAnimation = PlayerBulletFedeAway.TYPE_ANIMATION.NO_DAMAGE;
