@@ -150,7 +150,7 @@ public abstract class EnemyX6SmallGokaboCannon : EnemySmall
 		
 		// counter up
 		this.moveStateCounter ++;
-		if(this.moveStateCounter >= (60 + 180)) {
+		if(this.moveStateCounter >= FRAME_MOVE_SHOOT) {
 			this.moveStateCounter = 0;
 			this.moveState = MOVE_STATE.AIM;
 		}
