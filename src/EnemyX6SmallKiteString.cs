@@ -143,11 +143,11 @@ public abstract class EnemyX6SmallKiteString : EnemySmall
 		// still turns clockwise.
 		if (delta > 0f)
 		{
-			this.angleMove += 1.5f;
+			this.angleMove += SPEED_ANGLE;
 		}
 		else
 		{
-			this.angleMove -= 1.5f;
+			this.angleMove -= SPEED_ANGLE;
 		}
 	}
 	
@@ -162,8 +162,8 @@ public abstract class EnemyX6SmallKiteString : EnemySmall
 		
 		// Speed is a cosine pulse with a 120-frame period. It runs from 0.005 to 0.005 +
 		// 0.05*accel, so at frame 0 with seed 0 it is 0.03.
-		float speed = (Mathf.Cos((float)(this.stgFrameCount + this.angleMoveSeed) * 3f * 0.0174532924f) + 1f) * 0.025f * accel + 0.005f;
-		this.transform.position += new Vector3(Mathf.Cos(this.angleMove * 0.0174532924f), Mathf.Sin(this.angleMove * 0.0174532924f), 0f) * speed;
+		float speed = (Mathf.Cos((float)(this.stgFrameCount + this.angleMoveSeed) * 3f * Mathf.Deg2Rad) + 1f) * SPEED_MOVE_HIGH * accel + SPEED_MOVE_MIN;
+		this.transform.position += new Vector3(Mathf.Cos(this.angleMove * Mathf.Deg2Rad), Mathf.Sin(this.angleMove * Mathf.Deg2Rad), 0f) * speed;
 	}
 	
 	protected void CheckPlayerHit()
@@ -172,7 +172,7 @@ public abstract class EnemyX6SmallKiteString : EnemySmall
 		
 		// The kill radius of 0.2 matches HIT_DEPTH. Contact kills the player directly, not through
 		// a collider.
-		if (distanceFromPlayer > 0.2f)
+		if (distanceFromPlayer > HIT_DEPTH)
 		{
 			return;
 		}
