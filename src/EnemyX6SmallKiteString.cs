@@ -127,7 +127,7 @@ public abstract class EnemyX6SmallKiteString : EnemySmall
 			return;
 		}
 		
-		float scalarExpand = (float)this.stgFrameCount / 180.0f + 1.0f;
+		float scalarExpand = this.stgFrameCount / 180.0f + 1.0f;
 		this.transform.localScale = Vector3.one * scalarExpand;
 	}
 	
@@ -157,12 +157,12 @@ public abstract class EnemyX6SmallKiteString : EnemySmall
 		float accel = 1.0f;
 		if(this.stgFrameCount <= 600) {
 			// accel ramps from 0.5 to 1 over 600 frames.
-			accel = (float)this.stgFrameCount / 600f * 0.5f + 0.5f;
+			accel = this.stgFrameCount / 600f * 0.5f + 0.5f;
 		}
 		
 		// Speed is a cosine pulse with a 120-frame period. It runs from 0.005 to 0.005 +
 		// 0.05*accel, so at frame 0 with seed 0 it is 0.03.
-		float speed = (Mathf.Cos((float)(this.stgFrameCount + this.angleMoveSeed) * 3f * Mathf.Deg2Rad) + 1f) * SPEED_MOVE_HIGH * accel + SPEED_MOVE_MIN;
+		float speed = (Mathf.Cos((this.stgFrameCount + this.angleMoveSeed) * 3f * Mathf.Deg2Rad) + 1f) * SPEED_MOVE_HIGH * accel + SPEED_MOVE_MIN;
 		this.transform.position += new Vector3(Mathf.Cos(this.angleMove * Mathf.Deg2Rad), Mathf.Sin(this.angleMove * Mathf.Deg2Rad), 0f) * speed;
 	}
 	
