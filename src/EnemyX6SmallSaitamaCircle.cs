@@ -41,7 +41,7 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 			this.enemyTransforms[i] = this.transform.GetChild(i);
 			// Children sit 60 degrees apart. The prefab needs at least six children, or GetChild
 			// throws.
-			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + (float)i * 60f) * 0.0174532924f) * 2f, Mathf.Sin((this.angle + (float)i * 60f) * 0.0174532924f) * 1f, 0f);
+			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 2f, Mathf.Sin((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 1f, 0f);
 		}
 	}
 	
@@ -52,10 +52,10 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 		switch (this.modeMove)
 		{
 		case EnemyX6SmallSaitamaCircle.MODE_MOVE.RIGHT:
-			this.angle += 0.3f;
+			this.angle += SPEED_ANGLE;
 			break;
 		case EnemyX6SmallSaitamaCircle.MODE_MOVE.LEFT:
-			this.angle -= 0.3f;
+			this.angle -= SPEED_ANGLE;
 			break;
 		}
 		
@@ -71,18 +71,18 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 		case EnemyX6SmallSaitamaCircle.MODE_MOVE.RIGHT:
 			if (this.transform.position.x >= -posStopY)
 			{
-				this.transform.position += Vector3.left * 0.025f;
+				this.transform.position += Vector3.left * SPEED_MOVE;
 			}
 			break;
 		case EnemyX6SmallSaitamaCircle.MODE_MOVE.LEFT:
 			if (this.transform.position.x <= posStopY)
 			{
-				this.transform.position += Vector3.right * 0.025f;
+				this.transform.position += Vector3.right * SPEED_MOVE;
 			}
 			break;
 		}
 		
-		this.transform.position += Vector3.down * 0.025f;
+		this.transform.position += Vector3.down * SPEED_MOVE;
 		
 		// Removal checks the left edge at x of -5 and the bottom edge at y of -5.
 		if (this.transform.position.x <= -5f || this.transform.position.y <= -5f)
@@ -96,7 +96,7 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 		for (int i = 0; i < 6; i++)
 		{
 			this.enemyTransforms[i] = this.transform.GetChild(i);
-			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + (float)i * 60f) * 0.0174532924f) * 2f, Mathf.Sin((this.angle + (float)i * 60f) * 0.0174532924f) * 1f, 0f);
+			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 2f, Mathf.Sin((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 1f, 0f);
 		}
 	}
 }
