@@ -41,7 +41,7 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 			this.enemyTransforms[i] = this.transform.GetChild(i);
 			// Children sit 60 degrees apart. The prefab needs at least six children, or GetChild
 			// throws.
-			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 2f, Mathf.Sin((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 1f, 0f);
+			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + i * 60f) * Mathf.Deg2Rad) * 2f, Mathf.Sin((this.angle + i * 60f) * Mathf.Deg2Rad) * 1f, 0f);
 		}
 	}
 	
@@ -96,7 +96,7 @@ public abstract class EnemyX6SmallSaitamaCircle : EnemySmall
 		for (int i = 0; i < 6; i++)
 		{
 			this.enemyTransforms[i] = this.transform.GetChild(i);
-			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 2f, Mathf.Sin((this.angle + (float)i * 60f) * Mathf.Deg2Rad) * 1f, 0f);
+			this.enemyTransforms[i].localPosition = new Vector3(Mathf.Cos((this.angle + i * 60f) * Mathf.Deg2Rad) * 2f, Mathf.Sin((this.angle + i * 60f) * Mathf.Deg2Rad) * 1f, 0f);
 		}
 	}
 }
