@@ -112,7 +112,7 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 		}
 		
 		// The aim point lies 6 units from the parent, straight down when the sway is 0.
-		Vector3 posTargetPoint = this.transform.parent.position + new Vector3(Mathf.Sin(0.0174532924f * deltaAngle) * 6f, -Mathf.Cos(0.0174532924f * deltaAngle) * 6f, 0f);
+		Vector3 posTargetPoint = this.transform.parent.position + new Vector3(Mathf.Sin(Mathf.Deg2Rad * deltaAngle) * 6f, -Mathf.Cos(Mathf.Deg2Rad * deltaAngle) * 6f, 0f);
 		this.aimAngleBase = SaitamaUtil.getAngle(this.transform.position, posTargetPoint);
 	}
 	
@@ -125,11 +125,11 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 		{
 			this.modeWinder = EnemyX6SmallUkitaBit.MODE_WINDER.START;
 		}
-		else if (this.aimAngleAdditional >= 30)
+		else if (this.aimAngleAdditional >= ANGLE_WINDER_MAX)
 		{
 			this.modeWinder = EnemyX6SmallUkitaBit.MODE_WINDER.NARROW;
 		}
-		else if (this.aimAngleAdditional <= 5f)
+		else if (this.aimAngleAdditional <= ANGLE_WINDER_MIN)
 		{
 			this.modeWinder = EnemyX6SmallUkitaBit.MODE_WINDER.WIDE;
 		}
@@ -231,7 +231,7 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 	{
 		// The integer division makes the turn rate step once every three frames. The cosine gives
 		// a period of 1080 frames.
-		this.moveAngle += Mathf.Cos((float)(this.stgFrameCount / 3) * 0.0174532924f) * 0.8f;
+		this.moveAngle += Mathf.Cos((float)(this.stgFrameCount / 3) * Mathf.Deg2Rad) * 0.8f;
 	}
 	
 	private void MoveEnemy()
@@ -243,7 +243,7 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 			// of the parent.
 			scale = (float)this.stgFrameCount / 60f;
 		}
-		this.transform.localPosition = new Vector3(Mathf.Cos(0.0174532924f * this.moveAngle) * scale * 2f, Mathf.Sin(0.0174532924f * this.moveAngle) * scale * 1f, 0f);
+		this.transform.localPosition = new Vector3(Mathf.Cos(Mathf.Deg2Rad * this.moveAngle) * scale * 2f, Mathf.Sin(Mathf.Deg2Rad * this.moveAngle) * scale * 1f, 0f);
 	}
 	
 	protected void DestroyMySelf()
