@@ -100,15 +100,15 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 		int step = this.stgFrameCount % 1200;
 		if (step < 300)
 		{
-			deltaAngle = (float)step / 300f * 20f;
+			deltaAngle = step / 300f * 20f;
 		}
 		else if (step < 900)
 		{
-			deltaAngle = 40f - (float)step / 300f * 20f;
+			deltaAngle = 40f - step / 300f * 20f;
 		}
 		else
 		{
-			deltaAngle = -80f + (float)step / 300f * 20f;
+			deltaAngle = -80f + step / 300f * 20f;
 		}
 		
 		// The aim point lies 6 units from the parent, straight down when the sway is 0.
@@ -231,7 +231,7 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 	{
 		// The integer division makes the turn rate step once every three frames. The cosine gives
 		// a period of 1080 frames.
-		this.moveAngle += Mathf.Cos((float)(this.stgFrameCount / 3) * Mathf.Deg2Rad) * 0.8f;
+		this.moveAngle += Mathf.Cos((this.stgFrameCount / 3) * Mathf.Deg2Rad) * 0.8f;
 	}
 	
 	private void MoveEnemy()
@@ -241,7 +241,7 @@ public abstract class EnemyX6SmallUkitaBit : EnemySmall
 		{
 			// The orbit radius grows from 0 to full over the first 60 frames, so bits unfold out
 			// of the parent.
-			scale = (float)this.stgFrameCount / 60f;
+			scale = this.stgFrameCount / 60f;
 		}
 		this.transform.localPosition = new Vector3(Mathf.Cos(Mathf.Deg2Rad * this.moveAngle) * scale * 2f, Mathf.Sin(Mathf.Deg2Rad * this.moveAngle) * scale * 1f, 0f);
 	}
