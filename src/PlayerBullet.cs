@@ -12,8 +12,8 @@ public class PlayerBullet : MonoBehaviourEx
 	{
 		// Angle is in degrees, with 90 straight up. The per-frame speed of 0.2 is split into x and
 		// y parts.
-		this.bulletSpeedX = global::UnityEngine.Mathf.Cos(bulletAngle * 3.1415927f / 180f) * BULLET_SPEED;
-		this.bulletSpeedY = global::UnityEngine.Mathf.Sin(bulletAngle * 3.1415927f / 180f) * BULLET_SPEED;
+		this.bulletSpeedX = global::UnityEngine.Mathf.Cos(bulletAngle * Mathf.PI / 180f) * BULLET_SPEED;
+		this.bulletSpeedY = global::UnityEngine.Mathf.Sin(bulletAngle * Mathf.PI / 180f) * BULLET_SPEED;
 		
 		// Rotating by angle minus 90 makes an upright sprite point along its travel.
 		base.transform.eulerAngles = new Vector3(0f, 0f, bulletAngle - 90f);
