@@ -41,15 +41,15 @@ public class PlayerBulletFedeAway : MonoBehaviourEx
 				// deactivates. stgFrameCount is not advanced here.
 				if (this.stgFrameCount <= 10)
 				{
-					float a = this.stgFrameCount / 10f;
-					base.GetComponent<SpriteRenderer>().color = new Color(colorDamageR, colorDamageG, colorDamageB, a);
+					float alpha = this.stgFrameCount / 10f;
+					base.GetComponent<SpriteRenderer>().color = new Color(colorDamageR, colorDamageG, colorDamageB, alpha);
 				}
 				else if (this.stgFrameCount <= 40)
 				{
-					float a2 = (float)(40 - this.stgFrameCount) / 30f;
-					float num = (float)(this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
-					base.GetComponent<SpriteRenderer>().color = new Color(colorDamageR, colorDamageG, colorDamageB, a2);
-					base.transform.localScale = Vector3.one * num;
+					float alpha = (float)(40 - this.stgFrameCount) / 30f;
+					float scale = (float)(this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
+					base.GetComponent<SpriteRenderer>().color = new Color(colorDamageR, colorDamageG, colorDamageB, alpha);
+					base.transform.localScale = Vector3.one * scale;
 				}
 				else
 				{
@@ -60,15 +60,15 @@ public class PlayerBulletFedeAway : MonoBehaviourEx
             case TYPE_ANIMATION.NO_DAMAGE:
 				if (this.stgFrameCount <= 10)
 				{
-					float a3 = this.stgFrameCount / 10f;
-					base.GetComponent<SpriteRenderer>().color = new Color(colorNodamageR, colorNodamageG, colorNodamageB, a3);
+					float alpha = this.stgFrameCount / 10f;
+					base.GetComponent<SpriteRenderer>().color = new Color(colorNodamageR, colorNodamageG, colorNodamageB, alpha);
 				}
 				else if (this.stgFrameCount <= 40)
 				{
-					float a4 = (float)(40 - this.stgFrameCount) / 30f;
-					float num2 = (float)(this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
-					base.GetComponent<SpriteRenderer>().color = new Color(colorNodamageR, colorNodamageG, colorNodamageB, a4);
-					base.transform.localScale = Vector3.one * num2;
+					float alpha = (float)(40 - this.stgFrameCount) / 30f;
+					float scale = (float)(this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
+					base.GetComponent<SpriteRenderer>().color = new Color(colorNodamageR, colorNodamageG, colorNodamageB, alpha);
+					base.transform.localScale = Vector3.one * scale;
 				}
 				else
 				{
