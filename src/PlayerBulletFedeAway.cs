@@ -46,8 +46,8 @@ public class PlayerBulletFedeAway : MonoBehaviourEx
 				}
 				else if (this.stgFrameCount <= 40)
 				{
-					float alpha = (float)(40 - this.stgFrameCount) / 30f;
-					float scale = (float)(this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
+					float alpha = (40 - this.stgFrameCount) / 30f;
+					float scale = (this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
 					base.GetComponent<SpriteRenderer>().color = new Color(colorDamageR, colorDamageG, colorDamageB, alpha);
 					base.transform.localScale = Vector3.one * scale;
 				}
@@ -65,8 +65,8 @@ public class PlayerBulletFedeAway : MonoBehaviourEx
 				}
 				else if (this.stgFrameCount <= 40)
 				{
-					float alpha = (float)(40 - this.stgFrameCount) / 30f;
-					float scale = (float)(this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
+					float alpha = (40 - this.stgFrameCount) / 30f;
+					float scale = (this.stgFrameCount - 10) / 30f * 0.25f + 0.25f;
 					base.GetComponent<SpriteRenderer>().color = new Color(colorNodamageR, colorNodamageG, colorNodamageB, alpha);
 					base.transform.localScale = Vector3.one * scale;
 				}
