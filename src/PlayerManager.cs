@@ -121,8 +121,8 @@ public class PlayerManager : MonoBehaviourEx
 		// 300 the counter resets and the display switches to FLY.
 		if (counterTransit < 300)
 		{
-			float a = (float)counterTransit / 300f;
-			objPlayerAirPlane.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, a);
+			float alpha = (float)counterTransit / 300f;
+			objPlayerAirPlane.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
 		}
 		
 		if (counterTransit >= 300)
@@ -168,15 +168,15 @@ public class PlayerManager : MonoBehaviourEx
 
         this.bulletShootCount++;
 
-		bool flag = true;
+		bool isShooting = true;
 		
 		// Fires only when auto shot is on or the button is held.
 		if (!SaveDataManager.saveData.configAutoShot && !Input.GetMouseButton(0))
 		{
-			flag = false;
+			isShooting = false;
 		}
 
-		if (flag && bulletShootCount >= BULLET_SHOOT_INTERVAL)
+		if (isShooting && bulletShootCount >= BULLET_SHOOT_INTERVAL)
 		{
 			bulletShootCount = 0;
 			for (int i = 0; i < 4; i++)
@@ -245,31 +245,31 @@ public class PlayerManager : MonoBehaviourEx
 		Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		playerExpectedPos = playerInitPos + (mousePos - mouseInitPos);
 		playerCurrentPos = (Vector2)base.transform.position;
-		float num = Vector2.Distance(playerExpectedPos, playerCurrentPos);
-		float num2 = 0;
+		float distance = Vector2.Distance(playerExpectedPos, playerCurrentPos);
+		float moveX = 0;
 		// Inside 0.1 the player snaps to the target. Otherwise each frame moves 0.1 × playerSpeed,
 		// with speed rising to at most 3 while the target is far and falling as the player closes
-		// in. At distance 0.5 with speed 1, speed becomes 2 and the player moves 0.2. num2 is the
+		// in. At distance 0.5 with speed 1, speed becomes 2 and the player moves 0.2. moveX is the
 		// horizontal part used for tilt.
-		if (num < MOUSE_SENSITIVE)
+		if (distance < MOUSE_SENSITIVE)
 		{
 			playerCurrentPos = playerExpectedPos;
 			base.transform.position = (Vector3)playerCurrentPos;
-			num2 = (playerExpectedPos - playerCurrentPos).x;
+			moveX = (playerExpectedPos - playerCurrentPos).x;
 		}
-		else if (num < MOUSE_SENSITIVE * (float)playerSpeed)
+		else if (distance < MOUSE_SENSITIVE * (float)playerSpeed)
 		{
 			playerSpeed--;
-			playerCurrentPos += (playerExpectedPos - playerCurrentPos) * MOUSE_SENSITIVE * playerSpeed / num;
+			playerCurrentPos += (playerExpectedPos - playerCurrentPos) * MOUSE_SENSITIVE * playerSpeed / distance;
 			base.transform.position = (Vector3)playerCurrentPos;
-			num2 = ((playerExpectedPos - playerCurrentPos).x * MOUSE_SENSITIVE * playerSpeed / num);
+			moveX = ((playerExpectedPos - playerCurrentPos).x * MOUSE_SENSITIVE * playerSpeed / distance);
 		}
-		else if (num >= MOUSE_SENSITIVE * (float)playerSpeed)
+		else if (distance >= MOUSE_SENSITIVE * (float)playerSpeed)
 		{
 			playerSpeed = Mathf.Min(playerSpeed + 1, PLAYER_SPEED_MAX);
-			playerCurrentPos += (playerExpectedPos - playerCurrentPos) * MOUSE_SENSITIVE * playerSpeed / num;
+			playerCurrentPos += (playerExpectedPos - playerCurrentPos) * MOUSE_SENSITIVE * playerSpeed / distance;
 			base.transform.position = (Vector3)playerCurrentPos;
-			num2 = ((playerExpectedPos - playerCurrentPos).x * MOUSE_SENSITIVE * playerSpeed / num);
+			moveX = ((playerExpectedPos - playerCurrentPos).x * MOUSE_SENSITIVE * playerSpeed / distance);
 		}
 		// Clamps to x ±2.8 and y -3.25..5. This also forces z to 0.
 		if (base.transform.position.y > 5f)
@@ -294,11 +294,11 @@ public class PlayerManager : MonoBehaviourEx
 		}
         // The airplane banks one degree per frame against horizontal motion beyond 0.05, up to ±11
         // degrees, and otherwise eases back to 0.
-        if (num2 >= 0.05f && this.angleAirPlane >= -10)
+        if (moveX >= 0.05f && this.angleAirPlane >= -10)
         {
 			this.angleAirPlane--;
         }
-        else if (num2 <= -0.05f && this.angleAirPlane <= 10)
+        else if (moveX <= -0.05f && this.angleAirPlane <= 10)
         {
 			this.angleAirPlane++;
         }
@@ -319,24 +319,24 @@ public class PlayerManager : MonoBehaviourEx
 	/// </summary>
 	public static void DestroyMyself()
 	{
-		List<float[]> list = new List<float[]>();
+		List<float[]> speedAndAngles = new List<float[]>();
 
 		for (int m = 0; m < 3; m++)
 		{
 			for (int k = 0; k < 8; k++)
 			{
-				list.Add(new float[] {
+				speedAndAngles.Add(new float[] {
 					0.01f + 0.01f * m,
 					k * 45f,
 				});
             }
         }
 
-		foreach (float[] item in list)
+		foreach (float[] speedAndAngle in speedAndAngles)
 		{
-			var gameObject = global::UnityEngine.Object.Instantiate(playerFadeaway);
-			gameObject.GetComponent<FadeawayPlayer>().setParam(item[0], item[1]);
-			gameObject.transform.position = instance.transform.position;
+			var fadeaway = global::UnityEngine.Object.Instantiate(playerFadeaway);
+			fadeaway.GetComponent<FadeawayPlayer>().setParam(speedAndAngle[0], speedAndAngle[1]);
+			fadeaway.transform.position = instance.transform.position;
 		}
 		
 		GameManagerSe.soundPlayerFadeaway();
