@@ -121,7 +121,7 @@ public class PlayerManager : MonoBehaviourEx
 		// 300 the counter resets and the display switches to FLY.
 		if (counterTransit < 300)
 		{
-			float alpha = (float)counterTransit / 300f;
+			float alpha = counterTransit / 300f;
 			objPlayerAirPlane.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, alpha);
 		}
 		
@@ -257,14 +257,14 @@ public class PlayerManager : MonoBehaviourEx
 			base.transform.position = (Vector3)playerCurrentPos;
 			moveX = (playerExpectedPos - playerCurrentPos).x;
 		}
-		else if (distance < MOUSE_SENSITIVE * (float)playerSpeed)
+		else if (distance < MOUSE_SENSITIVE * playerSpeed)
 		{
 			playerSpeed--;
 			playerCurrentPos += (playerExpectedPos - playerCurrentPos) * MOUSE_SENSITIVE * playerSpeed / distance;
 			base.transform.position = (Vector3)playerCurrentPos;
 			moveX = ((playerExpectedPos - playerCurrentPos).x * MOUSE_SENSITIVE * playerSpeed / distance);
 		}
-		else if (distance >= MOUSE_SENSITIVE * (float)playerSpeed)
+		else if (distance >= MOUSE_SENSITIVE * playerSpeed)
 		{
 			playerSpeed = Mathf.Min(playerSpeed + 1, PLAYER_SPEED_MAX);
 			playerCurrentPos += (playerExpectedPos - playerCurrentPos) * MOUSE_SENSITIVE * playerSpeed / distance;
