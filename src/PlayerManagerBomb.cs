@@ -57,8 +57,8 @@ public class PlayerManagerBomb : MonoBehaviourEx
 		// Every bomb gives a 300-frame shield.
 		PlayerManager.isBarriered = true;
 		PlayerManager.frameRemainBarriered = 300;
-		var gameObject = Object.Instantiate(playerManagerBombEffect);
-		Destroy(gameObject.gameObject, 2.5f);
+		var bombEffect = Object.Instantiate(playerManagerBombEffect);
+		Destroy(bombEffect.gameObject, 2.5f);
 		GameManagerSe.soundBomb();
 		PlayerManagerBarrier.instance.gameObject.SetActive(true);
 		PlayerManagerBomb.conntSuppressBomb = 0;
