@@ -20,7 +20,7 @@ public class ItemLife : MonoBehaviourEx
 	/// </summary>
 	public override void StgFixedUpdate()
 	{
-		this.velocityX -= 0.00049999997f;
+		this.velocityX -= GRAVITY;
 		base.transform.position += Vector3.up * this.velocityX;
 		base.transform.position += Vector3.right * this.velocityY;
 
