@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviourEx
             CanvasScore.DecreaseScore(CanvasScore.TYPE_DECREASE.MISS);
         }
 
-        playerManager = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/Player/PlayerManager"));
+        playerManager = Instantiate((GameObject)Resources.Load("Prefabs/Player/PlayerManager"));
         PlayerManager.modeStage = PlayerManager.MODE_STAGE.BATTLE;
         playerManager.name = "PlayerManager";
     }
