@@ -11,11 +11,11 @@ public class GameManagerStage11A : GameManagerStageX1A
         base.Start();
         // The background manager is created here and survives the area change. Its object name is
         // set so that later lookups by name find it.
-        GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
+        GameObject backGroundManager = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
         BackGroundManagerStage1.moveMode = BackGroundManagerStage1.MOVE_MODE.AREA_A;
         // A fully transparent colour gives no tint for this stage.
         BackGroundManager.backGroundColor = new Color(0f, 0f, 0f, 0f);
-        gameObject.name = "BackGroundManagerStage1";
+        backGroundManager.name = "BackGroundManagerStage1";
         enemyCarBlue = (GameObject)Resources.Load("Prefabs/Enemy1/Enemy11CarBlue");
         enemyCarRed = (GameObject)Resources.Load("Prefabs/Enemy1/Enemy11CarRed");
         enemyVainilla = (GameObject)Resources.Load("Prefabs/Enemy1/Enemy11Vanilla");
@@ -32,8 +32,8 @@ public class GameManagerStage11A : GameManagerStageX1A
     /// </summary>
     protected override void GenerateNewArea()
     {
-        GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage11B"));
-        gameObject.name = "GameManagerStage11B";
+        GameObject nextAreaManager = (GameObject)Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage11B"));
+        nextAreaManager.name = "GameManagerStage11B";
         Object.Destroy(base.gameObject);
     }
 }
