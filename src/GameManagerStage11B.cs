@@ -11,9 +11,9 @@ public class GameManagerStage11B : GameManagerStageX1B
         base.Start();
         if (BackGroundManager.instance == null)
         {
-            GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
+            GameObject backGroundManager = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
             BackGroundManager.backGroundColor = new Color(0f, 0f, 0f, 0f);
-            gameObject.name = "BackGroundManagerStage1";
+            backGroundManager.name = "BackGroundManagerStage1";
         }
         BackGroundManagerStage1.moveMode = BackGroundManagerStage1.MOVE_MODE.AREA_C;
         // The boss is created immediately. Its own timeline handles entry and the banners.
