@@ -10,10 +10,10 @@ public class GameManagerStage14A : GameManagerStageX4A
 	{
 		base.Start();
 		// Always creates a new background manager, because this is the first area of the stage.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage4"));
+		GameObject backGroundManager = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage4"));
 		// Red with zero alpha.
 		BackGroundManager.backGroundColor = new Color(1f, 0f, 0f, 0f);
-		gameObject.name = "BackGroundManagerStage4";
+		backGroundManager.name = "BackGroundManagerStage4";
 		BackGroundManagerStage4.moveMode = BackGroundManagerStage4.MOVE_MODE.AREA_A;
 		// These only fill the base-class prefab fields; nothing is spawned here. Resources.Load
 		// returns null for a missing path, so a renamed prefab leaves its field null.
@@ -40,8 +40,8 @@ public class GameManagerStage14A : GameManagerStageX4A
 	/// </summary>
 	protected override void GenerateNewArea()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage14B"));
-		gameObject.name = "GameManagerStage14B";
+		GameObject nextAreaManager = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage14B"));
+		nextAreaManager.name = "GameManagerStage14B";
 		UnityEngine.Object.Destroy(base.gameObject);
 	}
 }
