@@ -9,11 +9,11 @@ public class GameManagerStage21A : GameManagerStageX1A
     protected void Start()
     {
         base.Start();
-        GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
+        GameObject backGroundManager = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
         BackGroundManagerStage1.moveMode = BackGroundManagerStage1.MOVE_MODE.AREA_A;
         // The red tint has alpha 0.05.
         BackGroundManager.backGroundColor = new Color(1f, 0f, 0f, 0.05f);
-        gameObject.name = "BackGroundManagerStage1";
+        backGroundManager.name = "BackGroundManagerStage1";
         enemyCarBlue = (GameObject)Resources.Load("Prefabs/Enemy1/Enemy21CarBlue");
         enemyCarRed = (GameObject)Resources.Load("Prefabs/Enemy1/Enemy21CarRed");
         enemyVainilla = (GameObject)Resources.Load("Prefabs/Enemy1/Enemy21Vanilla");
@@ -30,8 +30,8 @@ public class GameManagerStage21A : GameManagerStageX1A
     /// </summary>
     protected override void GenerateNewArea()
     {
-        GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage21B"));
-        gameObject.name = "GameManagerStage21B";
+        GameObject nextAreaManager = (GameObject)Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage21B"));
+        nextAreaManager.name = "GameManagerStage21B";
         Object.Destroy(base.gameObject);
     }
 }
