@@ -10,9 +10,9 @@ public class GameManagerStage21B : GameManagerStageX1B
         base.Start();
         if (BackGroundManager.instance == null)
         {
-            GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
+            GameObject backGroundManager = (GameObject)Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage1"));
             BackGroundManager.backGroundColor = new Color(1f, 0f, 0f, 0.05f);
-            gameObject.name = "BackGroundManagerStage1";
+            backGroundManager.name = "BackGroundManagerStage1";
         }
         // Reapplies the red tint to the background's "BackGroundColor" object, created above if
         // this scene starts straight at area B.
