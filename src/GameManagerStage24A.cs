@@ -8,9 +8,9 @@ public class GameManagerStage24A : GameManagerStageX4A
 	protected void Start()
 	{
 		base.Start();
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage4"));
+		GameObject backGroundManager = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/BackGround/BackGroundManagerStage4"));
 		BackGroundManager.backGroundColor = new Color(1f, 0f, 1f, 0.1f);
-		gameObject.name = "BackGroundManagerStage4";
+		backGroundManager.name = "BackGroundManagerStage4";
 		BackGroundManagerStage4.moveMode = BackGroundManagerStage4.MOVE_MODE.AREA_A;
 		enemySaitamaKakure = (GameObject)Resources.Load("Prefabs/Enemy4/EnemySaitamaKakure");
 		enemyCarBlue = (GameObject)Resources.Load("Prefabs/Enemy4/Enemy24CarBlue");
@@ -34,8 +34,8 @@ public class GameManagerStage24A : GameManagerStageX4A
 	/// </summary>
 	protected override void GenerateNewArea()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage24B"));
-		gameObject.name = "GameManagerStage24B";
+		GameObject nextAreaManager = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/GameManager/GameManagerStage24B"));
+		nextAreaManager.name = "GameManagerStage24B";
 		UnityEngine.Object.Destroy(base.gameObject);
 	}
 }
