@@ -62,7 +62,7 @@ public class GameManagerStage25B : GameManagerStageX5B
 		}
 
 		// 色を徐々に変更
-		float alpha = (float)counterBackGround / 600f * 0.15f;
+		float alpha = counterBackGround / 600f * 0.15f;
 		// Assumes the first child of the background manager carries the tinted SpriteRenderer.
 		BackGroundManager.instance.transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 1f, alpha);
 	}
