@@ -199,7 +199,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
     {
         // Parented to the background with a local position, so the car scrolls with the ground;
         // this needs BackGroundManager.instance to exist.
-        GameObject carBlue = Instantiate(this.enemyCarBlue) as GameObject;
+        GameObject carBlue = Instantiate(this.enemyCarBlue);
         carBlue.transform.parent = BackGroundManager.instance.transform;
         carBlue.transform.localPosition = new Vector3(posx, posy, 0);
         carBlue.transform.eulerAngles = new Vector3(0, 0, angle);
@@ -216,7 +216,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
      */
     private void GenerateRedCarLocalPos(float posx, float posy, float angle)
     {
-        GameObject carBlue = Instantiate(this.enemyCarRed) as GameObject;
+        GameObject carBlue = Instantiate(this.enemyCarRed);
         carBlue.transform.parent = BackGroundManager.instance.transform;
         carBlue.transform.localPosition = new Vector3(posx, posy, 0);
         carBlue.transform.eulerAngles = new Vector3(0, 0, angle);
@@ -232,7 +232,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
      */
     private GameObject GenerateVanilla(float posX, float posY, float angleZ, EnemyX1SmallVanilla.TYPE_DIRECTION type)
     {
-        GameObject returnObj = Instantiate(this.enemyVainilla) as GameObject;
+        GameObject returnObj = Instantiate(this.enemyVainilla);
         returnObj.transform.parent = BackGroundManager.instance.transform;
         returnObj.transform.localPosition = new Vector3(posX, posY, 0);
         returnObj.transform.eulerAngles = new Vector3(0, 0, angleZ);
@@ -250,7 +250,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
      */
     private void GenerateEnemiesSaitamaKakure(float posX, float posY)
     {
-        GameObject saitamaKakure = Instantiate(this.enemySaitamaKakure) as GameObject;
+        GameObject saitamaKakure = Instantiate(this.enemySaitamaKakure);
         // The world position is set before parenting, so the scroll offset does not change where
         // it spawns.
         saitamaKakure.transform.position = new Vector3(posX, posY, 0);
@@ -265,7 +265,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
     private void GenerateSaiboku(float posx, float posy)
     {
         // Not parented, so it stays in world space and does not scroll.
-        GameObject saiboku = Instantiate(this.enemySaiboku) as GameObject;
+        GameObject saiboku = Instantiate(this.enemySaiboku);
         saiboku.transform.position = new Vector3(posx, posy, 0);
         saiboku.name = "EnemySaiboku";
     }
@@ -278,7 +278,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
      */
     private void GenerateMararia(float posx, float posy, float stopPos)
     {
-        GameObject mararia = Instantiate(this.enemyMalaria) as GameObject;
+        GameObject mararia = Instantiate(this.enemyMalaria);
         mararia.transform.position = new Vector3(posx, posy, 0);
         // The stop position is passed to the component right after spawning, before its first
         // update.
@@ -292,7 +292,7 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
      */
     private void GenerateJumangoku(float posx, float posy)
     {
-        GameObject jumangoku = Instantiate(this.enemyJumangoku) as GameObject;
+        GameObject jumangoku = Instantiate(this.enemyJumangoku);
         jumangoku.transform.position = new Vector3(posx, posy, 0);
     }
 }
