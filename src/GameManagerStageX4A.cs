@@ -489,7 +489,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 	/// </summary>
 	private void GenerateBlueCarLocalPos(float posx, float posy, float angle)
 	{
-		GameObject objEnemyCarBlue = Instantiate(enemyCarBlue) as GameObject;
+		GameObject objEnemyCarBlue = Instantiate(enemyCarBlue);
 		objEnemyCarBlue.transform.parent = BackGroundManager.instance.transform;
 		objEnemyCarBlue.transform.localPosition = new Vector3(posx, posy, 0f);
 		objEnemyCarBlue.transform.eulerAngles = new Vector3(0, 0, angle);
@@ -503,7 +503,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 	/// </summary>
 	private void GenerateBlueCarGlobalPos(float posx, float posy, float angle)
 	{
-		GameObject objEnemyCarBlue = Instantiate(enemyCarBlue) as GameObject;
+		GameObject objEnemyCarBlue = Instantiate(enemyCarBlue);
 		objEnemyCarBlue.transform.parent = BackGroundManager.instance.transform;
 		objEnemyCarBlue.transform.position = new Vector3(posx, posy, 0f);
 		objEnemyCarBlue.transform.eulerAngles = new Vector3(0, 0, angle);
@@ -513,7 +513,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private EnemyX1SmallVanilla GenerateVanilla(float posx, float posy, float angleY)
 	{
-		GameObject objEnemyVanilla = Instantiate(enemyVainilla) as GameObject;
+		GameObject objEnemyVanilla = Instantiate(enemyVainilla);
 		objEnemyVanilla.transform.parent = BackGroundManager.instance.transform;
 		objEnemyVanilla.transform.localPosition = new Vector3(posx, posy, 0f);
 		// Turned around Y rather than Z, so 180 mirrors the sprite instead of rotating it in the
@@ -550,10 +550,10 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 		switch (type)
 		{
 			case "urawaMale":
-				objEnemySupporter = Instantiate(enemySupporterUrawaMale) as GameObject;
+				objEnemySupporter = Instantiate(enemySupporterUrawaMale);
 				break;
 			case "urawaFemale":
-				objEnemySupporter = Instantiate(enemySupporterUrawaFemale) as GameObject;
+				objEnemySupporter = Instantiate(enemySupporterUrawaFemale);
 				break;
 			default:
 				return;
@@ -566,7 +566,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateSaitamaKakure(float posx, float posy)
 	{
-		GameObject objEnemySaitamaKakure = Instantiate(enemySaitamaKakure) as GameObject;
+		GameObject objEnemySaitamaKakure = Instantiate(enemySaitamaKakure);
 		objEnemySaitamaKakure.transform.parent = BackGroundManager.instance.transform;
 		objEnemySaitamaKakure.transform.localPosition = new Vector3(posx, posy, 0f);
 		objEnemySaitamaKakure.name = "EnemySaitamaKakure";
@@ -578,25 +578,25 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 	/// </summary>
 	private void GenerateMoukoneeyoIfQuick()
 	{
-		GameObject objEnemySaitamaMouko = Instantiate(enemyMoukoneeyoA) as GameObject;
+		GameObject objEnemySaitamaMouko = Instantiate(enemyMoukoneeyoA);
 		objEnemySaitamaMouko.transform.parent = BackGroundManager.instance.transform;
 		objEnemySaitamaMouko.transform.position = new Vector3(-3.5f, 5f, 0);
 		objEnemySaitamaMouko.GetComponent<EnemyX4SmallMoukoneeyo>().moveSpeed = 0.010f;
 		objEnemySaitamaMouko.transform.localEulerAngles = Vector3.up * 180f;
 
-		GameObject objEnemySaitamaMouko1 = Instantiate(enemyMoukoneeyoB) as GameObject;
+		GameObject objEnemySaitamaMouko1 = Instantiate(enemyMoukoneeyoB);
 		objEnemySaitamaMouko1.transform.parent = BackGroundManager.instance.transform;
 		objEnemySaitamaMouko1.transform.position = new Vector3(-5f, 5f, 0);
 		objEnemySaitamaMouko1.GetComponent<EnemyX4SmallMoukoneeyo>().moveSpeed = 0.010f;
 		objEnemySaitamaMouko1.transform.localEulerAngles = Vector3.up * 180f;
 
-		GameObject objEnemySaitamaMouko2 = Instantiate(enemyMoukoneeyoC) as GameObject;
+		GameObject objEnemySaitamaMouko2 = Instantiate(enemyMoukoneeyoC);
 		objEnemySaitamaMouko2.transform.parent = BackGroundManager.instance.transform;
 		objEnemySaitamaMouko2.transform.position = new Vector3(-6.5f, 5f, 0);
 		objEnemySaitamaMouko2.GetComponent<EnemyX4SmallMoukoneeyo>().moveSpeed = 0.010f;
 		objEnemySaitamaMouko2.transform.localEulerAngles = Vector3.up * 180f;
 
-		GameObject objEnemySaitamaMouko3 = Instantiate(enemyMoukoneeyoD) as GameObject;
+		GameObject objEnemySaitamaMouko3 = Instantiate(enemyMoukoneeyoD);
 		objEnemySaitamaMouko3.transform.parent = BackGroundManager.instance.transform;
 		objEnemySaitamaMouko3.transform.position = new Vector3(-8f, 5f, 0);
 		objEnemySaitamaMouko3.GetComponent<EnemyX4SmallMoukoneeyo>().moveSpeed = 0.010f;
@@ -605,7 +605,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateSaitamaFly()
 	{
-		GameObject objEnemySaitamaMouko = Instantiate(enemySaitamaFly) as GameObject;
+		GameObject objEnemySaitamaMouko = Instantiate(enemySaitamaFly);
 		objEnemySaitamaMouko.name = "EnemySaitamaFly";
 	}
 
@@ -615,14 +615,14 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 	/// </summary>
 	private void GenerateKobatonMale(float posX, float posY)
 	{
-		GameObject objEnemyKobaton = Instantiate(enemyKobatonMale) as GameObject;
+		GameObject objEnemyKobaton = Instantiate(enemyKobatonMale);
 		objEnemyKobaton.transform.localPosition = new Vector3(posX, posY, 0);
 		objEnemyKobaton.name = "EnemyKobatonMale";
 	}
 
 	private void GenerateKobatonFemale(float posX, float posY, float angle)
 	{
-		GameObject objEnemyKobaton = Instantiate(enemyKobatonFemale) as GameObject;
+		GameObject objEnemyKobaton = Instantiate(enemyKobatonFemale);
 		objEnemyKobaton.transform.localPosition = new Vector3(posX, posY, 0);
 		// moveRotateAngle sets the heading: the right-hand group uses 120 and the left-hand group
 		// 60, mirroring each other.
@@ -632,7 +632,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateLineArakawa(float posx, float posy)
 	{
-		GameObject objEnemyLineArawaka = Instantiate(enemyLineArawaka) as GameObject;
+		GameObject objEnemyLineArawaka = Instantiate(enemyLineArawaka);
 		objEnemyLineArawaka.transform.parent = BackGroundManager.instance.transform;
 		objEnemyLineArawaka.transform.localPosition = new Vector3(posx, posy, 0f);
 		objEnemyLineArawaka.name = "EnemyLineArakawa";
@@ -640,7 +640,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateHomoFlyLeft()
 	{
-		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly) as GameObject;
+		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly);
 		// y is random in [2, 5) and comes from the seeded rnd, so the heights are repeatable.
 		objEnemyLineGreen.transform.position = new Vector3(-5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
 		objEnemyLineGreen.name = "EnemyHomoFly";
@@ -648,14 +648,14 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateHomoFlyRight()
 	{
-		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly) as GameObject;
+		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly);
 		objEnemyLineGreen.transform.position = new Vector3(5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
 		objEnemyLineGreen.name = "EnemyHomoFly";
 	}
 
 	private void GenerateHomoFlyRightWithBomb()
 	{
-		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly) as GameObject;
+		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly);
 		objEnemyLineGreen.transform.position = new Vector3(5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
 		objEnemyLineGreen.GetComponent<EnemyX4SmallHomoFly>().hasBomb = true;
 		objEnemyLineGreen.name = "EnemyHomoFly";
@@ -675,7 +675,7 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateHomoWalk(float posX, float posY, float stopPos)
 	{
-		GameObject obj = Instantiate(enemyHomoWalk) as GameObject;
+		GameObject obj = Instantiate(enemyHomoWalk);
 		obj.transform.parent = BackGroundManager.instance.transform;
 		obj.transform.localPosition = new Vector3(posX, posY, 0f);
 		obj.GetComponent<EnemyX4SmallHomoWalk>().stopPosY = stopPos;
