@@ -46,7 +46,7 @@ public class GameManagerStageX4B : MonoBehaviourEx
 
 	void GenerateHomoBig()
 	{
-		GameObject obj = Instantiate(enemyHomoBig) as GameObject;
+		GameObject obj = Instantiate(enemyHomoBig);
 		obj.name = "EnemyHomoBig";
 	}
 }
