@@ -368,21 +368,21 @@ public abstract class GameManagerStageX5B : MonoBehaviourEx
 
     protected void GenerateMararia(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyMararia) as GameObject;
+        GameObject bullet = Instantiate(enemyMararia);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyMararia";
     }
 
     protected void GenerateGobo(float posX)
     {
-        GameObject bullet = Instantiate(enemyGobo) as GameObject;
+        GameObject bullet = Instantiate(enemyGobo);
         bullet.transform.position = new Vector3(posX, 0, 0);
         bullet.name = "EnemyGobo";
     }
 
     protected void GenerateMiso(float posX)
     {
-        GameObject bullet = Instantiate(enemyMiso) as GameObject;
+        GameObject bullet = Instantiate(enemyMiso);
         bullet.transform.position = new Vector3(posX, 6, 0);
         // 背景の速度に引っ張られてほしいので、親子付けする
         bullet.transform.parent = BackGroundManager.instance.transform;
@@ -391,21 +391,21 @@ public abstract class GameManagerStageX5B : MonoBehaviourEx
 
     private void GenerateJumangokuA(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyJumangokuA) as GameObject;
+        GameObject bullet = Instantiate(enemyJumangokuA);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyJumangokuA";
     }
 
     private void GenerateJumangokuB(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyJumangokuB) as GameObject;
+        GameObject bullet = Instantiate(enemyJumangokuB);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyJumangokuB";
     }
 
     private void GenerateKobatonFemale(float posX, float posY, float angle)
     {
-        GameObject bullet = Instantiate(enemyKobatonFemale) as GameObject;
+        GameObject bullet = Instantiate(enemyKobatonFemale);
         // There is no parent here, so localPosition is the same as the world position.
         bullet.transform.localPosition = new Vector3(posX, posY, 0);
         bullet.GetComponent<EnemyX4SmallKobatonFemale>().moveRotateAngle = angle;
@@ -414,21 +414,21 @@ public abstract class GameManagerStageX5B : MonoBehaviourEx
 
     private void GenerateEnemyAtsubei(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyAtsubei) as GameObject;
+        GameObject bullet = Instantiate(enemyAtsubei);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyKobatonAtsubei";
     }
 
     private void GenerateEnemyAtsubeiGold(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyAtsubeiGold) as GameObject;
+        GameObject bullet = Instantiate(enemyAtsubeiGold);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyKobatonAtsubeiGold";
     }
 
     private void GenerateEnemyYamada(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyYamada) as GameObject;
+        GameObject bullet = Instantiate(enemyYamada);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyKobatonYamada";
     }
@@ -439,7 +439,7 @@ public abstract class GameManagerStageX5B : MonoBehaviourEx
     {
         // ヤマダ動向に合わせる
         if (!isDestroyedYamada) return;
-        GameObject bullet = Instantiate(enemySaitamaFly) as GameObject;
+        GameObject bullet = Instantiate(enemySaitamaFly);
         bullet.name = "EnemySaitamaFly";
     }
 
