@@ -189,27 +189,27 @@ public abstract class GameManagerStageX5C : MonoBehaviourEx
 
     private void GenerateEnemyAtsubei(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyAtsubei) as GameObject;
+        GameObject bullet = Instantiate(enemyAtsubei);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyKobatonAtsubei";
     }
 
     private void GeneratePirania(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyPirania) as GameObject;
+        GameObject bullet = Instantiate(enemyPirania);
         bullet.transform.position = new Vector3(posX, posY, 0);
         bullet.name = "EnemyPirania";
     }
 
     private void GenerateDetteiu()
     {
-        GameObject bullet = Instantiate(enemyDetteiu) as GameObject;
+        GameObject bullet = Instantiate(enemyDetteiu);
         bullet.name = "EnemyDetteiu";
     }
 
     private void GenerateMadam()
     {
-        GameObject bullet = Instantiate(enemyMadam) as GameObject;
+        GameObject bullet = Instantiate(enemyMadam);
         bullet.name = "EnemyMadam";
     }
 
