@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO; // 127 ファイル操作のため
+using System.IO; // ファイル操作のため
 using UnityEngine.SceneManagement; // 63
 using UnityEngine.UI;
 
@@ -35,18 +35,18 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     // =================================================================
     // 2.メンバ変数
     // =================================================================
-    // 117（キャンバスのボスコメント用キャンバス）
+    // キャンバスのボスコメント用キャンバス
     protected GameObject canvasInformationVoiceText;
     /// <summary>
     /// Holds the most recently created hand. DeleteHand acts only on this one, so creating a new
     /// hand before deleting the old one leaves the old one unreachable from here.
     /// </summary>
     protected GameObject informationHand;
-    // 140（プレイヤーマネージャーの入れ過ぎ回避用）
+    // プレイヤーマネージャーの入れ過ぎ回避用
     protected GameObject playerManager;
-    // 190（残機）
+    // 残機
     protected int remainLife;
-    // 190（残ボム）
+    // 残ボム
     protected int remainBomb;
 
     // =================================================================
@@ -54,16 +54,16 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     // =================================================================
     protected GameManagerTutorial()
     {
-        // 127（ファイル操作のため）
+        // ファイル操作のため
         this.playerPositionList = new List<string[]>();
 
-        // 190（残機の初期化。本来はインスペクタ上で入力しても良い。）
+        // 残機の初期化。本来はインスペクタ上で入力しても良い。
         this.remainLife = 3;
-        // 190（残ボムの初期化。本来はインスペクタ上で入力しても良い。）
+        // 残ボムの初期化。本来はインスペクタ上で入力しても良い。
         this.remainBomb = 3;
     }
 
-    // 147（プレハブの準備）
+    // プレハブの準備
     protected GameObject playerManagerBombEffect; // ボムエフェクト
     protected GameObject enemyKing01; // キング型`敵(大)`
     protected GameObject enemyKing02; // キング型`下から上に移動する敵`
@@ -94,11 +94,11 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     protected GameObject enemyMoukoneeyoD; // 111
     protected GameObject enemySaitamaFly; // 1111
 
-    // 147（開始時のセットアップ）
+    // 開始時のセットアップ
     protected void Start()
     {
         //------------------------------
-        // 140（プレイヤーマネージャーの生成）
+        // プレイヤーマネージャーの生成
         playerManager = (GameObject)Instantiate(Resources.Load("Prefabs/Player/PlayerManager"));
         // The fixed name lets other objects find the player manager with
         // GameObject.Find("PlayerManager").
@@ -107,12 +107,12 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         // through this reference and would throw if the object is missing from the scene.
         this.canvasInformationVoiceText = GameObject.Find("CanvasInformationVoiceText");
         //------------------------------
-        // 176（通常BGMを鳴らす）
+        // 通常BGMを鳴らす
         GameObject gameManagerAudio = GameObject.Find("GameManagerAudio");
         // Throws if the scene has no GameManagerAudio object. The tutorial scene must contain one.
         gameManagerAudio.GetComponent<GameManagerAudio>().PlayTutorial();
 
-        // 147（プレハブのロード）
+        // プレハブのロード
         this.playerManagerBombEffect = (GameObject)Resources.Load("Prefabs/Player/PlayerManagerBombEffect");
         // Prefabs load once at Start, so the Generate methods only call Instantiate. A wrong path
         // leaves the field null, and Instantiate then fails at spawn time, not here.
@@ -153,7 +153,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     }
 
     // =================================================================
-    // 127（ファイル操作のため）
+    // ファイル操作のため
     protected void ReadPlayerPosition(string posFile)
     {
         // The path is relative to a Resources folder and has no extension. For example,
@@ -215,17 +215,17 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         sw.Close();
     }
 
-    // 146（ボム用メソッド）
+    // ボム用メソッド
     protected void ShootBomb()
     {
-        // 146（ボムSE）
+        // ボムSE
         GameManagerSe.soundBomb();
-        // 146（ボム演出）
+        // ボム演出
         PlayerManager.isBarriered = true;
         // Sets barrier frames on PlayerManager's static state. It is a frame count, so 300 frames
         // is 5 seconds at 60 fixed steps per second.
         PlayerManager.frameRemainBarriered = 300;
-        // 146（ボム演出）
+        // ボム演出
         GameObject backCloudStraightBombClone = Instantiate(playerManagerBombEffect);
         // The effect removes itself after 2.5 seconds of game time, independently of the barrier
         // length.
@@ -234,11 +234,11 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         // 照射中に無敵
         PlayerManager.isBarriered = true;
         PlayerManager.frameRemainBarriered = 300;
-        // 146（ボムカウント減少）
+        // ボムカウント減少
         DecrementBombCount();
-        // 146（敵攻撃弾削除）
+        // 敵攻撃弾削除
         deleteAllEnemyBullet();
-        // 146（敵小にダメージ）
+        // 敵小にダメージ
         DamageAllEnemy();
     }
     /// <summary>
@@ -248,10 +248,10 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     /// </summary>
     protected void DecrementBombCount()
     {
-        // 146（ボム減少）
+        // ボム減少
         this.remainBomb--;
 
-        // 146（ステージ中のボムのアイコン情報更新）
+        // ステージ中のボムのアイコン情報更新
         if (this.remainBomb <= 2)
         {
             // The UI must contain CanvasInformationBomb01 to 03. A missing one throws here.
@@ -279,7 +279,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     /// </summary>
     protected void deleteAllEnemyBullet()
     {
-        // 243（敵弾をすべて削除する）
+        // 敵弾をすべて削除する
         GameObject[] gOsBullet = GameObject.FindGameObjectsWithTag("BulletEnemy");
         foreach (GameObject gO in gOsBullet)
         {
@@ -293,7 +293,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     /// </summary>
     protected void DamageAllEnemy()
     {
-        // 253（画面内の敵小にダメージを与える）
+        // 画面内の敵小にダメージを与える
         GameObject[] gOsEnemySmall = GameObject.FindGameObjectsWithTag("EnemySmall");
         foreach (GameObject gO in gOsEnemySmall)
         {
@@ -305,7 +305,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         }
     }
 
-    // 152（車を生成：こっちに向かって直進）
+    // 車を生成：こっちに向かって直進
     protected void GenerateBlueCar01(float posx, float posy, float angle)
     {
         // The car is not parented to the background, so it moves in world space.
@@ -316,7 +316,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         // component's first update. 0.04 / 1.2 ≈ 0.0333 per step.
         car.GetComponent<EnemyTutorialCarBlue01>().moveSpeed = 0.04f / 1.2f;
     }
-    // 157（車を生成：弧を描くように回転しながら直進）
+    // 車を生成：弧を描くように回転しながら直進
     protected void GenerateBlueCar02(float posx, float posy, float angle)
     {
         GameObject car = Instantiate(enemyCarBlue02);
@@ -329,20 +329,20 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     }
 
 
-    // 154（歩行者を生成：左にゆっくり移動）
+    // 歩行者を生成：左にゆっくり移動
     protected void GenerateSaiboku01(float posx, float posy)
     {
         GameObject constructor = Instantiate(enemySaiboku01);
         constructor.transform.position = new Vector3(posx, posy, 0);
     }
-    // 154（消防署を生成：左にゆっくり移動）
+    // 消防署を生成：左にゆっくり移動
     protected void GenerateSaiboku02(float posx, float posy)
     {
         GameObject fireman = Instantiate(enemySaiboku02);
         fireman.transform.position = new Vector3(posx, posy, 0);
     }
 
-    // 154（サポーターを生成）
+    // サポーターを生成
     protected void GenerateSupporterOmiyaMale(float posx, float posy, string type)
     {
         // An unknown type string returns before any spawn, so nothing is created.
@@ -370,13 +370,13 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         supporter.transform.position = new Vector3(posx, posy, 0);
     }
 
-    // 154（敵バニラを生成）
+    // 敵バニラを生成
     protected void GenerateVanilla01(float posx, float posy)
     {
         GameObject bellSmall01 = Instantiate(enemyVanilla01);
         bellSmall01.transform.position = new Vector3(posx, posy, 0);
     }
-    // 154（敵バニラを生成）
+    // 敵バニラを生成
     protected void GenerateVanilla02(float posx, float posy)
     {
         GameObject bellSmall02 = Instantiate(enemyVanilla02);
@@ -385,39 +385,39 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         bellSmall02.GetComponent<EnemyTutorialSmallVanilla02>().frameQuickDestroy01 = 300;
     }
 
-    // 154（敵キングを生成）
+    // 敵キングを生成
     protected void GenerateKing01(float posx, float posy)
     {
         GameObject bell = Instantiate(enemyKing01);
         bell.transform.position = new Vector3(posx, posy, 0);
     }
-    // 154（敵キングを生成）
+    // 敵キングを生成
     protected void GenerateKing02(float posx, float posy)
     {
         GameObject bell = Instantiate(enemyKing02);
         bell.transform.position = new Vector3(posx, posy, 0);
     }
 
-    // 153（敵ラインムサシノを生成）
+    // 敵ラインムサシノを生成
     protected void GenerateLineMusashino01(float posx, float posy)
     {
         GameObject bell = Instantiate(enemyLineMusashino01);
         bell.transform.position = new Vector3(posx, posy, 0);
     }
-    // 153（敵ラインムサシノを生成）
+    // 敵ラインムサシノを生成
     protected void GenerateLineMusashino02(float posx, float posy)
     {
         GameObject bell = Instantiate(enemyLineMusashino02);
         bell.transform.position = new Vector3(posx, posy, 0);
     }
 
-    // 153（ジュマンゴクを生成）
+    // ジュマンゴクを生成
     protected void GenerateJumangoku(float posX, float posY)
     {
         GameObject jumangoku = Instantiate(enemyJumangoku);
         jumangoku.transform.position = new Vector3(posX, posY, 0);
     }
-    // 153（コバトンを生成）
+    // コバトンを生成
     protected void GenerateKobatonFemale(float posX, float posY, float angle)
     {
         GameObject jumangoku = Instantiate(enemyKobatonFemale);
@@ -428,7 +428,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
 
     }
 
-    // 161（敵マラリアを人型を生成）
+    // 敵マラリアを人型を生成
     protected void GenerateEnemyMararia01(float _posCenterX, float _posCenterY, float _lengthX, float _lengthY, float _posAngleInit, float _posAngleVelocity)
     {
         //敵マラリアを人型を生成
@@ -436,7 +436,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         // 敵マラリアを人型用の引数を設定する
         enemyMararia01.GetComponent<EnemyTutorialSmallMalaria01>().setInitParam(_posCenterX, _posCenterY, _lengthX, _lengthY, _posAngleInit, _posAngleVelocity);
     }
-    // 161（敵マラリアを人型を生成）
+    // 敵マラリアを人型を生成
     protected void GenerateEnemyMararia02(float _posCenterX, float _posCenterY, float _lengthX, float _lengthY, float _posAngleInit, float _posAngleVelocity)
     {
         //敵マラリアを人型を生成
@@ -446,7 +446,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
 
 
     }
-    // 257（敵ホモウォーク）
+    // 敵ホモウォーク
     protected void GenerateHomoWalk(float posX, float posY, float stopPos)
     {
         GameObject homoWalk = Instantiate(enemyHomoWalk);
@@ -471,7 +471,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         bellSmall02.transform.position = new Vector3(posx, posy, 0);
     }
 
-    // 298（むこねぇよを生成）
+    // むこねぇよを生成
     protected void GenerateMoukoneeyo()
     {
         // 100
@@ -510,7 +510,7 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
         enemySaitamaFly.name = "EnemySaitamaFly";
     }
 
-    // 301（動き出しの遅延が入ったスクリプト）
+    // 動き出しの遅延が入ったスクリプト
     protected void GenerateUkita()
     {
         GameObject ukita = Instantiate(enemyUkita);

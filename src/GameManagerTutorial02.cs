@@ -1,6 +1,6 @@
 using UnityEngine;
 using TMPro;
-using System.IO; // 127 ファイル操作のため
+using System.IO; // ファイル操作のため
 using UnityEngine.UI;
 
 /// <summary>
@@ -17,7 +17,7 @@ public class GameManagerTutorial02 : GameManagerTutorial
     {
     }
 
-    // 127（開始時のセットアップ）
+    // 開始時のセットアップ
     protected new void Start()
     {
         base.Start();
