@@ -216,12 +216,12 @@ public abstract class GameManagerStageX2A : MonoBehaviourEx
      */
     private void GenerateRedCarLocalPos(float posx, float posy, float angle)
     {
-        GameObject carBlue = Instantiate(this.enemyCarRed);
-        carBlue.transform.parent = BackGroundManager.instance.transform;
-        carBlue.transform.localPosition = new Vector3(posx, posy, 0);
-        carBlue.transform.eulerAngles = new Vector3(0, 0, angle);
-        carBlue.GetComponent<EnemyX2SmallCarRed>().moveSpeed = 0f;
-        carBlue.name = "EnemyCarRed";
+        GameObject carRed = Instantiate(this.enemyCarRed);
+        carRed.transform.parent = BackGroundManager.instance.transform;
+        carRed.transform.localPosition = new Vector3(posx, posy, 0);
+        carRed.transform.eulerAngles = new Vector3(0, 0, angle);
+        carRed.GetComponent<EnemyX2SmallCarRed>().moveSpeed = 0f;
+        carRed.name = "EnemyCarRed";
     }
 
     /**
