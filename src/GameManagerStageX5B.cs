@@ -368,69 +368,69 @@ public abstract class GameManagerStageX5B : MonoBehaviourEx
 
     protected void GenerateMararia(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyMararia);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyMararia";
+        GameObject enemy = Instantiate(enemyMararia);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyMararia";
     }
 
     protected void GenerateGobo(float posX)
     {
-        GameObject bullet = Instantiate(enemyGobo);
-        bullet.transform.position = new Vector3(posX, 0, 0);
-        bullet.name = "EnemyGobo";
+        GameObject enemy = Instantiate(enemyGobo);
+        enemy.transform.position = new Vector3(posX, 0, 0);
+        enemy.name = "EnemyGobo";
     }
 
     protected void GenerateMiso(float posX)
     {
-        GameObject bullet = Instantiate(enemyMiso);
-        bullet.transform.position = new Vector3(posX, 6, 0);
+        GameObject enemy = Instantiate(enemyMiso);
+        enemy.transform.position = new Vector3(posX, 6, 0);
         // 背景の速度に引っ張られてほしいので、親子付けする
-        bullet.transform.parent = BackGroundManager.instance.transform;
-        bullet.name = "EnemyMiso";
+        enemy.transform.parent = BackGroundManager.instance.transform;
+        enemy.name = "EnemyMiso";
     }
 
     private void GenerateJumangokuA(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyJumangokuA);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyJumangokuA";
+        GameObject enemy = Instantiate(enemyJumangokuA);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyJumangokuA";
     }
 
     private void GenerateJumangokuB(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyJumangokuB);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyJumangokuB";
+        GameObject enemy = Instantiate(enemyJumangokuB);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyJumangokuB";
     }
 
     private void GenerateKobatonFemale(float posX, float posY, float angle)
     {
-        GameObject bullet = Instantiate(enemyKobatonFemale);
+        GameObject enemy = Instantiate(enemyKobatonFemale);
         // There is no parent here, so localPosition is the same as the world position.
-        bullet.transform.localPosition = new Vector3(posX, posY, 0);
-        bullet.GetComponent<EnemyX4SmallKobatonFemale>().moveRotateAngle = angle;
-        bullet.name = "EnemyKobatonFemale";
+        enemy.transform.localPosition = new Vector3(posX, posY, 0);
+        enemy.GetComponent<EnemyX4SmallKobatonFemale>().moveRotateAngle = angle;
+        enemy.name = "EnemyKobatonFemale";
     }
 
     private void GenerateEnemyAtsubei(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyAtsubei);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyKobatonAtsubei";
+        GameObject enemy = Instantiate(enemyAtsubei);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyKobatonAtsubei";
     }
 
     private void GenerateEnemyAtsubeiGold(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyAtsubeiGold);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyKobatonAtsubeiGold";
+        GameObject enemy = Instantiate(enemyAtsubeiGold);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyKobatonAtsubeiGold";
     }
 
     private void GenerateEnemyYamada(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyYamada);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyKobatonYamada";
+        GameObject enemy = Instantiate(enemyYamada);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyKobatonYamada";
     }
 
 
@@ -439,8 +439,8 @@ public abstract class GameManagerStageX5B : MonoBehaviourEx
     {
         // ヤマダ動向に合わせる
         if (!isDestroyedYamada) return;
-        GameObject bullet = Instantiate(enemySaitamaFly);
-        bullet.name = "EnemySaitamaFly";
+        GameObject enemy = Instantiate(enemySaitamaFly);
+        enemy.name = "EnemySaitamaFly";
     }
 
 }
