@@ -189,28 +189,28 @@ public abstract class GameManagerStageX5C : MonoBehaviourEx
 
     private void GenerateEnemyAtsubei(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyAtsubei);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyKobatonAtsubei";
+        GameObject enemy = Instantiate(enemyAtsubei);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyKobatonAtsubei";
     }
 
     private void GeneratePirania(float posX, float posY)
     {
-        GameObject bullet = Instantiate(enemyPirania);
-        bullet.transform.position = new Vector3(posX, posY, 0);
-        bullet.name = "EnemyPirania";
+        GameObject enemy = Instantiate(enemyPirania);
+        enemy.transform.position = new Vector3(posX, posY, 0);
+        enemy.name = "EnemyPirania";
     }
 
     private void GenerateDetteiu()
     {
-        GameObject bullet = Instantiate(enemyDetteiu);
-        bullet.name = "EnemyDetteiu";
+        GameObject enemy = Instantiate(enemyDetteiu);
+        enemy.name = "EnemyDetteiu";
     }
 
     private void GenerateMadam()
     {
-        GameObject bullet = Instantiate(enemyMadam);
-        bullet.name = "EnemyMadam";
+        GameObject enemy = Instantiate(enemyMadam);
+        enemy.name = "EnemyMadam";
     }
 
 }
