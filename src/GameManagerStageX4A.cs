@@ -605,8 +605,8 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateSaitamaFly()
 	{
-		GameObject objEnemySaitamaMouko = Instantiate(enemySaitamaFly);
-		objEnemySaitamaMouko.name = "EnemySaitamaFly";
+		GameObject objEnemySaitamaFly = Instantiate(enemySaitamaFly);
+		objEnemySaitamaFly.name = "EnemySaitamaFly";
 	}
 
 	/// <summary>
@@ -640,25 +640,25 @@ public abstract class GameManagerStageX4A : MonoBehaviourEx
 
 	private void GenerateHomoFlyLeft()
 	{
-		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly);
+		GameObject objEnemyHomoFly = Instantiate(enemyHomoFly);
 		// y is random in [2, 5) and comes from the seeded rnd, so the heights are repeatable.
-		objEnemyLineGreen.transform.position = new Vector3(-5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
-		objEnemyLineGreen.name = "EnemyHomoFly";
+		objEnemyHomoFly.transform.position = new Vector3(-5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
+		objEnemyHomoFly.name = "EnemyHomoFly";
 	}
 
 	private void GenerateHomoFlyRight()
 	{
-		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly);
-		objEnemyLineGreen.transform.position = new Vector3(5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
-		objEnemyLineGreen.name = "EnemyHomoFly";
+		GameObject objEnemyHomoFly = Instantiate(enemyHomoFly);
+		objEnemyHomoFly.transform.position = new Vector3(5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
+		objEnemyHomoFly.name = "EnemyHomoFly";
 	}
 
 	private void GenerateHomoFlyRightWithBomb()
 	{
-		GameObject objEnemyLineGreen = Instantiate(enemyHomoFly);
-		objEnemyLineGreen.transform.position = new Vector3(5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
-		objEnemyLineGreen.GetComponent<EnemyX4SmallHomoFly>().hasBomb = true;
-		objEnemyLineGreen.name = "EnemyHomoFly";
+		GameObject objEnemyHomoFly = Instantiate(enemyHomoFly);
+		objEnemyHomoFly.transform.position = new Vector3(5f, (float)rnd.NextDouble() * 3f + 2f, 0f);
+		objEnemyHomoFly.GetComponent<EnemyX4SmallHomoFly>().hasBomb = true;
+		objEnemyHomoFly.name = "EnemyHomoFly";
 	}
 
 	/// <summary>
