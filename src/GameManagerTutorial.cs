@@ -373,42 +373,42 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     // 敵バニラを生成
     protected void GenerateVanilla01(float posx, float posy)
     {
-        GameObject bellSmall01 = Instantiate(enemyVanilla01);
-        bellSmall01.transform.position = new Vector3(posx, posy, 0);
+        GameObject vanilla = Instantiate(enemyVanilla01);
+        vanilla.transform.position = new Vector3(posx, posy, 0);
     }
     // 敵バニラを生成
     protected void GenerateVanilla02(float posx, float posy)
     {
-        GameObject bellSmall02 = Instantiate(enemyVanilla02);
-        bellSmall02.transform.position = new Vector3(posx, posy, 0);
+        GameObject vanilla = Instantiate(enemyVanilla02);
+        vanilla.transform.position = new Vector3(posx, posy, 0);
         // Overrides the prefab's frameQuickDestroy01 with 300 frames for this tutorial spawn.
-        bellSmall02.GetComponent<EnemyTutorialSmallVanilla02>().frameQuickDestroy01 = 300;
+        vanilla.GetComponent<EnemyTutorialSmallVanilla02>().frameQuickDestroy01 = 300;
     }
 
     // 敵キングを生成
     protected void GenerateKing01(float posx, float posy)
     {
-        GameObject bell = Instantiate(enemyKing01);
-        bell.transform.position = new Vector3(posx, posy, 0);
+        GameObject king = Instantiate(enemyKing01);
+        king.transform.position = new Vector3(posx, posy, 0);
     }
     // 敵キングを生成
     protected void GenerateKing02(float posx, float posy)
     {
-        GameObject bell = Instantiate(enemyKing02);
-        bell.transform.position = new Vector3(posx, posy, 0);
+        GameObject king = Instantiate(enemyKing02);
+        king.transform.position = new Vector3(posx, posy, 0);
     }
 
     // 敵ラインムサシノを生成
     protected void GenerateLineMusashino01(float posx, float posy)
     {
-        GameObject bell = Instantiate(enemyLineMusashino01);
-        bell.transform.position = new Vector3(posx, posy, 0);
+        GameObject lineMusashino = Instantiate(enemyLineMusashino01);
+        lineMusashino.transform.position = new Vector3(posx, posy, 0);
     }
     // 敵ラインムサシノを生成
     protected void GenerateLineMusashino02(float posx, float posy)
     {
-        GameObject bell = Instantiate(enemyLineMusashino02);
-        bell.transform.position = new Vector3(posx, posy, 0);
+        GameObject lineMusashino = Instantiate(enemyLineMusashino02);
+        lineMusashino.transform.position = new Vector3(posx, posy, 0);
     }
 
     // ジュマンゴクを生成
@@ -420,11 +420,11 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
     // コバトンを生成
     protected void GenerateKobatonFemale(float posX, float posY, float angle)
     {
-        GameObject jumangoku = Instantiate(enemyKobatonFemale);
-        jumangoku.transform.position = new Vector3(posX, posY, 0);
+        GameObject kobatonFemale = Instantiate(enemyKobatonFemale);
+        kobatonFemale.transform.position = new Vector3(posX, posY, 0);
         // The angle is handed to the enemy's rotation field. This method sets no transform
         // rotation.
-        jumangoku.GetComponent<EnemyTutorialSmallKobatonFemale>().moveRotateAngle = angle;
+        kobatonFemale.GetComponent<EnemyTutorialSmallKobatonFemale>().moveRotateAngle = angle;
 
     }
 
@@ -462,13 +462,13 @@ public abstract class GameManagerTutorial : MonoBehaviourEx
 
     protected void GenerateEnemyYamada01(float posx, float posy)
     {
-        GameObject bellSmall01 = Instantiate(enemyYamada01);
-        bellSmall01.transform.position = new Vector3(posx, posy, 0);
+        GameObject yamada = Instantiate(enemyYamada01);
+        yamada.transform.position = new Vector3(posx, posy, 0);
     }
     protected void GenerateEnemyYamada02(float posx, float posy)
     {
-        GameObject bellSmall02 = Instantiate(enemyYamada02);
-        bellSmall02.transform.position = new Vector3(posx, posy, 0);
+        GameObject yamada = Instantiate(enemyYamada02);
+        yamada.transform.position = new Vector3(posx, posy, 0);
     }
 
     // むこねぇよを生成
