@@ -81,26 +81,26 @@ public class EnemyTutorialLargeLineMusashino02 : EnemySmall
 	protected void AttackWave3()
 	{
 		//ザコ弾 ランダム
-		var person = SaitamaUtil.GetEnemyBullet();
+		var bullet = SaitamaUtil.GetEnemyBullet();
 		{
-			person.transform.position = base.transform.position + POS_RIGHT;
-			person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-			person.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+			bullet.transform.position = base.transform.position + POS_RIGHT;
+			bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+			bullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
 			// Right emitter picks an integer angle from -92 up to 160, since Random.Next excludes
 			// the upper bound.
-			person.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(-92, 161);
-			person.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-			person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+			bullet.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(-92, 161);
+			bullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+			bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 		}
-		person = SaitamaUtil.GetEnemyBullet();
+		bullet = SaitamaUtil.GetEnemyBullet();
 		{
-			person.transform.position = base.transform.position + POS_LEFT;
-			person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-			person.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+			bullet.transform.position = base.transform.position + POS_LEFT;
+			bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+			bullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
 			// Left emitter picks an angle from 20 up to 272.
-			person.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(20, 273);
-			person.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
-			person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+			bullet.GetComponent<EnemyBullet>().bulletAngle = rnd.Next(20, 273);
+			bullet.GetComponent<EnemyBullet>().verocityScalar = 0.03f;
+			bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 		}
 	}
 
@@ -126,14 +126,14 @@ public class EnemyTutorialLargeLineMusashino02 : EnemySmall
 				{
 					foreach (var tmpRotate in new[] { -10, 10 })
 					{
-						var person = SaitamaUtil.GetEnemyBullet();
+						var bullet = SaitamaUtil.GetEnemyBullet();
 						{
-							person.transform.position = base.transform.position + POS_CENTER;
-							person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-							person.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-							person.GetComponent<EnemyBullet>().bulletAngle = wave4angle1 + tmpRotate;
-							person.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-							person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+							bullet.transform.position = base.transform.position + POS_CENTER;
+							bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+							bullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+							bullet.GetComponent<EnemyBullet>().bulletAngle = wave4angle1 + tmpRotate;
+							bullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+							bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
 						}
 					}
 				}
@@ -141,14 +141,14 @@ public class EnemyTutorialLargeLineMusashino02 : EnemySmall
 				{
 					foreach (var tmpRotate in new[] { -15, 0, 15 })
 					{
-						var person = SaitamaUtil.GetEnemyBullet();
+						var bullet = SaitamaUtil.GetEnemyBullet();
 						{
-							person.transform.position = base.transform.position + POS_CENTER;
-							person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-							person.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-							person.GetComponent<EnemyBullet>().bulletAngle = wave4angle1 + tmpRotate;
-							person.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-							person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
+							bullet.transform.position = base.transform.position + POS_CENTER;
+							bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+							bullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+							bullet.GetComponent<EnemyBullet>().bulletAngle = wave4angle1 + tmpRotate;
+							bullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+							bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.LASER_RED);
 						}
 					}
 				}
@@ -177,36 +177,36 @@ public class EnemyTutorialLargeLineMusashino02 : EnemySmall
 
 		if (destroyCounter <= 30 && destroyCounter % 5 == 0)
 		{
-			var person = Instantiate(fadeawayEnemySky);
-			person.transform.position
+			var fadeaway = Instantiate(fadeawayEnemySky);
+			fadeaway.transform.position
 				= base.transform.position
 				+ Vector3.right * UnityEngine.Random.Range(-2.0f, 2.0f)
 				+ Vector3.up * UnityEngine.Random.Range(-1.0f, 1.0f);
 			// Scale grows with the counter, e.g. 1.0 + 30 × 0.03 = 1.9 at the last small burst.
-			person.GetComponent<FadeawayEnemySky>().setParam(1.0f + destroyCounter * 0.03f, 0.8f);
-			person.GetComponent<Animator>().speed = 2f;
-			person.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + destroyCounter * 0.03f, 0.8f);
+			fadeaway.GetComponent<Animator>().speed = 2f;
+			fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			GameManagerSe.soundPoyo();
 		}
 		else if (destroyCounter <= 120 && destroyCounter % 20 == 0)
 		{
-			var person = Instantiate(fadeawayEnemySky);
-			person.transform.position
+			var fadeaway = Instantiate(fadeawayEnemySky);
+			fadeaway.transform.position
 				= base.transform.position
 				+ Vector3.right * UnityEngine.Random.Range(-2.0f, 2.0f)
 				+ Vector3.up * UnityEngine.Random.Range(-1.0f, 1.0f);
-			person.GetComponent<FadeawayEnemySky>().setParam(1.0f + destroyCounter * 0.02f, 1.2f);
-			person.GetComponent<Animator>().speed = 1.2f;
-			person.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			fadeaway.GetComponent<FadeawayEnemySky>().setParam(1.0f + destroyCounter * 0.02f, 1.2f);
+			fadeaway.GetComponent<Animator>().speed = 1.2f;
+			fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			GameManagerSe.soundPoyo();
 		}
 		else if (destroyCounter == 150)
 		{
-			var person = Instantiate(fadeawayEnemySky);
-			person.transform.position
+			var fadeaway = Instantiate(fadeawayEnemySky);
+			fadeaway.transform.position
 				= base.transform.position;
-			person.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
-			person.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
+			fadeaway.GetComponent<FadeawayEnemySky>().setParam(6.0f, 1.5f);
+			fadeaway.GetComponent<SpriteRenderer>().sortingOrder = DESTROY_EFFECT_SORT_ORDER;
 			GameManagerSe.soundBossDestroy();
 		}
 		// Alpha drops 0.008 per frame, 1.0 at 120 and 0.04 at 240 when the object is destroyed.
