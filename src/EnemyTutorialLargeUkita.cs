@@ -280,14 +280,14 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 			// 18 bullets at 20-degree steps make a full ring.
 			for (var i = 0; i < 360; i += 20)
 			{
-				var person = SaitamaUtil.GetEnemyBullet();
+				var bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = i;
-					person.GetComponent<EnemyBullet>().verocityScalar = SPEED_MOVE;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = i;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = SPEED_MOVE;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 				}
 			}
 		}
@@ -295,16 +295,16 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 		{
 			for (var i = 0; i < 360; i += 20)
 			{
-				var person = SaitamaUtil.GetEnemyBullet();
+				var bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = i;
-					person.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
-					person.GetComponent<EnemyBullet>().verocityScalarNew = 0.1f;
-					person.GetComponent<EnemyBullet>().frameBulletStop = 20;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.FUWARI;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = i;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = 0.08f;
+					bullet.GetComponent<EnemyBullet>().verocityScalarNew = 0.1f;
+					bullet.GetComponent<EnemyBullet>().frameBulletStop = 20;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_RED_LARGE);
 				}
 			}
 		}
@@ -319,17 +319,17 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 		}
 		if (waveCannonCounter == 0)
 		{
-			var person = Instantiate(enemyLockPlayer);
+			var lockMarker = Instantiate(enemyLockPlayer);
 			// With no player the marker sits at a fixed point (2.8, -3.5) and the aim is taken
 			// from there.
 			if (PlayerManager.instance != null)
 			{
-				person.transform.parent = PlayerManager.instance.transform;
-				person.transform.localPosition = Vector3.zero;
+				lockMarker.transform.parent = PlayerManager.instance.transform;
+				lockMarker.transform.localPosition = Vector3.zero;
 			}
 			else
 			{
-				person.transform.position = new Vector3(2.8f, -3.5f, 0f);
+				lockMarker.transform.position = new Vector3(2.8f, -3.5f, 0f);
 			}
 		}
 		if (waveCannonCounter == 5)
@@ -377,23 +377,23 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 					waveCannonVerocityStatic;
 
 				// ザコ弾 ランダム
-				var person = SaitamaUtil.GetEnemyBullet();
+				var bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle + tmpRotate;
-					person.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle + tmpRotate;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 				}
-				person = SaitamaUtil.GetEnemyBullet();
+				bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle - tmpRotate;
-					person.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle - tmpRotate;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 				}
 			}
 		}
@@ -419,15 +419,15 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 		}
 		if (waveCannonCounter == 0)
 		{
-			var person = Instantiate(enemyLockPlayer);
+			var lockMarker = Instantiate(enemyLockPlayer);
 			if (PlayerManager.instance != null)
 			{
-				person.transform.parent = PlayerManager.instance.transform;
-				person.transform.localPosition = Vector3.zero;
+				lockMarker.transform.parent = PlayerManager.instance.transform;
+				lockMarker.transform.localPosition = Vector3.zero;
 			}
 			else
 			{
-				person.transform.position = new Vector3(2.8f, -3.5f, 0f);
+				lockMarker.transform.position = new Vector3(2.8f, -3.5f, 0f);
 			}
 		}
 		if (waveCannonCounter == 5)
@@ -472,30 +472,30 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 					waveCannonVerocityStatic;
 
 				// ザコ弾 分裂
-				var person = SaitamaUtil.GetEnemyBullet();
+				var bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.REPLICATE05;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle + tmpRotate;
-					person.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
-					person.GetComponent<EnemyBullet>().verocityScalarNew = tmpVerocity / 2;
-					person.GetComponent<EnemyBullet>().frameReplicate = 20;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
-					person.GetComponent<EnemyBullet>().pictureNew = EnemyBullet.BULLET_PICTURE.MOKOMOKO_BLUE;
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.REPLICATE05;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle + tmpRotate;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
+					bullet.GetComponent<EnemyBullet>().verocityScalarNew = tmpVerocity / 2;
+					bullet.GetComponent<EnemyBullet>().frameReplicate = 20;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+					bullet.GetComponent<EnemyBullet>().pictureNew = EnemyBullet.BULLET_PICTURE.MOKOMOKO_BLUE;
 				}
 				// ザコ弾 分裂
-				person = SaitamaUtil.GetEnemyBullet();
+				bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.REPLICATE05;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle - tmpRotate;
-					person.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
-					person.GetComponent<EnemyBullet>().verocityScalarNew = tmpVerocity / 2;
-					person.GetComponent<EnemyBullet>().frameReplicate = 20;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
-					person.GetComponent<EnemyBullet>().pictureNew = EnemyBullet.BULLET_PICTURE.MOKOMOKO_BLUE;
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.REPLICATE05;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle - tmpRotate;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
+					bullet.GetComponent<EnemyBullet>().verocityScalarNew = tmpVerocity / 2;
+					bullet.GetComponent<EnemyBullet>().frameReplicate = 20;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+					bullet.GetComponent<EnemyBullet>().pictureNew = EnemyBullet.BULLET_PICTURE.MOKOMOKO_BLUE;
 				}
 			}
 			for (var i = 0; i < 5; i++)
@@ -507,23 +507,23 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 					waveCannonVerocityStatic;
 
 				// ザコ弾 ランダム
-				var person = SaitamaUtil.GetEnemyBullet();
+				var bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle + tmpRotate;
-					person.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle + tmpRotate;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 				}
-				person = SaitamaUtil.GetEnemyBullet();
+				bullet = SaitamaUtil.GetEnemyBullet();
 				{
-					person.transform.position = base.transform.position;
-					person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-					person.GetComponent<EnemyBullet>().hitDepth = 0.10f;
-					person.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle - tmpRotate;
-					person.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
-					person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
+					bullet.transform.position = base.transform.position;
+					bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+					bullet.GetComponent<EnemyBullet>().hitDepth = 0.10f;
+					bullet.GetComponent<EnemyBullet>().bulletAngle = waveCannonAngle - tmpRotate;
+					bullet.GetComponent<EnemyBullet>().verocityScalar = tmpVerocity;
+					bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE);
 				}
 			}
 		}
@@ -592,14 +592,14 @@ public class EnemyTutorialLargeUkita : EnemyLarge
 
 	protected void AttackSafeAreaPreventUnit(float angle)
 	{
-		var person = SaitamaUtil.GetEnemyBullet();
+		var bullet = SaitamaUtil.GetEnemyBullet();
 		{
-			person.transform.position = base.transform.position;
-			person.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
-			person.GetComponent<EnemyBullet>().hitDepth = 0.12f;
-			person.GetComponent<EnemyBullet>().bulletAngle = angle;
-			person.GetComponent<EnemyBullet>().verocityScalar = 0.20f;
-			person.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.SHIMONITA_MINI);
+			bullet.transform.position = base.transform.position;
+			bullet.GetComponent<EnemyBullet>().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
+			bullet.GetComponent<EnemyBullet>().hitDepth = 0.12f;
+			bullet.GetComponent<EnemyBullet>().bulletAngle = angle;
+			bullet.GetComponent<EnemyBullet>().verocityScalar = 0.20f;
+			bullet.GetComponent<EnemyBullet>().setBulletPicture(EnemyBullet.BULLET_PICTURE.SHIMONITA_MINI);
 		}
 	}
 
