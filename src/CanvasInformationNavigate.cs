@@ -78,9 +78,9 @@ public class CanvasInformationNavigate : MonoBehaviourEx {
 	/// SCORE partner never reads the voice queue, so loaded voice data goes unplayed in that mode.
 	/// </summary>
 	public override void StgFixedUpdate() {
-		SaveData.TYPE_PARTNER saveData = SaveDataManager.saveData.typePartner;
+		SaveData.TYPE_PARTNER typePartner = SaveDataManager.saveData.typePartner;
 
-		switch (saveData) {
+		switch (typePartner) {
 			case SaveData.TYPE_PARTNER.SCORE:
 			StgFixedUpdateDisplayScore();
 			StgFixedUpdateMoveText();
@@ -135,9 +135,9 @@ public class CanvasInformationNavigate : MonoBehaviourEx {
 	public static void ReadVoiceListFile() {
 		string voiceResouceFile = string.Empty;
 		string currentScene = SceneManager.GetActiveScene().name;
-		SaveData.TYPE_PARTNER saveData = SaveDataManager.saveData.typePartner;
+		SaveData.TYPE_PARTNER typePartner = SaveDataManager.saveData.typePartner;
 
-		if (currentScene == "StageBattle" && saveData == SaveData.TYPE_PARTNER.TOURIST) {
+		if (currentScene == "StageBattle" && typePartner == SaveData.TYPE_PARTNER.TOURIST) {
 			int currentStage = SaveDataManager.saveData.currentStage;
 			// Random.Range with ints excludes the upper bound, so this yields "01" or "02" only.
 			string rndStr = UnityEngine.Random.Range(1, 3).ToString("00");
@@ -189,7 +189,7 @@ public class CanvasInformationNavigate : MonoBehaviourEx {
 		}
 
 
-		if (currentScene == "StageBattle" && saveData == SaveData.TYPE_PARTNER.WALKTHROUGH) {
+		if (currentScene == "StageBattle" && typePartner == SaveData.TYPE_PARTNER.WALKTHROUGH) {
 			int currentStage = SaveDataManager.saveData.currentStage;
 			string rndStr = UnityEngine.Random.Range(1, 3).ToString("00");
 			switch (currentStage) {
@@ -240,7 +240,7 @@ public class CanvasInformationNavigate : MonoBehaviourEx {
 		}
 
 
-		if (currentScene == "StageBattle" && saveData == SaveData.TYPE_PARTNER.AIRPLAY) {
+		if (currentScene == "StageBattle" && typePartner == SaveData.TYPE_PARTNER.AIRPLAY) {
 			int currentStage = SaveDataManager.saveData.currentStage;
 			switch (currentStage) {
 				case 110:
