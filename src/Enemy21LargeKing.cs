@@ -173,9 +173,9 @@ public class Enemy21LargeKing : EnemyX1LargeKing {
 		if (wave3Loop <= 4) {
 			if (wave3Counter <= 9 && wave3Counter % 3 == 0) {
 				GameManagerSe.soundShortBomb ();
-				// Despite its name this is a speed: each later ring is 0.012 faster, e.g. frame 9
+				// A bullet speed: each later ring is 0.012 faster, e.g. frame 9
 				// gives 0.05 + 3*0.012 = 0.086.
-				float bAngle = WAVE2_BULLET_VEROCITY_INIT + (float)wave3Counter / 3 * 0.012f;
+				float bulletVerocity = WAVE2_BULLET_VEROCITY_INIT + (float)wave3Counter / 3 * 0.012f;
 				for (float posAngle = 0f; posAngle < 360f; posAngle += 30f) {
 					GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
 					enemyBullet.transform.position = this.transform.position;
@@ -184,20 +184,20 @@ public class Enemy21LargeKing : EnemyX1LargeKing {
 					// Each ring is turned 1.2 degrees per frame in the chosen direction, so the
 					// twelve-bullet rings twist.
 					enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = posAngle + wave3Angle + wave3Counter * wave3PlusMinus * 1.2f;
-					enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = bAngle;
+					enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = bulletVerocity;
 					enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
 				}
 			}
 		} else if (wave3Counter <= 12 && wave3Counter % 3 == 0) {
 			GameManagerSe.soundShortBomb ();
-			float bAngle = WAVE2_BULLET_VEROCITY_INIT + (float)wave3Counter / 3 * 0.012f;
+			float bulletVerocity = WAVE2_BULLET_VEROCITY_INIT + (float)wave3Counter / 3 * 0.012f;
 			for (float posAngle = 0f; posAngle < 360f; posAngle += 30f) {
 				GameObject enemyBullet = SaitamaUtil.GetEnemyBullet ();
 				enemyBullet.transform.position = this.transform.position;
 				enemyBullet.GetComponent<EnemyBullet> ().bulletType = EnemyBullet.BULLET_TYPE.NORMAL;
 				enemyBullet.GetComponent<EnemyBullet> ().hitDepth = 0.1f;
 				enemyBullet.GetComponent<EnemyBullet> ().bulletAngle = posAngle + wave3Angle + wave3Counter * wave3PlusMinus * 1.2f;
-				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = bAngle;
+				enemyBullet.GetComponent<EnemyBullet> ().verocityScalar = bulletVerocity;
 				enemyBullet.GetComponent<EnemyBullet> ().setBulletPicture (EnemyBullet.BULLET_PICTURE.CIRCLE_BLUE_LARGE);
 			}
 		}
