@@ -503,16 +503,16 @@ public class EnemyTutorialLargeKencho : EnemyLarge
         }
         if (wave2Counter % 4 == 1)
         {
-            GameObject enemyX2 = Instantiate(enemy13SaitamaBit);
+            GameObject saitamaBit = Instantiate(enemy13SaitamaBit);
             // Angle spreads by 3 degrees per pair: counter 1 gives -30, counter 5 gives -33; the
             // left side mirrors from 210.
-            enemyX2.GetComponent<EnemyX3SmallSaitamaBit>().moveAngle = -30 - wave2Counter/4*3;
-            enemyX2.transform.position = wave2Pos + Vector3.right * 1.0f + Vector3.down * 0.2f;
+            saitamaBit.GetComponent<EnemyX3SmallSaitamaBit>().moveAngle = -30 - wave2Counter/4*3;
+            saitamaBit.transform.position = wave2Pos + Vector3.right * 1.0f + Vector3.down * 0.2f;
         } else if (wave2Counter % 4 == 3)
         {
-            GameObject enemyX2 = Instantiate(enemy13SaitamaBit);
-            enemyX2.GetComponent<EnemyX3SmallSaitamaBit>().moveAngle = 210 + wave2Counter / 4 * 3;
-            enemyX2.transform.position = wave2Pos + Vector3.left * 1.0f + Vector3.down * 0.2f;
+            GameObject saitamaBit = Instantiate(enemy13SaitamaBit);
+            saitamaBit.GetComponent<EnemyX3SmallSaitamaBit>().moveAngle = 210 + wave2Counter / 4 * 3;
+            saitamaBit.transform.position = wave2Pos + Vector3.left * 1.0f + Vector3.down * 0.2f;
         }
     }
 
