@@ -92,23 +92,23 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         {
             // Dust bursts at counts 5 and 10 sit left and right of centre, half a unit apart, each
             // dropping 1 to 4 silver coins.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust);
-            bomb.transform.position = this.transform.position + (Vector3.left * 0.5f) + (Vector3.down * 1);
-            bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            bomb.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeawayDust = GameObject.Instantiate(fadeawayEnemyDust);
+            fadeawayDust.transform.position = this.transform.position + (Vector3.left * 0.5f) + (Vector3.down * 1);
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }
         if (destroyCounter == 10)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyDust);
-            bomb.transform.position = this.transform.position + (Vector3.right * 0.5f) + (Vector3.down * 1);
-            bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            bomb.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeawayDust = GameObject.Instantiate(fadeawayEnemyDust);
+            fadeawayDust.transform.position = this.transform.position + (Vector3.right * 0.5f) + (Vector3.down * 1);
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeawayDust.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }
@@ -116,50 +116,50 @@ public class Enemy13SmallTakasakiCannonGreenA : EnemyX3SmallTakasakiCannonGreenA
         {
             // The ground explosions from count 18 on are parented to this object's parent so they
             // scroll with the terrain after the turret is gone.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
-            bomb.transform.position = this.transform.position + (Vector3.down * 1.0f);
-            bomb.transform.parent = this.transform.parent;
-            bomb.GetComponent<FadeawayEnemy>().coinCountBase = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            bomb.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeawayGround = GameObject.Instantiate(fadeawayEnemyGround);
+            fadeawayGround.transform.position = this.transform.position + (Vector3.down * 1.0f);
+            fadeawayGround.transform.parent = this.transform.parent;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinCountBase = 1;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }
         if (destroyCounter == 30)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
-            bomb.transform.position = this.transform.position + (Vector3.left * 0.3f);
-            bomb.transform.parent = this.transform.parent;
-            bomb.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            bomb.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeawayGround = GameObject.Instantiate(fadeawayEnemyGround);
+            fadeawayGround.transform.position = this.transform.position + (Vector3.left * 0.3f);
+            fadeawayGround.transform.parent = this.transform.parent;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
             GameManagerSe.soundPoyo();
         }
         if (destroyCounter == 50)
         {
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemyGround);
-            bomb.transform.position = this.transform.position + (Vector3.right * 0.3f);
-            bomb.transform.parent = this.transform.parent;
-            bomb.GetComponent<FadeawayEnemy>().coinCountBase = 2;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            bomb.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
+            GameObject fadeawayGround = GameObject.Instantiate(fadeawayEnemyGround);
+            fadeawayGround.transform.position = this.transform.position + (Vector3.right * 0.3f);
+            fadeawayGround.transform.parent = this.transform.parent;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinCountBase = 2;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeawayGround.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.SILVER;
 
         }
         if (destroyCounter == 55)
         {
             // The large sky explosion at count 55 drops gold and plays the boss sound; at count 58
             // a bomb item spawns, two frames before removal.
-            GameObject bomb = GameObject.Instantiate(fadeawayEnemySky);
-            bomb.transform.position = this.transform.position;
-            bomb.GetComponent<FadeawayEnemySky>().setParam(6, 1.5f);
-            bomb.GetComponent<FadeawayEnemy>().coinCountBase = 3;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
-            bomb.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
-            bomb.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
+            GameObject fadeawaySky = GameObject.Instantiate(fadeawayEnemySky);
+            fadeawaySky.transform.position = this.transform.position;
+            fadeawaySky.GetComponent<FadeawayEnemySky>().setParam(6, 1.5f);
+            fadeawaySky.GetComponent<FadeawayEnemy>().coinCountBase = 3;
+            fadeawaySky.GetComponent<FadeawayEnemy>().coinRangeMin = 1;
+            fadeawaySky.GetComponent<FadeawayEnemy>().coinRangeMax = 4;
+            fadeawaySky.GetComponent<FadeawayEnemy>().coinPicture = EnemyCoin.COIN_PICTURE.GOLD;
 
             GameManagerSe.soundBossDestroy();
 
