@@ -191,15 +191,15 @@ public class CanvasScore : MonoBehaviourEx
         // 一の位を除いた減算後のスコア
         int remainderWithoutUnit;
         // 現在のスコアの一の位
-        int currentScoreSize;
+        int currentScoreUnit;
         switch (typeDecrease)
         {
             case TYPE_DECREASE.BOMB:
                 {
                     // スコアを1%減算し、一の位は元の値を保つ
                     remainderWithoutUnit = (int)System.Math.Round(SaveDataManager.saveData.scoreCurrent * 0.99 / 10.0) * 10;
-                    currentScoreSize = SaveDataManager.saveData.scoreCurrent % 10;
-                    SaveDataManager.saveData.scoreCurrent = remainderWithoutUnit + currentScoreSize;
+                    currentScoreUnit = SaveDataManager.saveData.scoreCurrent % 10;
+                    SaveDataManager.saveData.scoreCurrent = remainderWithoutUnit + currentScoreUnit;
 
                     // 減算表示のカウントをスタート
                     countDecrease = 120;
@@ -209,8 +209,8 @@ public class CanvasScore : MonoBehaviourEx
                 {
                     // スコアを5%減算し、一の位は元の値を保つ
                     remainderWithoutUnit = (int)System.Math.Round(SaveDataManager.saveData.scoreCurrent * 0.95 / 10.0) * 10;
-                    currentScoreSize = SaveDataManager.saveData.scoreCurrent % 10;
-                    SaveDataManager.saveData.scoreCurrent = remainderWithoutUnit + currentScoreSize;
+                    currentScoreUnit = SaveDataManager.saveData.scoreCurrent % 10;
+                    SaveDataManager.saveData.scoreCurrent = remainderWithoutUnit + currentScoreUnit;
 
                     // 減算表示のカウントをスタート
                     countDecrease = 120;
