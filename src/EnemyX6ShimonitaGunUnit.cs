@@ -38,9 +38,9 @@ public abstract class EnemyX6ShimonitaGunUnit : EnemySmall {
 		case STATE_SHOT.TOP_BLUE:
 			this.ShootTopBlue();
 			break;
-		// TOP_BOTH fires two patterns in the same frame. They are the bottom red and the top blue.
+		// TOP_BOTH fires both top patterns in the same frame, the red and the blue.
 		case STATE_SHOT.TOP_BOTH:
-			this.ShootBottomRed();
+			this.ShootTopRed();
 			this.ShootTopBlue();
 			break;
 		case STATE_SHOT.BOTTOM_RED:

@@ -15,7 +15,7 @@ public class GameManagerAudio : MonoBehaviour
     static AudioSource audioSource02;
     /// <summary>
     /// Once playback passes loopPoint seconds, it jumps back by loopBackTime seconds. The default
-    /// of 600 applies until a stage method sets its own pair.
+    /// of 600 applies until a stage method sets its own pair; the title and tutorial set it back.
     /// </summary>
     static float loopPoint = 600;
     static float loopBackTime = 600;
@@ -119,12 +119,12 @@ public class GameManagerAudio : MonoBehaviour
 
     public static void PlayTitle()
     {
-        // Leaves loopPoint and loopBackTime as they were, so looping follows the values from the
-        // last stage that set them.
         audioSource01.clip = Resources.Load(PATH_TITLE, typeof(AudioClip)) as AudioClip;
         audioSource02.clip = Resources.Load(PATH_TITLE, typeof(AudioClip)) as AudioClip;
         audioSource01.volume = 1.0f;
         audioSource01.Play();
+        loopPoint = 600;
+        loopBackTime = 600;
 
     }
 
@@ -134,6 +134,8 @@ public class GameManagerAudio : MonoBehaviour
         audioSource02.clip = Resources.Load(PATH_TUTORIAL, typeof(AudioClip)) as AudioClip;
         audioSource01.volume = 0.5f;
         audioSource01.Play();
+        loopPoint = 600;
+        loopBackTime = 600;
 
     }
 

@@ -124,6 +124,23 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void TheTopGunRowFiresItsRedFansDownAsItLeaves()
+    {
+        // Auto-shot off: the 2-6 kite's first two phases end on time, and its last sends two gun rows.
+        StartWith(NewSave(s =>
+        {
+            s.countPlay = 10; s.configAutoShot = false; s.credit = 99; s.playerLife = s.playerLifeMax = 3;
+            s.startStage = s.currentStage = SaveData.STAGE_26A; s.sceneCur = "StageBattle";
+        }), "StageBattle");
+        for (int f = 0; f < 40000 && !GameObject.FindGameObjectsWithTag("EnemySmall").Any(g =>
+            g.GetComponent<EnemyX6ShimonitaGun>()?.stateMove == EnemyX6ShimonitaGun.STATE_MOVE.ESCAPE_TOP); f += 10)
+            Run("frames 10", "tap CanvasGameOver.TapButton Yes", "tap CanvasGameOver.TapButton Yes");
+        Run("frames 60");
+        Assert.Contains(GameObject.FindGameObjectsWithTag("BulletEnemy"), g => g.GetComponent<EnemyBullet>().bulletAngle > 180
+            && g.GetComponent<SpriteRenderer>().sprite?.name == "Images/EnemyBullet/BulletNeedleRed");
+    }
+
+    [Fact]
     public void QuickDoubleTapAndTwoTouchesBomb()
     {
         StartStage("Button11A");

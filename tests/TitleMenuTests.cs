@@ -80,6 +80,21 @@ public class TitleMenuTests : GameTest
 
         screen = Run("tap CanvasTitleThanks.TapMusic stage6B", "frames 1", "screen");
         Assert.Contains("music: Sounds/Bgm/ouka_haku", screen);
+
+        // After a track that loops at 48 s, the title and a lesson's music play on past 48 s.
+        Run("tap CanvasTitleThanks.TapMusic stage3B", "tap CanvasTitleThanks.TapMusic stageTitle", "frames 2940");
+        Assert.True(MusicTime() > 48f);
+        Run("tap CanvasTitleThanks.TapMusic stage3B", "tap CanvasTitle.TapModeSelect Tutorial", "tap CanvasTitle.TapModeSelect Tutorial",
+            "frames 30", "tap CanvasTitleTutorial.StartTutorial 2", "tap CanvasTitleTutorial.StartTutorial 2", "frames 2940");
+        Assert.Equal("TutorialPlay", Scene);
+        Assert.True(MusicTime() > 48f);
+    }
+
+    static float MusicTime()
+    {
+        Transform audio = GameObject.Find("GameManagerAudio").transform;
+        AudioSource playing = audio.GetChild(0).GetComponent<AudioSource>();
+        return playing.isPlaying ? playing.time : audio.GetChild(1).GetComponent<AudioSource>().time;
     }
 
     [Fact]
